@@ -1,0 +1,20 @@
+using System.Data.Entity.ModelConfiguration;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace SYNEMEX.Database.DAO.Components.Integrations.Models.Mappings
+{
+    /// <inheritdoc />
+    public class IntegrationQueueMap : EntityTypeConfiguration<IntegrationQueue>
+    {
+        /// <inheritdoc />
+        public IntegrationQueueMap()
+        {
+            // Primary Key
+            this.HasKey(t => t.Id);
+
+            // Properties
+            this.Property(t => t.Id)
+                .HasDatabaseGeneratedOption(DatabaseGeneratedOption.Identity);
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Data.Entity.ModelConfiguration;
+
+using SYNEMEX.Database.DAO.Models.Organisations;
+
+namespace SYNEMEX.Database.DAO.Components.Organisations.Models.Mapping
+{
+    public class OrganisationTaskAssignmentMap : EntityTypeConfiguration<OrganisationTaskAssignment>
+    {
+        public OrganisationTaskAssignmentMap()
+        {
+            // Primary Key
+            HasKey(t => new { t.Id, t.OrganisationId, t.TaskAssignmentId });
+
+            // Id is generated, yet the key spans three columns, so Find and attach need Id,
+            // OrganisationId and TaskAssignmentId together.
+            Property(t => t.Id).HasDatabaseGeneratedOption(DatabaseGeneratedOption.Identity);
+
+            // Associations
+            HasRequired(t => t.Organisation).WithMany(t => t.TaskAssignments).HasForeignKey(t => t.OrganisationId);
+        }
+    }
+}

@@ -1,0 +1,24 @@
+namespace SYNEMEX.Database.DAO.Migrations {
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.2-31219")]
+    public sealed partial class Add_EmailGeneration_Models : IMigrationMetadata {
+        
+        private readonly ResourceManager Resources = new ResourceManager(typeof(Add_EmailGeneration_Models));
+        
+        string IMigrationMetadata.Id {
+            get { return "201603031646317_Add_EmailGeneration_Models"; }
+        }
+        
+        string IMigrationMetadata.Source {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

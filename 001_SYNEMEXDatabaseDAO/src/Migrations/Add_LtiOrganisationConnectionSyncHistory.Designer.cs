@@ -1,0 +1,28 @@
+namespace SYNEMEX.Database.DAO.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.2-31219")]
+    public sealed partial class Add_LtiOrganisationConnectionSyncHistory : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(Add_LtiOrganisationConnectionSyncHistory));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201711201016576_Add_LtiOrganisationConnectionSyncHistory"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

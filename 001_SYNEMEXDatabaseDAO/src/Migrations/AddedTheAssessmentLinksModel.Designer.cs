@@ -1,0 +1,27 @@
+namespace SYNEMEX.Database.DAO.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.2-31219")]
+    public sealed partial class AddedTheAssessmentLinksModel : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(AddedTheAssessmentLinksModel));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201508141300396_AddedTheAssessmentLinksModel"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,27 @@
+namespace SYNEMEX.Database.DAO.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.2-31219")]
+    public sealed partial class AllocatedAssessmentSendMobile : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(AllocatedAssessmentSendMobile));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201802211451044_AllocatedAssessmentSendMobile"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

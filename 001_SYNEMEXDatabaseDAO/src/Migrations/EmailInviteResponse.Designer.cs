@@ -1,0 +1,27 @@
+namespace SYNEMEX.Database.DAO.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+
+    [GeneratedCode("EntityFramework.Migrations", "6.1.2-31219")]
+    public sealed partial class EmailInviteResponse : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(EmailInviteResponse));
+
+        string IMigrationMetadata.Id
+        {
+            get { return "201509211041127_EmailInviteResponse"; }
+        }
+
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,38 @@
+namespace SYNEMEX.Database.DAO.Migrations
+{
+    using System;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("EntityFramework.Migrations", "6.1.2-31219")]
+    public sealed class PrivilegeDeploymentParameterCategoryId : DbMigration, IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(PrivilegeDeploymentParameterCategoryId));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201511041239451_PrivilegeDeploymentParameter-CategoryId"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+        
+        public override void Up()
+        {
+            AddColumn("dbo.ef_PrivilegeDeploymentProfile", "CategoryId", c => c.Guid(nullable: false));
+        }
+        
+        public override void Down()
+        {
+            DropColumn("dbo.ef_PrivilegeDeploymentProfile", "CategoryId");
+        }
+    }
+}

@@ -1,0 +1,29 @@
+namespace SYNEMEX.Database.DAO.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Infrastructure;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.2-31219")]
+    public sealed partial class Rules : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(Rules));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201507150919010_Rules"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,29 @@
+namespace SYNEMEX.Database.DAO.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.2-31219")]
+    public sealed partial class create_feedback_statements : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(create_feedback_statements));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201605050929583_create_feedback_statements"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,27 @@
+namespace SYNEMEX.Database.DAO.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.2-31219")]
+    public sealed partial class deletedFieldsonGroups : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(deletedFieldsonGroups));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201511241337414_deletedFieldsonGroups"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

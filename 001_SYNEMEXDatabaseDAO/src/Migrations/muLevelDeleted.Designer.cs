@@ -1,0 +1,29 @@
+namespace SYNEMEX.Database.DAO.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Infrastructure.Annotations;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.2-31219")]
+    public sealed partial class muLevelDeleted : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(muLevelDeleted));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201508201357201_muLevelDeleted"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,24 @@
+namespace SYNEMEX.Database.DAO.Migrations {
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.CodeDom.Compiler;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.2.0-61023")]
+    public sealed partial class orgcustomerUrl : IMigrationMetadata {
+        
+        private readonly ResourceManager Resources = new ResourceManager(typeof(orgcustomerUrl));
+        
+        string IMigrationMetadata.Id {
+            get { return "201807031437583_org-customerUrl"; }
+        }
+        
+        string IMigrationMetadata.Source {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

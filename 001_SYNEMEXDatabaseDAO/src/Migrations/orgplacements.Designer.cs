@@ -1,0 +1,28 @@
+namespace SYNEMEX.Database.DAO.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.2.0-61023")]
+    public sealed partial class orgplacements : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(orgplacements));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "202004271547048_orgplacements"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,31 @@
+namespace SYNEMEX.Database.DAO.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity;
+    using System.Data.Entity.ModelConfiguration;
+    using System.Data.Entity.Infrastructure.Annotations;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.2.0-61023")]
+    public sealed partial class readd_EmailAddress_Model : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(readd_EmailAddress_Model));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201803081817457_re-add_EmailAddress_Model"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,27 @@
+namespace SYNEMEX.Database.DAO.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+
+    [GeneratedCode("EntityFramework.Migrations", "6.1.2-31219")]
+    public sealed partial class withdrawnAssessments : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(withdrawnAssessments));
+
+        string IMigrationMetadata.Id
+        {
+            get { return "201510081338426_withdrawnAssessments"; }
+        }
+
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

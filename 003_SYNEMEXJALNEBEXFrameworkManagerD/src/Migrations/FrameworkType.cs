@@ -1,0 +1,21 @@
+namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao.Migrations
+{
+    using System;
+    using System.Data.Entity.Migrations;
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("EntityFramework.Migrations", "6.0.2-21211")]
+    public partial class FrameworkType : DbMigration
+    {
+        public override void Up()
+        {
+            AddColumn("dbo.FrameworkTemplates", "Type", c => c.Int());
+            AddColumn("dbo.FrameworkTemplates", "TypeId", c => c.Guid());
+        }
+        
+        public override void Down()
+        {
+            DropColumn("dbo.FrameworkTemplates", "TypeId");
+            DropColumn("dbo.FrameworkTemplates", "Type");
+        }
+    }
+}

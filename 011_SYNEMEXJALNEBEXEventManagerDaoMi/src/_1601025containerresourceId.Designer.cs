@@ -1,0 +1,28 @@
+namespace SYNEMEX.JALNEBEX.EventManager.Dao.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.1-30610")]
+    public sealed partial class _1601025containerresourceId : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(_1601025containerresourceId));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201503161321599_1601025-containerresourceId"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

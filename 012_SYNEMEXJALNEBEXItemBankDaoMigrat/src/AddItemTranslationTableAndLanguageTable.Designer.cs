@@ -1,0 +1,28 @@
+namespace SYNEMEX.JALNEBEX.ItemBank.Dao.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.3-40302")]
+    public sealed partial class AddItemTranslationTableAndLanguageTable : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(AddItemTranslationTableAndLanguageTable));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201603300646170_Add-ItemTranslationTableAndLanguageTable"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,28 @@
+namespace SYNEMEX.JALNEBEX.ItemBank.Dao.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.3-40302")]
+    public sealed partial class VersionedTranslationData : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(VersionedTranslationData));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201605200845560_Versioned-Translation-Data"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,27 @@
+namespace SYNEMEX.JALNEBEX.ItemBank.Dao.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.1-30610")]
+    public sealed partial class makeforeignkeynullable : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(makeforeignkeynullable));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201408281437114_makeforeignkeynullable"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

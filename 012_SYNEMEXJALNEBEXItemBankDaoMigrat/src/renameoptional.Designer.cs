@@ -1,0 +1,28 @@
+namespace SYNEMEX.JALNEBEX.ItemBank.Dao.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.1-30610")]
+    public sealed partial class renameoptional : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(renameoptional));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201407161126294_renameoptional"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,28 @@
+namespace SYNEMEX.JALNEBEX.MobileServices.Dao.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.0.2-21211")]
+    public sealed partial class InBoxAudits : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(InBoxAudits));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201403171548264_InBoxAudits"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

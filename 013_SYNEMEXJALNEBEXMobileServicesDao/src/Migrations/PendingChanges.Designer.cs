@@ -1,0 +1,27 @@
+namespace SYNEMEX.JALNEBEX.MobileServices.Dao.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.0.2-21211")]
+    public sealed partial class PendingChanges : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(PendingChanges));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201403261150588_PendingChanges"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

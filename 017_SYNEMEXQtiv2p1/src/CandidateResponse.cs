@@ -1,0 +1,56 @@
+using System;
+using System.Collections.Generic;
+using System.Xml;
+using SYNEMEX.Qtiv2p1.Abstract;
+using System.Xml.Serialization;
+
+namespace SYNEMEX.Qtiv2p1
+{
+    [Serializable]
+    public class CandidateResponse : Qti
+    {
+        public List<Value> Values { get; set; }
+
+        public CandidateResponse()
+        {
+            Values = new List<Value>();
+        }
+
+        public CandidateResponse(XmlElement element)
+        {
+            if (element.Name != "candidateResponse")
+            {
+                throw new QtiException("Invalid candidate response - no data found");
+            }
+
+            Values = new List<Value>();
+            // The XPath has no namespace prefix, so it matches value children only when they are
+            // in no namespace.
+            XmlNodeList valueElements = element.SelectNodes("value", NamespaceManager);
+            if (valueElements != null)
+            {
+                foreach (var node in valueElements)
+                {
+                    var valueElement = node as XmlElement;
+                    // Non-element nodes are skipped, so Values holds only parsed value elements;
+                    // no values gives an empty list, never null.
+                    if (valueElement != null)
+                    {
+                        Values.Add(new Value(valueElement));
+                    }
+                }
+            }
+
+        }
+
+        public override void WriteXml(XmlWriter writer)
+        {
+            writer.WriteStartElement("candidateResponse");
+            foreach (var value in Values)
+            {
+                value.WriteXml(writer);
+            }
+            writer.WriteEndElement();
+        }
+    }
+}

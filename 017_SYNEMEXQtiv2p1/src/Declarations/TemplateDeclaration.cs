@@ -1,0 +1,30 @@
+using System;
+using System.Xml;
+using SYNEMEX.Qtiv2p1.Abstract;
+using SYNEMEX.Qtiv2p1.Enums;
+
+namespace SYNEMEX.Qtiv2p1.Declarations
+{
+    /// <summary>
+    /// Both flags default to false when their attributes are absent.
+    /// </summary>
+    [Serializable]
+    public class TemplateDeclaration : VariableDeclaration
+    {
+        public bool ParamVariable { get; set; }
+        public bool MathVariable { get; set; }
+
+        public TemplateDeclaration(XmlElement element)
+            : base(element)
+        {
+            if (element.Name != "templateDeclaration")
+            {
+                throw new QtiException("Not a valid template declaration - no data found.");
+            }
+
+            ParamVariable = Qti.AttributeGetBoolean(element, "paramVariable", false);
+
+            MathVariable = Qti.AttributeGetBoolean(element, "mathVariable", false);
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace SYNEMEX.Qtiv2p1.Enums
+{
+    /// <summary>
+    /// Linear navigation makes candidates answer items in order.
+    /// </summary>
+    public enum NavigationMode
+    {
+        linear,
+        nonlinear
+    }
+}

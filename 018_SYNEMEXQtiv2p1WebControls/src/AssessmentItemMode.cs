@@ -1,0 +1,12 @@
+namespace SYNEMEX.Qtiv2p1.WebControls
+{
+    /// <summary>
+    /// How many items one page shows.
+    /// </summary>
+    public enum AssessmentItemMode
+    {
+        SingleItems,
+        OnePage,
+        Section
+    }
+}

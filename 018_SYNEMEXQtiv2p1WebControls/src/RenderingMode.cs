@@ -1,0 +1,19 @@
+namespace SYNEMEX.Qtiv2p1.WebControls
+{
+    /// <summary>
+    /// Controls whether the output is for answering, preview, results or score editing.
+    /// </summary>
+    public enum RenderingMode
+    {
+        /// <summary>
+        /// Default.
+        /// </summary>
+        Render,
+        Preview,
+        Result,
+        Extend,
+        ResultEditScore,
+        FilteredEditScore,
+        MultipleResult
+    }
+}
