@@ -1,7 +1,8 @@
 using Microsoft.Extensions.Hosting;
 using Synemex.Worker;
 
-var builder = Host.CreateApplicationBuilder(args);
+// Settings are read from the program's folder (appsettings.json), whatever the working folder.
+var builder = Host.CreateApplicationBuilder(new HostApplicationBuilderSettings { Args = args, ContentRootPath = AppContext.BaseDirectory });
 WorkerRegistrations.AddEtlAndEvents(builder);
 WorkerRegistrations.AddForms(builder);
 builder.Build().Run();

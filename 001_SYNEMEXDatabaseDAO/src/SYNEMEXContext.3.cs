@@ -3,8 +3,6 @@ using SYNEMEX.Database.DAO.Components.EmailRecipients.Models;
 using SYNEMEX.Database.DAO.Components.EmailRecipients.Models.Mapping;
 using SYNEMEX.Database.DAO.Components.FrameworkManager.Models;
 using SYNEMEX.Database.DAO.Components.FrameworkManager.Models.Mappings;
-using SYNEMEX.Database.DAO.Components.InputOutput.Models;
-using SYNEMEX.Database.DAO.Components.InputOutput.Models.Mapping;
 using SYNEMEX.Database.DAO.Components.Integrations.Models;
 using SYNEMEX.Database.DAO.Components.Integrations.Models.Mappings;
 using SYNEMEX.Database.DAO.Components.JobRoles.Models;

@@ -21,32 +21,6 @@ namespace SYNEMEX.Database.DAO
     /// </summary>
     public partial class SYNEMEXContext
     {
-        /// <summary>Gets or sets the aspnet_ users.</summary>
-        /// <value>The aspnet_ users.</value>
-        public virtual IDbSet<aspnet_Users> aspnet_Users { get; set; }
-
-        /// <summary>Gets or sets the organisation licences.</summary>
-        /// <value>The organisation licences.</value>
-        public virtual IDbSet<OrganisationLicence> OrganisationLicences { get; set; }
-
-        /// <summary>Gets or sets the organisation valid email domains.</summary>
-        /// <value>The organisation valid email domains.</value>
-        public virtual IDbSet<OrganisationValidEmailDomain> OrganisationValidEmailDomains { get; set; }
-
-        /// <summary>Gets or sets the organisation application configurations.</summary>
-        /// <value>The organisation application configurations.</value>
-        public virtual IDbSet<OrganisationApplications> OrganisationApplicationConfigurations { get; set; }
-
-
-        /// <summary>Gets or sets the application objects.</summary>
-        /// <value>The application objects.</value>
-        public virtual IDbSet<ApplicationUser> ApplicationObjects { get; set; }
-
-        /// <summary>Gets or sets the connected users.</summary>
-        /// <value>The connected users.</value>
-        public virtual IDbSet<ConnectedUser> ConnectedUsers { get; set; }
-
-
         /// <summary>Gets the organisation licence by identifier.</summary>
         /// <param name="id">The identifier.</param>
         /// <returns>OrganisationLicence.</returns>

@@ -6,8 +6,6 @@ using System.Data;
 using System.Data.Entity;
 using System.Linq;
 using System.Threading.Tasks;
-using SYNEMEX.Database.DAO.Components.EmployersInformationPack;
-using SYNEMEX.Database.DAO.Components.Integration.Models.Mapping;
 using SYNEMEX.Database.DAO.Components.Messages.Models;
 using SYNEMEX.Database.DAO.Components.Messages.Models.Mapping;
 using SYNEMEX.Database.DAO.Components.Organisations.DAOModels;
@@ -16,7 +14,6 @@ using SYNEMEX.Database.DAO.Components.Payments.Models.Mapping;
 using SYNEMEX.Database.DAO.Components.PrintTemplates.Models;
 using SYNEMEX.Database.DAO.Components.QBActions.Mappings;
 using SYNEMEX.Database.DAO.Components.QBActions.Models;
-using SYNEMEX.Database.DAO.Components.Reporting.Mapping;
 using SYNEMEX.Database.DAO.Components.ResponsesData.Models;
 using SYNEMEX.Database.DAO.Components.ResponsesData.Mappings;
 using SYNEMEX.Database.DAO.Components.Rules.Models;
@@ -33,15 +30,12 @@ using SYNEMEX.Database.DAO.Components.Telephones.Models;
 using SYNEMEX.Database.DAO.Components.Telephones.Models.Mapping;
 using SYNEMEX.Database.DAO.Components.UserAttributes.Models;
 using SYNEMEX.Database.DAO.Components.UserAttributes.Models.Mapping;
-using SYNEMEX.Database.DAO.Components.UserMappings.Models;
 using SYNEMEX.Database.DAO.Components.WordpressIntergration.Models;
 using SYNEMEX.Database.DAO.Components.WordpressIntergration.Models.Mapping;
 using SYNEMEX.Database.DAO.Interfaces;
 using SYNEMEX.Database.DAO.Models.Organisations;
 using SYNEMEX.Database.DAO.Models.VLE;
 using SYNEMEX.Database.DAO.Models.VLE.Mapping;
-using SYNEMEX.Library.Database.Models.Courses;
-using SYNEMEX.Library.Database.Models.Users;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using System.Diagnostics;
@@ -253,7 +247,7 @@ namespace SYNEMEX.Database.DAO
             InitialisationTime = DateTime.UtcNow;
             // SetInitializer is static and applies to every SYNEMEXContext in the app domain, not
             // just this instance.
-            Database.SetInitializer(init);
+            System.Data.Entity.Database.SetInitializer(init);
         }
 
         protected override void OnModelCreating(DbModelBuilder modelBuilder)

@@ -15,8 +15,6 @@ namespace SYNEMEX.Database.DAO
     using SYNEMEX.Database.DAO.Components.Organisations.DAOModels;
     using SYNEMEX.Database.DAO.Interfaces;
     using SYNEMEX.Database.DAO.Models.Datawarehouse;
-    using SYNEMEX.Library.Base.Domain.Geography;
-    using SYNEMEX.Library.Base.Helpers;
 
     public partial class SYNEMEXContext : DbContext
     {

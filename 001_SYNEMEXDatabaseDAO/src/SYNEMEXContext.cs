@@ -15,11 +15,6 @@ namespace SYNEMEX.Database.DAO {
     using SYNEMEX.Database.DAO.Components.AssessmentCategories.Models;
     using SYNEMEX.Database.DAO.Models.AssessmentCategories.Mapping;
     using SYNEMEX.Database.DAO.Components.Connections.Models.Mapping;
-    using SYNEMEX.Database.DAO.Components.Files.Models.Mapping;
-    using SYNEMEX.Database.DAO.Components.Roles.Models.Mapping;
-    using SYNEMEX.Database.DAO.Components.SignPosts.Models.Mapping;
-    using SYNEMEX.Database.DAO.Components.TrainingRecord.Models.Mapping;
-    using SYNEMEX.Database.DAO.Extensions;
     using SYNEMEX.Database.DAO.Models.Users;
     using SYNEMEX.Database.DAO.Models.Users.Mapping;
     using System;

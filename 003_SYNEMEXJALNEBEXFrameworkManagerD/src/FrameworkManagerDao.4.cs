@@ -220,7 +220,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                     {
                         if (competencyList.Where(e => e.ParentId == foundcompetency.Id).Any())
                         {
-                            childcompexists = ChildCompetency(foundcompetency, competencyList);
+                            childcompexists |= ChildCompetency(foundcompetency, competencyList);
                         }
                     }
                 }
@@ -248,7 +248,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                         if (competencyList.Where(e => e.ParentId == foundcompetency.Id).Any())
                         {
 
-                            childcompexists = ChildCompetency(foundcompetency, competencyList);
+                            childcompexists |= ChildCompetency(foundcompetency, competencyList);
                         }
                     }
                 }

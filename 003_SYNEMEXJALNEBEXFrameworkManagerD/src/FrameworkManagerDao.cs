@@ -11,7 +11,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
     /// <summary>
     /// Main class for database access
     /// </summary>
-    public class FrameworkManagerDao
+    public partial class FrameworkManagerDao
     {
         protected SYNEMEXContext Context;
         protected ILog Logger;
@@ -25,6 +25,13 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
         {
             Context = context;
             Logger = logger;
+        }
+
+        /// <summary>
+        /// Constructor over a new SYNEMEXContext and this class's logger
+        /// </summary>
+        public FrameworkManagerDao() : this(new SYNEMEXContext(), LogManager.GetLogger(typeof(FrameworkManagerDao)))
+        {
         }
 
         #region Style
@@ -177,14 +184,14 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
         public IQueryable<FrameworkTemplate> GetAllFrameworkTemplates()
         {
             // Templates with no TypeId count as plain templates, so untyped rows are returned
-            // together with those typed as Template.
+            // together with those typed as Assessment.
             return
                 Context
                     .FrameworkTemplates
                     .Where(
                         a =>
                         a.TypeId == null ||
-                        a.Type == FrameworkTemplate.FrameworkType.Template);
+                        a.Type == FrameworkTemplate.FrameworkType.Assessment);
         }
 
         /// <summary>
@@ -199,7 +206,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                     .Where(
                         a =>
                         a.TypeId == null ||
-                        a.Type == FrameworkTemplate.FrameworkType.Template)
+                        a.Type == FrameworkTemplate.FrameworkType.Assessment)
                     .ToList();
         }
 
@@ -209,14 +216,14 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
         /// <returns>Frameworks templates</returns>
         public IQueryable<FrameworkTemplate> GetFrameworkDefault(Guid organisationId)
         {
-            // Only released default templates of the given organisation match; more than one can
-            // match, and callers get an empty result when none is released.
+            // Only published default templates of the given organisation match; more than one can
+            // match, and callers get an empty result when none is published.
             return
                 Context
                     .FrameworkTemplates
                     .Where(a => a.Default
                                 && a.Organisation == organisationId
-                                && a.Status == FrameworkTemplate.FrameworkStatus.Released);
+                                && a.Status == FrameworkTemplate.FrameworkStatus.Published);
         }
 
         /// <summary>
@@ -231,7 +238,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                     .FrameworkTemplates
                     .Where(a => a.Default
                                 && a.Organisation == organisationId
-                                && a.Status == FrameworkTemplate.FrameworkStatus.Released).ToList();
+                                && a.Status == FrameworkTemplate.FrameworkStatus.Published).ToList();
         }
 
         /// <summary>
@@ -249,13 +256,13 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                     .Where(
                         a =>
                         a.TypeId == null ||
-                        a.Type == FrameworkTemplate.FrameworkType.Template)
+                        a.Type == FrameworkTemplate.FrameworkType.Assessment)
                         : Context
                         .FrameworkTemplates
                         .Where(
                             a =>
                             (a.TypeId == null ||
-                             a.Type == FrameworkTemplate.FrameworkType.Template) &&
+                             a.Type == FrameworkTemplate.FrameworkType.Assessment) &&
                             a.Status != FrameworkTemplate.FrameworkStatus.Archived);
         }
 

@@ -5,7 +5,6 @@ using System.Drawing.Imaging;
 using System.Drawing.Text;
 using System.IO;
 using System.Web;
-using SYNEMEX.Web.Handlers;
 using SYNEMEX.Web;
 
 namespace SYNEMEX.Web

@@ -249,7 +249,10 @@ namespace SYNEMEX.Web
 
         public static List<KeyValuePair<string, int>> GetHierarchicalOrganisationListByName(int organisationId, string name)
         {
-            return GetHierarchicalOrganisationListByName(organisationId, name);
+            var organisation = OrganisationData.GetHierarchy(organisationId, name);
+            var list = new List<KeyValuePair<string, int>>();
+            ConstructHierarchicalOrganisationList(organisation, list, " ", 0);
+            return list;
         }
 
         /// <summary>
@@ -362,7 +365,7 @@ namespace SYNEMEX.Web
                 // MapPath needs a current HTTP request, so this method fails outside one.
                 var path = HttpContext.Current.Server.MapPath(GetLogoImagePath(Id));
 
-                Utility.IOUtil.SaveFile(memoryStream, path, true, true);
+                SYNEMEX.Utility.IOUtil.SaveFile(memoryStream, path, true, true);
                 // The caller's stream is closed here, so it cannot be read again after this call.
                 stream.Close();
                 memoryStream.Close();

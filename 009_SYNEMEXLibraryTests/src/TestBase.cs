@@ -9,6 +9,8 @@ using SYNEMEX.Library.Domain;
 
 namespace SYNEMEX.Library.Tests
 {
+	using IoC = SYNEMEX.Library.Domain.IoC;
+
 	public abstract class TestBase
 	{
 		protected TestBase()

@@ -2,7 +2,6 @@ namespace SYNEMEX.JALNEBEX.ItemBank.Dao.Migrations
 {
     using System;
     using System.Data.Entity.Migrations;
-    using Domain.Commons;
     
     public partial class Original : DbMigration
     {

@@ -5,7 +5,6 @@ using SYNEMEX.JALNEBEX.DataInterface.EF;
 using SYNEMEX.JALNEBEX.MobileServices.Domain.Enums.MailboxProperties;
 using SYNEMEX.JALNEBEX.MobileServices.Domain.DataContracts;
 using SYNEMEX.JALNEBEX.MobileServices.Domain.Models;
-using SYNEMEX.JALNEBEX.DataInterface.Enums;
 using SYNEMEX.JALNEBEX.MobileServices.Dao;
 using System.Data.Entity;
 

@@ -4,7 +4,6 @@ using System.Linq;
 
 using SYNEMEX.JALNEBEX.Users.Domain;
 using SYNEMEX.JALNEBEX.VLE.Domain;
-using SYNEMEX.WebControls.UI.InputForm;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;

@@ -8,9 +8,7 @@ using System.Web.UI.HtmlControls;
 using System.Web;
 
 using SYNEMEX.JALNEBEX.VLE.Domain;
-using SYNEMEX.JALNEBEX.VLE.WebControls.Controllers;
 using SYNEMEX.JALNEBEX.VLE.WebControls.Base;
-using SYNEMEX.JALNEBEX.VLE.WebControls.Properties;
 
 namespace SYNEMEX.JALNEBEX.VLE.WebControls
 {

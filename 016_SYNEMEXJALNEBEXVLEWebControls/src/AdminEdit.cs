@@ -11,6 +11,7 @@ using System.Web.UI.WebControls;
 using System.Xml.XPath;
 using SYNEMEX.ExternalInterfaces.Rewards;
 using SYNEMEX.Library.Domain;
+using SYNEMEX.Library.IoC;
 using SYNEMEX.JALNEBEX.Users.Domain;
 using SYNEMEX.JALNEBEX.VLE.Domain;
 using SYNEMEX.JALNEBEX.VLE.WebControls.Base;
@@ -1410,7 +1411,7 @@ namespace SYNEMEX.JALNEBEX.VLE.WebControls
                         CurrentStructure.AccreditationLogoStream = null;
 
                     if (ttbCertAccreditationText != null)
-                        CurrentStructure.CertificateAccreditationText = ttbCertAccreditationText.Text;
+                        CurrentStructure.AccreditationText = ttbCertAccreditationText.Text;
                     if (chkAccreditationText != null)
                         CurrentStructure.AccreditationCheck = chkAccreditationText.Checked ? true : false;
                 }

@@ -12,7 +12,6 @@ using SYNEMEX.Compression.Zip;
 using SYNEMEX.JALNEBEX.VLE.Domain;
 using SYNEMEX.JALNEBEX.VLE.WebControls.Base;
 using SYNEMEX.WebControls.UI;
-using SYNEMEX.WebControls.UI.Controls;
 
 namespace SYNEMEX.JALNEBEX.VLE.WebControls
 {

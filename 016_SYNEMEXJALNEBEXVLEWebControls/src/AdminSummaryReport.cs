@@ -7,6 +7,7 @@ using System.Web.UI.WebControls;
 using SYNEMEX.JALNEBEX.Users.Domain;
 using SYNEMEX.JALNEBEX.VLE.Domain;
 using SYNEMEX.Library.Domain;
+using SYNEMEX.Library.ExtensionMethodCollection;
 using SYNEMEX.JALNEBEX.VLE.WebControls.Base;
 using SYNEMEX.JALNEBEX.VLE.WebControls.Templates;
 

@@ -47,6 +47,19 @@ namespace SYNEMEX.JALNEBEX.VLE.WebControls
             return button;
         }
 
+        /// <summary>
+        /// A button that does not cause validation (pass causesValidation for one that does).
+        /// </summary>
+        internal static Button AddButton(this ControlCollection controls, string text, string action, CommandEventHandler handler)
+        {
+            return AddButton(controls, text, action, handler, false);
+        }
+
+        internal static Button AddButton(this ControlCollection controls, string text, System.EventHandler handler)
+        {
+            return AddButton(controls, text, handler, false);
+        }
+
         internal static Button AddButton(this ControlCollection controls, string text, bool causesValidation)
         {
             var button = new Button();

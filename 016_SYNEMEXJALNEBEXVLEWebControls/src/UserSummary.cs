@@ -8,7 +8,6 @@ using SYNEMEX.JALNEBEX.VLE.Domain;
 using System.Web.UI.HtmlControls;
 using SYNEMEX.JALNEBEX.VLE.WebControls.Base;
 using SYNEMEX.JALNEBEX.Users.Domain;
-using SYNEMEX.JALNEBEX.VLE.WebControls.LearningStructureViewers;
 using SYNEMEX.Library.IoC;
 
 namespace SYNEMEX.JALNEBEX.VLE.WebControls

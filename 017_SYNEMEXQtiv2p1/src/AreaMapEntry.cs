@@ -1,3 +1,4 @@
+using System;
 using SYNEMEX.Qtiv2p1.Abstract;
 using SYNEMEX.Qtiv2p1.Enums;
 using System.Xml;
@@ -93,6 +94,20 @@ namespace SYNEMEX.Qtiv2p1
             // The mapped value is read after the shape checks, so a bad coordinate count throws
             // before this attribute is parsed.
             MappedValue = AttributeGetFloat(element, "mappedValue", 0f);
+        }
+
+        public override void ReadXml(XmlReader reader)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override void WriteXml(XmlWriter writer)
+        {
+            writer.WriteStartElement("areaMapEntry");
+            writer.WriteAttributeString("shape", Shape.ToString());
+            writer.WriteAttributeString("coords", Coords == null ? string.Empty : string.Join(",", Coords));
+            writer.WriteAttributeString("mappedValue", XmlConvert.ToString(MappedValue));
+            writer.WriteEndElement();
         }
     }
 }

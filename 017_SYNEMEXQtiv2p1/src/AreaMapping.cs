@@ -94,5 +94,29 @@ namespace SYNEMEX.Qtiv2p1
             LowerBound = AttributeGetFloat(element, "lowerBound");
             UpperBound = AttributeGetFloat(element, "upperBound");
         }
+
+        public override void ReadXml(XmlReader reader)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override void WriteXml(XmlWriter writer)
+        {
+            writer.WriteStartElement("areaMapping");
+            if (LowerBound.HasValue)
+            {
+                writer.WriteAttributeString("lowerBound", XmlConvert.ToString(LowerBound.Value));
+            }
+            if (UpperBound.HasValue)
+            {
+                writer.WriteAttributeString("upperBound", XmlConvert.ToString(UpperBound.Value));
+            }
+            writer.WriteAttributeString("defaultValue", XmlConvert.ToString(DefaultValue));
+            foreach (var areaMapEntry in AreaMapEntries)
+            {
+                areaMapEntry.WriteXml(writer);
+            }
+            writer.WriteEndElement();
+        }
     }
 }

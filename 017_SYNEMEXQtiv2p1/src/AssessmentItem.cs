@@ -1111,5 +1111,10 @@ namespace SYNEMEX.Qtiv2p1
 				}
 			}
 		}
+
+		public override void ReadXml(XmlReader reader)
+		{
+			throw new NotImplementedException();
+		}
 	}
 }

@@ -127,5 +127,15 @@ namespace SYNEMEX.Qtiv2p1
 		{
 			assessmentResult.GetOrAddItemResult(AssessmentItem);
 		}
+
+        public override void ReadXml(XmlReader reader)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override void WriteXml(XmlWriter writer)
+        {
+            throw new NotImplementedException();
+        }
 	}
 }

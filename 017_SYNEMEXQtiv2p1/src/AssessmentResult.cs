@@ -6,7 +6,6 @@ using System.Xml;
 using SYNEMEX.Qtiv2p1.Abstract;
 using SYNEMEX.Qtiv2p1.Declarations;
 using SYNEMEX.Qtiv2p1.Expressions;
-using SYNEMEX.Qtiv2p1.Utility;
 using SYNEMEX.Qtiv2p1.Enums;
 using SYNEMEX.Qtiv2p1.ResultFinder;
 using System.Text.RegularExpressions;
@@ -121,7 +120,7 @@ namespace SYNEMEX.Qtiv2p1
         /// <param name="submittedAt"></param>
         /// <param name="choiceSequence"></param>
         /// <returns></returns>
-        public ItemResult AddSubmittedItemResponse(AssessmentItem item, string responseIdentifier, string submittedValue, DateTime submittedAt, IEnumerable<string> choiceSequence)
+        public ItemResult AddSubmittedItemResponse(AssessmentItem item, string responseIdentifier, string submittedValue, DateTime submittedAt, IEnumerable<string> choiceSequence = null)
         {
             var itemResult = GetOrAddItemResult(item);
 
@@ -304,7 +303,7 @@ namespace SYNEMEX.Qtiv2p1
                     dateParsed = DateTime.TryParse(submittedValue, out submittedDateTime);
                     if (dateParsed)
                     {
-                        if (dateTimeInteraction.Format == DateTimeFormat.date)
+                        if (dateTimeInteraction.Format == Enums.DateTimeFormat.date)
                         {
                             // Date answers are compared through ToShortDateString, so only the
                             // calendar day matters and any time part is ignored. The comparison
@@ -315,7 +314,7 @@ namespace SYNEMEX.Qtiv2p1
                                 return maxScoreForInteraction.ToString();
                             }
                         }
-                        else if (dateTimeInteraction.Format == DateTimeFormat.time)
+                        else if (dateTimeInteraction.Format == Enums.DateTimeFormat.time)
                         {
                             // Time answers match to the minute, so seconds are ignored. For
                             // example, 09:30:59 equals 09:30:00.
@@ -324,7 +323,7 @@ namespace SYNEMEX.Qtiv2p1
                                 return maxScoreForInteraction.ToString();
                             }
                         }
-                        else if (dateTimeInteraction.Format == DateTimeFormat.datetime)
+                        else if (dateTimeInteraction.Format == Enums.DateTimeFormat.datetime)
                         {
                             // Date-time answers match to the minute. HH is the 24-hour clock, so
                             // 9am and 9pm are told apart.
@@ -349,7 +348,7 @@ namespace SYNEMEX.Qtiv2p1
         /// <param name="submittedAt"></param>
         /// <param name="choiceSequence"></param>
         /// <returns></returns>
-        public ItemResult AddSubmittedItemResponse(AssessmentItem item, string responseIdentifier, List<string> submittedValues, DateTime submittedAt, IEnumerable<string> choiceSequence)
+        public ItemResult AddSubmittedItemResponse(AssessmentItem item, string responseIdentifier, List<string> submittedValues, DateTime submittedAt, IEnumerable<string> choiceSequence = null)
         {
             var itemResult = GetOrAddItemResult(item);
 

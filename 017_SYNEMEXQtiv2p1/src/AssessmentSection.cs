@@ -310,5 +310,15 @@ namespace SYNEMEX.Qtiv2p1
             ShufflableList.PutIntoSpecifiedSequence(SectionParts, assessmentResult.ItemResults);
         }
 
+
+        public override void ReadXml(XmlReader reader)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override void WriteXml(XmlWriter writer)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

@@ -438,5 +438,15 @@ namespace SYNEMEX.Qtiv2p1
 	        }
         }
 
+
+        public override void ReadXml(XmlReader reader)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override void WriteXml(XmlWriter writer)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

@@ -40,5 +40,15 @@ namespace SYNEMEX.Qtiv2p1
             // Only the first matching expression element is used; any later ones are ignored.
             Expression = Abstract.Expression.Create(expr);
         }
+
+        public override void ReadXml(XmlReader reader)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override void WriteXml(XmlWriter writer)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

@@ -32,6 +32,11 @@ namespace SYNEMEX.Qtiv2p1
             writer.WriteElementString("candidateComment", this.Text);
         }
 
+
+        public override void ReadXml(XmlReader reader)
+        {
+            throw new NotImplementedException();
+        }
     }
 
 }

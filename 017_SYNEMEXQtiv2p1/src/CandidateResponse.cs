@@ -52,5 +52,10 @@ namespace SYNEMEX.Qtiv2p1
             }
             writer.WriteEndElement();
         }
+
+        public override void ReadXml(XmlReader reader)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

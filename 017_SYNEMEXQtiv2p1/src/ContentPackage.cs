@@ -192,8 +192,8 @@ namespace SYNEMEX.Qtiv2p1
                 return;
             }
             var ms = new System.IO.MemoryStream();
-            // One stream is kept per href across calls, so a later save for the same href writes
-            // into the stream already handed to the archive.
+            // One stream is kept per href across calls; a later save for the same href empties
+            // the stream already handed to the archive and writes the item again.
             if (!activeStreams.ContainsKey(href))
             {
                 activeStreams[href] = ms;
@@ -201,6 +201,7 @@ namespace SYNEMEX.Qtiv2p1
             else
             {
                 ms = activeStreams[href];
+                ms.SetLength(0);
             }
             var settings = new XmlWriterSettings();
             settings.Indent = false;
@@ -246,6 +247,7 @@ namespace SYNEMEX.Qtiv2p1
                 else
                 {
                     ms = activeStreams[href];
+                    ms.SetLength(0);
                 }
                 var settings = new XmlWriterSettings();
                 settings.Indent = false;

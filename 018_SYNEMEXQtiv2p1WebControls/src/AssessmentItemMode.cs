@@ -7,6 +7,10 @@ namespace SYNEMEX.Qtiv2p1.WebControls
     {
         SingleItems,
         OnePage,
-        Section
+        Section,
+        /// <summary>
+        /// The name the control generators use for SingleItems: one item a page.
+        /// </summary>
+        ItemOnPage = SingleItems
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using SYNEMEX.Qtiv2p1.Outcomes;
 
 namespace SYNEMEX.Qtiv2p1.WebControls
 {

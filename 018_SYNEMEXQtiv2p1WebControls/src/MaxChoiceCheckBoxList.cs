@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using SYNEMEX.Qtiv2p1.Interactions.Base;
 
 #endregion
 

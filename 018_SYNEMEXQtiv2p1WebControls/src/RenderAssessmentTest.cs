@@ -6,26 +6,14 @@ using System.Web.UI;
 using System.Web;
 using System.Web.UI.WebControls;
 using System.Data;
-using SYNEMEX.Library.Data;
 using SYNEMEX.Library.Domain;
-using SYNEMEX.Ims.Schema.Metadata;
-using SYNEMEX.Qti.Metadata.Extended;
-using SYNEMEX.Qti.Metadata;
-using SYNEMEX.Library.Domain.Enums;
 using SYNEMEX.Qtiv2p1.Ims;
 using SYNEMEX.Qtiv2p1.Abstract;
-using SYNEMEX.Qtiv2p1.ResponseHandlers;
 using System.Web.UI.HtmlControls;
-using SYNEMEX.JALNEBEX.InputOutput.Domain;
 using SYNEMEX.Qtiv2p1.WebControls.Base;
 using SYNEMEX.Qtiv2p1.WebControls.Builder;
 using SYNEMEX.Qtiv2p1.WebControls.Builder.Base;
-using SYNEMEX.Web.Controls;
-using SYNEMEX.Qtiv2p1.CustomProperties.Virtual;
-using SYNEMEX.Qtiv2p1.CustomProperties;
-using SYNEMEX.Qtiv2p1.ResponseHandlers.ResponseHandlingParameterModels;
 using SYNEMEX.Qtiv2p1.ActionModels;
-using SYNEMEX.Ims.Schema.ReadResult;
 
 namespace SYNEMEX.Qtiv2p1.WebControls
 {

@@ -14,6 +14,14 @@ namespace SYNEMEX.Qtiv2p1.WebControls
         Extend,
         ResultEditScore,
         FilteredEditScore,
-        MultipleResult
+        MultipleResult,
+        /// <summary>
+        /// The name the control generators use for Render.
+        /// </summary>
+        Default = Render,
+        /// <summary>
+        /// Rendering inside the item builder: answered like Extend.
+        /// </summary>
+        Builder
     }
 }

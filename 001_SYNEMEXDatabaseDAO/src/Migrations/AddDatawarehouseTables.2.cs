@@ -41,6 +41,396 @@ namespace SYNEMEX.Database.DAO.Migrations
         }
 
         /// <summary>
+        /// Creates the dw reporting tables with their keys and indexes, and re-creates the
+        /// membership and agreement keys without cascade delete. Down undoes exactly this.
+        /// </summary>
+        public override void Up()
+        {
+            DropForeignKey("dbo.aspnet_Roles", "ApplicationId", "dbo.aspnet_Applications");
+            DropForeignKey("dbo.aspnet_Paths", "ApplicationId", "dbo.aspnet_Applications");
+            DropForeignKey("dbo.aspnet_Membership", "ApplicationId", "dbo.aspnet_Applications");
+            DropForeignKey("dbo.aspnet_Profile", "UserId", "dbo.aspnet_Users");
+            DropForeignKey("dbo.aspnet_Users", "ApplicationId", "dbo.aspnet_Applications");
+            DropForeignKey("dbo.ef_Agreement", "OrganisationId", "dbo.ef_Organisation");
+            DropForeignKey("dbo.ef_AcceptedAgreement", "AgreementId", "dbo.ef_Agreement");
+            CreateTable(
+                "dbo.ef_dw_AllocatedAssessment",
+                c => new
+                    {
+                        Id = c.Int(nullable: false),
+                        DeployDate = c.DateTime(nullable: false),
+                        DeployerId = c.Guid(nullable: false),
+                        Type = c.String(),
+                        AssessorAssessment = c.Boolean(nullable: false),
+                        Name = c.String(),
+                        Description = c.String(),
+                        EmailValidation = c.Boolean(nullable: false),
+                        Parsed = c.Boolean(nullable: false),
+                        PackagePath = c.String(),
+                    })
+                .PrimaryKey(t => t.Id)
+                .ForeignKey("dbo.ef_dw_User", t => t.DeployerId)
+                .Index(t => t.DeployerId);
+            
+            CreateTable(
+                "dbo.ef_dw_User",
+                c => new
+                    {
+                        Id = c.Guid(nullable: false),
+                        Type = c.String(),
+                        FirstName = c.String(),
+                        UserName = c.String(),
+                        LastName = c.String(),
+                        Email = c.String(),
+                        LoginCount = c.Int(nullable: false),
+                        OrganisationId = c.Int(nullable: false),
+                        CreateDate = c.DateTime(nullable: false),
+                        UpdateDate = c.DateTime(nullable: false),
+                    })
+                .PrimaryKey(t => t.Id)
+                .ForeignKey("dbo.ef_dw_Organisation", t => t.OrganisationId)
+                .Index(t => t.OrganisationId);
+            
+            CreateTable(
+                "dbo.ef_dw_BlogPostComment",
+                c => new
+                    {
+                        Id = c.Int(nullable: false),
+                        CreateDate = c.DateTime(nullable: false),
+                        UpdateDate = c.DateTime(nullable: false),
+                        Text = c.String(),
+                        Author_Id = c.Guid(),
+                        BlogPost_Id = c.Int(),
+                    })
+                .PrimaryKey(t => t.Id)
+                .ForeignKey("dbo.ef_dw_User", t => t.Author_Id)
+                .ForeignKey("dbo.ef_dw_BlogPost", t => t.BlogPost_Id)
+                .Index(t => t.Author_Id)
+                .Index(t => t.BlogPost_Id);
+            
+            CreateTable(
+                "dbo.ef_dw_BlogPost",
+                c => new
+                    {
+                        Id = c.Int(nullable: false),
+                        Name = c.String(),
+                        Description = c.String(),
+                        CreateDate = c.DateTime(nullable: false),
+                        UpdateDate = c.DateTime(nullable: false),
+                        Public = c.Boolean(nullable: false),
+                        Author_Id = c.Guid(),
+                    })
+                .PrimaryKey(t => t.Id)
+                .ForeignKey("dbo.ef_dw_User", t => t.Author_Id)
+                .Index(t => t.Author_Id);
+            
+            CreateTable(
+                "dbo.ef_dw_Cohort",
+                c => new
+                    {
+                        Id = c.Int(nullable: false),
+                        Name = c.String(),
+                        Description = c.String(),
+                        StartDate = c.DateTime(nullable: false),
+                        EndDate = c.DateTime(nullable: false),
+                        OrganisationId = c.Int(nullable: false),
+                    })
+                .PrimaryKey(t => t.Id)
+                .ForeignKey("dbo.ef_dw_Organisation", t => t.OrganisationId)
+                .Index(t => t.OrganisationId);
+            
+            CreateTable(
+                "dbo.ef_dw_Organisation",
+                c => new
+                    {
+                        Id = c.Int(nullable: false),
+                        Name = c.String(),
+                        Parent_Id = c.Int(),
+                    })
+                .PrimaryKey(t => t.Id)
+                .ForeignKey("dbo.ef_dw_Organisation", t => t.Parent_Id)
+                .Index(t => t.Parent_Id);
+            
+            CreateTable(
+                "dbo.ef_dw_AllocatedAssessmentResponseComment",
+                c => new
+                    {
+                        Id = c.Int(nullable: false),
+                        Text = c.String(),
+                        CreateDate = c.DateTime(nullable: false),
+                        Public = c.Boolean(nullable: false),
+                        Author_Id = c.Guid(),
+                        Response_Id = c.Int(),
+                    })
+                .PrimaryKey(t => t.Id)
+                .ForeignKey("dbo.ef_dw_User", t => t.Author_Id)
+                .ForeignKey("dbo.ef_dw_AllocatedAssessmentResponse", t => t.Response_Id)
+                .Index(t => t.Author_Id)
+                .Index(t => t.Response_Id);
+            
+            CreateTable(
+                "dbo.ef_dw_AllocatedAssessmentResponse",
+                c => new
+                    {
+                        Id = c.Int(nullable: false),
+                        DeployedAssessmentId = c.Int(nullable: false),
+                        SubmitterId = c.Guid(nullable: false),
+                        SubjectId = c.Guid(nullable: false),
+                        CreateDate = c.DateTime(nullable: false),
+                        MarkedDate = c.DateTime(),
+                        ActualScore = c.Double(nullable: false),
+                        TotalScore = c.Double(nullable: false),
+                        AssessorName = c.String(),
+                        AssessorEmail = c.String(),
+                        ForReview = c.Boolean(nullable: false),
+                        InReview = c.Boolean(nullable: false),
+                        Origin = c.String(),
+                        MarkedStatus = c.Int(nullable: false),
+                        Parsed = c.Boolean(nullable: false),
+                        BodyParsed = c.Boolean(nullable: false),
+                        Draft = c.Boolean(nullable: false),
+                    })
+                .PrimaryKey(t => t.Id)
+                .ForeignKey("dbo.ef_dw_AllocatedAssessment", t => t.DeployedAssessmentId)
+                .ForeignKey("dbo.ef_dw_User", t => t.SubjectId)
+                .ForeignKey("dbo.ef_dw_User", t => t.SubmitterId)
+                .Index(t => t.DeployedAssessmentId)
+                .Index(t => t.SubmitterId)
+                .Index(t => t.SubjectId);
+            
+            CreateTable(
+                "dbo.ef_dw_AllocatedAssessmentResponseItemResult",
+                c => new
+                    {
+                        DeployedAssessmentId = c.Int(nullable: false),
+                        ResponseId = c.Int(nullable: false),
+                        ItemId = c.String(nullable: false, maxLength: 100),
+                        Score = c.Single(nullable: false),
+                        Duration = c.String(),
+                        NumAttempts = c.Int(nullable: false),
+                        CompletionStatus = c.Int(nullable: false),
+                    })
+                .PrimaryKey(t => new { t.DeployedAssessmentId, t.ResponseId, t.ItemId })
+                .ForeignKey("dbo.ef_dw_AllocatedAssessment", t => t.DeployedAssessmentId)
+                .ForeignKey("dbo.ef_dw_Item", t => new { t.DeployedAssessmentId, t.ItemId })
+                .ForeignKey("dbo.ef_dw_AllocatedAssessmentResponse", t => t.ResponseId)
+                .Index(t => new { t.DeployedAssessmentId, t.ItemId })
+                .Index(t => t.ResponseId);
+            
+            CreateTable(
+                "dbo.ef_dw_Item",
+                c => new
+                    {
+                        DeployedAssessmentId = c.Int(nullable: false),
+                        Id = c.String(nullable: false, maxLength: 100),
+                        Title = c.String(maxLength: 100),
+                        SectionId = c.String(nullable: false, maxLength: 100),
+                        Order = c.Int(nullable: false),
+                    })
+                .PrimaryKey(t => new { t.DeployedAssessmentId, t.Id })
+                .ForeignKey("dbo.ef_dw_AllocatedAssessment", t => t.DeployedAssessmentId)
+                .ForeignKey("dbo.ef_dw_Section", t => new { t.DeployedAssessmentId, t.SectionId })
+                .Index(t => new { t.DeployedAssessmentId, t.SectionId });
+            
+            CreateTable(
+                "dbo.ef_dw_Interaction",
+                c => new
+                    {
+                        DeployedAssessmentId = c.Int(nullable: false),
+                        Id = c.String(nullable: false, maxLength: 100),
+                        ItemId = c.String(nullable: false, maxLength: 100),
+                        Type = c.String(maxLength: 255),
+                        Order = c.Int(nullable: false),
+                        Prompt = c.String(),
+                        MaxChoices = c.Int(nullable: false),
+                        MinChoices = c.Int(nullable: false),
+                        ExpectedLinex = c.Int(nullable: false),
+                        NormalMaximum = c.Single(nullable: false),
+                        Adaptive = c.Boolean(nullable: false),
+                        TimeDependent = c.Boolean(nullable: false),
+                    })
+                .PrimaryKey(t => new { t.DeployedAssessmentId, t.Id, t.ItemId })
+                .ForeignKey("dbo.ef_dw_AllocatedAssessment", t => t.DeployedAssessmentId)
+                .ForeignKey("dbo.ef_dw_Item", t => new { t.DeployedAssessmentId, t.ItemId })
+                .Index(t => new { t.DeployedAssessmentId, t.ItemId });
+            
+            CreateTable(
+                "dbo.ef_dw_InteractionMapping",
+                c => new
+                    {
+                        DeployedAssessmentId = c.Int(nullable: false),
+                        InteractionId = c.String(nullable: false, maxLength: 100),
+                        Id = c.String(nullable: false, maxLength: 100),
+                        ItemId = c.String(nullable: false, maxLength: 100),
+                        Score = c.Single(nullable: false),
+                        Correct = c.Boolean(nullable: false),
+                    })
+                .PrimaryKey(t => new { t.DeployedAssessmentId, t.InteractionId, t.Id, t.ItemId })
+                .ForeignKey("dbo.ef_dw_AllocatedAssessment", t => t.DeployedAssessmentId)
+                .ForeignKey("dbo.ef_dw_Interaction", t => new { t.DeployedAssessmentId, t.InteractionId, t.ItemId })
+                .Index(t => new { t.DeployedAssessmentId, t.InteractionId, t.ItemId });
+            
+            CreateTable(
+                "dbo.ef_dw_InteractionChoice",
+                c => new
+                    {
+                        DeployedAssessmentId = c.Int(nullable: false),
+                        InteractionId = c.String(nullable: false, maxLength: 100),
+                        Id = c.String(nullable: false, maxLength: 100),
+                        ItemId = c.String(nullable: false, maxLength: 100),
+                        GroupId = c.Int(nullable: false),
+                        Text = c.String(),
+                        Order = c.Int(nullable: false),
+                    })
+                .PrimaryKey(t => new { t.DeployedAssessmentId, t.InteractionId, t.Id, t.ItemId })
+                .ForeignKey("dbo.ef_dw_AllocatedAssessment", t => t.DeployedAssessmentId)
+                .ForeignKey("dbo.ef_dw_Interaction", t => new { t.DeployedAssessmentId, t.InteractionId, t.ItemId })
+                .Index(t => new { t.DeployedAssessmentId, t.InteractionId, t.ItemId });
+            
+            CreateTable(
+                "dbo.ef_dw_AllocatedAssessmentResponseInteractionResult",
+                c => new
+                    {
+                        ResponseId = c.Int(nullable: false),
+                        DeployedAssessmentId = c.Int(nullable: false),
+                        InteractionId = c.String(nullable: false, maxLength: 100),
+                        MappingId = c.String(nullable: false, maxLength: 100),
+                        ItemId = c.String(nullable: false, maxLength: 100),
+                        Score = c.Single(nullable: false),
+                        Correct = c.Boolean(nullable: false),
+                        TextResponse = c.String(),
+                    })
+                .PrimaryKey(t => new { t.ResponseId, t.DeployedAssessmentId, t.InteractionId, t.MappingId, t.ItemId })
+                .ForeignKey("dbo.ef_dw_AllocatedAssessment", t => t.DeployedAssessmentId)
+                .ForeignKey("dbo.ef_dw_InteractionMapping", t => new { t.DeployedAssessmentId, t.InteractionId, t.MappingId, t.ItemId })
+                .ForeignKey("dbo.ef_dw_AllocatedAssessmentResponse", t => t.ResponseId)
+                .Index(t => t.ResponseId)
+                .Index(t => new { t.DeployedAssessmentId, t.InteractionId, t.MappingId, t.ItemId });
+            
+            CreateTable(
+                "dbo.ef_dw_Section",
+                c => new
+                    {
+                        DeployedAssessmentId = c.Int(nullable: false),
+                        Id = c.String(nullable: false, maxLength: 100),
+                        Part_DeployedAssessmentId = c.Int(),
+                        Part_Id = c.String(maxLength: 100),
+                        ParentSection_DeployedAssessmentId = c.Int(),
+                        ParentSection_Id = c.String(maxLength: 100),
+                    })
+                .PrimaryKey(t => new { t.DeployedAssessmentId, t.Id })
+                .ForeignKey("dbo.ef_dw_AllocatedAssessment", t => t.DeployedAssessmentId)
+                .ForeignKey("dbo.ef_dw_Section", t => new { t.ParentSection_DeployedAssessmentId, t.ParentSection_Id })
+                .ForeignKey("dbo.ef_dw_Part", t => new { t.Part_DeployedAssessmentId, t.Part_Id })
+                .Index(t => t.DeployedAssessmentId)
+                .Index(t => new { t.ParentSection_DeployedAssessmentId, t.ParentSection_Id })
+                .Index(t => new { t.Part_DeployedAssessmentId, t.Part_Id });
+            
+            CreateTable(
+                "dbo.ef_dw_Part",
+                c => new
+                    {
+                        DeployedAssessmentId = c.Int(nullable: false),
+                        Id = c.String(nullable: false, maxLength: 100),
+                    })
+                .PrimaryKey(t => new { t.DeployedAssessmentId, t.Id })
+                .ForeignKey("dbo.ef_dw_AllocatedAssessment", t => t.DeployedAssessmentId)
+                .Index(t => t.DeployedAssessmentId);
+            
+            CreateTable(
+                "dbo.ef_dw_RunLog",
+                c => new
+                    {
+                        Id = c.Guid(nullable: false, identity: true),
+                        StartTime = c.DateTime(nullable: false),
+                        EndTime = c.DateTime(nullable: false),
+                        RunTime = c.Time(nullable: false, precision: 7),
+                        Status = c.Int(nullable: false),
+                        Log = c.String(),
+                    })
+                .PrimaryKey(t => t.Id);
+            
+            CreateTable(
+                "dbo.dw_Userdw_AllocatedAssessment",
+                c => new
+                    {
+                        dw_User_Id = c.Guid(nullable: false),
+                        dw_AllocatedAssessment_Id = c.Int(nullable: false),
+                    })
+                .PrimaryKey(t => new { t.dw_User_Id, t.dw_AllocatedAssessment_Id })
+                .ForeignKey("dbo.ef_dw_User", t => t.dw_User_Id)
+                .ForeignKey("dbo.ef_dw_AllocatedAssessment", t => t.dw_AllocatedAssessment_Id)
+                .Index(t => t.dw_User_Id)
+                .Index(t => t.dw_AllocatedAssessment_Id);
+            
+            CreateTable(
+                "dbo.dw_BlogPostdw_User",
+                c => new
+                    {
+                        dw_BlogPost_Id = c.Int(nullable: false),
+                        dw_User_Id = c.Guid(nullable: false),
+                    })
+                .PrimaryKey(t => new { t.dw_BlogPost_Id, t.dw_User_Id })
+                .ForeignKey("dbo.ef_dw_BlogPost", t => t.dw_BlogPost_Id)
+                .ForeignKey("dbo.ef_dw_User", t => t.dw_User_Id)
+                .Index(t => t.dw_BlogPost_Id)
+                .Index(t => t.dw_User_Id);
+            
+            CreateTable(
+                "dbo.dw_Cohortdw_User",
+                c => new
+                    {
+                        dw_Cohort_Id = c.Int(nullable: false),
+                        dw_User_Id = c.Guid(nullable: false),
+                    })
+                .PrimaryKey(t => new { t.dw_Cohort_Id, t.dw_User_Id })
+                .ForeignKey("dbo.ef_dw_Cohort", t => t.dw_Cohort_Id)
+                .ForeignKey("dbo.ef_dw_User", t => t.dw_User_Id)
+                .Index(t => t.dw_Cohort_Id)
+                .Index(t => t.dw_User_Id);
+            
+            CreateTable(
+                "dbo.dw_InteractionChoicedw_InteractionMapping",
+                c => new
+                    {
+                        dw_InteractionChoice_DeployedAssessmentId = c.Int(nullable: false),
+                        dw_InteractionChoice_InteractionId = c.String(nullable: false, maxLength: 100),
+                        dw_InteractionChoice_Id = c.String(nullable: false, maxLength: 100),
+                        dw_InteractionChoice_ItemId = c.String(nullable: false, maxLength: 100),
+                        dw_InteractionMapping_DeployedAssessmentId = c.Int(nullable: false),
+                        dw_InteractionMapping_InteractionId = c.String(nullable: false, maxLength: 100),
+                        dw_InteractionMapping_Id = c.String(nullable: false, maxLength: 100),
+                        dw_InteractionMapping_ItemId = c.String(nullable: false, maxLength: 100),
+                    })
+                .PrimaryKey(t => new { t.dw_InteractionChoice_DeployedAssessmentId, t.dw_InteractionChoice_InteractionId, t.dw_InteractionChoice_Id, t.dw_InteractionChoice_ItemId, t.dw_InteractionMapping_DeployedAssessmentId, t.dw_InteractionMapping_InteractionId, t.dw_InteractionMapping_Id, t.dw_InteractionMapping_ItemId })
+                .ForeignKey("dbo.ef_dw_InteractionChoice", t => new { t.dw_InteractionChoice_DeployedAssessmentId, t.dw_InteractionChoice_InteractionId, t.dw_InteractionChoice_Id, t.dw_InteractionChoice_ItemId })
+                .ForeignKey("dbo.ef_dw_InteractionMapping", t => new { t.dw_InteractionMapping_DeployedAssessmentId, t.dw_InteractionMapping_InteractionId, t.dw_InteractionMapping_Id, t.dw_InteractionMapping_ItemId })
+                .Index(t => new { t.dw_InteractionChoice_DeployedAssessmentId, t.dw_InteractionChoice_InteractionId, t.dw_InteractionChoice_Id, t.dw_InteractionChoice_ItemId })
+                .Index(t => new { t.dw_InteractionMapping_DeployedAssessmentId, t.dw_InteractionMapping_InteractionId, t.dw_InteractionMapping_Id, t.dw_InteractionMapping_ItemId });
+            
+            CreateTable(
+                "dbo.dw_AllocatedAssessmentResponsedw_User",
+                c => new
+                    {
+                        dw_AllocatedAssessmentResponse_Id = c.Int(nullable: false),
+                        dw_User_Id = c.Guid(nullable: false),
+                    })
+                .PrimaryKey(t => new { t.dw_AllocatedAssessmentResponse_Id, t.dw_User_Id })
+                .ForeignKey("dbo.ef_dw_AllocatedAssessmentResponse", t => t.dw_AllocatedAssessmentResponse_Id)
+                .ForeignKey("dbo.ef_dw_User", t => t.dw_User_Id)
+                .Index(t => t.dw_AllocatedAssessmentResponse_Id)
+                .Index(t => t.dw_User_Id);
+            
+            AddForeignKey("dbo.ef_AcceptedAgreement", "AgreementId", "dbo.ef_Agreement", "Id");
+            AddForeignKey("dbo.ef_Agreement", "OrganisationId", "dbo.ef_Organisation", "Id");
+            AddForeignKey("dbo.aspnet_Users", "ApplicationId", "dbo.aspnet_Applications", "ApplicationId");
+            AddForeignKey("dbo.aspnet_Profile", "UserId", "dbo.aspnet_Users", "UserId");
+            AddForeignKey("dbo.aspnet_Membership", "ApplicationId", "dbo.aspnet_Applications", "ApplicationId");
+            AddForeignKey("dbo.aspnet_Paths", "ApplicationId", "dbo.aspnet_Applications", "ApplicationId");
+            AddForeignKey("dbo.aspnet_Roles", "ApplicationId", "dbo.aspnet_Applications", "ApplicationId");
+        }
+
+        /// <summary>
         /// This reverses Up: it removes every dw reporting table, together with its keys and
         /// indexes, and restores the membership and agreement keys. Running it discards all data
         /// held in the dw tables.

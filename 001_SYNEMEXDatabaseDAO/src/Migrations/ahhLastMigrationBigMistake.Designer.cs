@@ -1,6 +1,5 @@
 namespace SYNEMEX.Database.DAO.Migrations
 {
-    using Library.Base.TValidationModels;
     using System.CodeDom.Compiler;
     using System.Data.Entity;
     using System.Data.Entity.Infrastructure.Annotations;

@@ -1,6 +1,5 @@
 namespace SYNEMEX.Database.DAO.Migrations
 {
-    using Library.Base.TValidationModels;
     using System;
     using System.Data.Entity.Migrations;
     

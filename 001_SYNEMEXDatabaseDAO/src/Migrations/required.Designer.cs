@@ -6,7 +6,6 @@ namespace SYNEMEX.Database.DAO.Migrations
     using System.Data.Entity.Migrations.Infrastructure;
     using System.Resources;
     
-    [GeneratedCode("EntityFramework.Migrations", "6.1.2-31219")]
     public sealed partial class required : IMigrationMetadata
     {
         private readonly ResourceManager Resources = new ResourceManager(typeof(required));

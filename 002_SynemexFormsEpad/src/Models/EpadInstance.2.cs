@@ -7,14 +7,7 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static Synemex.Forms.Epad.Models.Input;
-using Synemex.Forms.Epad.Core;
-using Synemex.Forms.Epad.Data.Cosmos;
-using Synemex.Forms.Epad.Data.SqlServer;
 using Microsoft.Extensions.Configuration;
-using Synemex.Forms.Epad.Domain.Models;
-using Synemex.Forms.Epad.Domain.Models.Epad;
-using static Synemex.Forms.Epad.Domain.Models.Subscriptions.Subscription;
 
 namespace Synemex.Forms.Epad.Models
 {

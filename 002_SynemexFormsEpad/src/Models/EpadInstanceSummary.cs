@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Text.Json.Serialization;
-using Microsoft.Azure.Amqp.Framing;
 using Newtonsoft.Json;
 
 namespace Synemex.Forms.Epad.Models

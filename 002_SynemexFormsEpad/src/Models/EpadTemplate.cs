@@ -2,18 +2,10 @@ using Synemex.Forms.Epad.Models;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Dynamic;
-using static Synemex.Forms.Epad.Models.Input;
 using Synemex.Forms.Domain.Models;
-using Synemex.Forms.Epad.Core.Managers;
-using Synemex.Forms.Epad.Data.Cosmos;
-using Synemex.Forms.Epad.Data.SqlServer;
 using Synemex.UserGetService.Client.Models;
 using Microsoft.Extensions.Logging;
-using Synemex.Forms.Epad.Domain.Models;
-using Synemex.Forms.Epad.Domain.Models.Forms;
-using Synemex.Forms.Epad.Domain.Managers;
 using Synemex.Forms.Configuration;
-using Synemex.Forms.Epad.Core;
 
 namespace Synemex.Forms.Epad.Models
 {

@@ -92,7 +92,7 @@ public class MyProgressAssessmentsService : IAssessmentsService
         if (string.IsNullOrEmpty(systemUrl)) {
             throw new ArgumentNullException(nameof(systemUrl) + " must not be null");
         }
-        if (_config == null && string.IsNullOrEmpty(_config.AssessmentsApiUrl)) {
+        if (_config == null || string.IsNullOrEmpty(_config.AssessmentsApiUrl)) {
             throw new ArgumentNullException("MyProgress config settings must be configured with valid 'AssessmentsApiUrl' value");
         }
         // The endpoint carries no user id in its path; the user id travels in the JSON body with
@@ -223,7 +223,7 @@ public class MyProgressAssessmentsService : IAssessmentsService
         if (string.IsNullOrEmpty(systemUrl)) {
             throw new ArgumentNullException(nameof(systemUrl) + " must not be null");
         }
-        if (_config == null && string.IsNullOrEmpty(_config.AssessmentsApiUrl)) {
+        if (_config == null || string.IsNullOrEmpty(_config.AssessmentsApiUrl)) {
             throw new ArgumentNullException("MyProgress config settings must be configured with valid 'AssessmentsApiUrl' value");
         }
 

@@ -2,7 +2,6 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao.Migrations
 {
     using System.Data.Entity.Migrations;
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("EntityFramework.Migrations", "6.0.2-21211")]
     public partial class FrameworkTargets165 : DbMigration
     {
         public override void Up()

@@ -3,7 +3,6 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao.Migrations
     using System;
     using System.Data.Entity.Migrations;
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("EntityFramework.Migrations", "6.0.2-21211")]
     public partial class OriginalFramework : DbMigration
     {
         public override void Up()

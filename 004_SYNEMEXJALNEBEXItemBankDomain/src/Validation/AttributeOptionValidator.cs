@@ -11,7 +11,7 @@ namespace SYNEMEX.JALNEBEX.ItemBank.Domain.Validation
         {
             RuleFor(x => x.Option)
                 .Length(0, ValidationConstants.OptionMaxLength)
-                    .WithMessage(ValidationConstants.MaxLengthError,0, ValidationConstants.OptionMaxLength);
+                    .WithMessage(string.Format(ValidationConstants.MaxLengthError, 0, ValidationConstants.OptionMaxLength));
         }
     }
 }

@@ -15,15 +15,15 @@ namespace SYNEMEX.JALNEBEX.ItemBank.Domain.Validation
             RuleFor(x => x.Name)
                 .NotEmpty().WithMessage(ValidationConstants.RequiredError)
                 .Length(1, ValidationConstants.NameMaxLength)
-                    .WithMessage(ValidationConstants.MaxLengthError, 1, ValidationConstants.NameMaxLength);
+                    .WithMessage(string.Format(ValidationConstants.MaxLengthError, 1, ValidationConstants.NameMaxLength));
 
             RuleFor(x => x.Description)
                 .Length(0, ValidationConstants.DescriptionMaxLength)
-                    .WithMessage(ValidationConstants.MaxLengthError,0, ValidationConstants.DescriptionMaxLength);
+                    .WithMessage(string.Format(ValidationConstants.MaxLengthError, 0, ValidationConstants.DescriptionMaxLength));
 
             // Each option in Options is checked with AttributeOptionValidator, so one bad option
             // fails the whole attribute.
-            RuleFor(x => x.Options).SetCollectionValidator(new AttributeOptionValidator());
+            RuleForEach(x => x.Options).SetValidator(new AttributeOptionValidator());
         }
     }
 }

@@ -10,7 +10,7 @@ namespace SYNEMEX.JALNEBEX.ItemBank.Domain.Validation
 
         public ItemAttributeValidator()
         {
-            Custom(CheckRequired);
+            RuleFor(x => x).Custom((x, context) => { var failure = CheckRequired(x); if (failure != null) context.AddFailure(failure); });
         }
 
         /// <summary>

@@ -10,7 +10,7 @@ namespace SYNEMEX.JALNEBEX.ItemBank.Domain.Validation
         {
             RuleFor(x => x.Tag)
                 .NotEmpty().WithMessage(ValidationConstants.RequiredError)
-                .Length(1, TagMaxLength).WithMessage(ValidationConstants.MaxLengthError, 1, TagMaxLength);
+                .Length(1, TagMaxLength).WithMessage(string.Format(ValidationConstants.MaxLengthError, 1, TagMaxLength));
 
             // An ItemId of 0 fails, so a tag must point at an item that already has an id.
             RuleFor(x => x.ItemId).NotEqual(0);

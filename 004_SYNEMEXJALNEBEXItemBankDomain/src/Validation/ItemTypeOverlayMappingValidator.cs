@@ -7,7 +7,7 @@ namespace SYNEMEX.JALNEBEX.ItemBank.Domain.Validation
     {
         public ItemTypeOverlayMappingValidator()
         {
-            Custom(MustHaveFewerThanFour);
+            RuleFor(x => x).Custom((x, context) => { var failure = MustHaveFewerThanFour(x); if (failure != null) context.AddFailure(failure); });
         }
 
         /// <summary>

@@ -25,26 +25,26 @@ namespace SYNEMEX.JALNEBEX.ItemBank.Domain.Validation
             RuleFor(x => x.Name)
                 .NotEmpty().WithMessage(ValidationConstants.RequiredError)
                 .Length(1, ValidationConstants.NameMaxLength)
-                    .WithMessage(ValidationConstants.MaxLengthError, 1, ValidationConstants.NameMaxLength);
+                    .WithMessage(string.Format(ValidationConstants.MaxLengthError, 1, ValidationConstants.NameMaxLength));
 
             RuleFor(x => x.Description)
                 .Length(0, ValidationConstants.DescriptionMaxLength)
-                    .WithMessage(ValidationConstants.MaxLengthError, 0, ValidationConstants.DescriptionMaxLength);
+                    .WithMessage(string.Format(ValidationConstants.MaxLengthError, 0, ValidationConstants.DescriptionMaxLength));
 
             RuleFor(x => x.DisplayImage)
                 .Length(0, ImageMaxLength)
-                .WithMessage(ValidationConstants.MaxLengthError, 0, ImageMaxLength);
+                .WithMessage(string.Format(ValidationConstants.MaxLengthError, 0, ImageMaxLength));
 
             RuleFor(x => x.HoverImage)
                 .Length(0, ImageMaxLength)
-                .WithMessage(ValidationConstants.MaxLengthError, 0, ImageMaxLength);
+                .WithMessage(string.Format(ValidationConstants.MaxLengthError, 0, ImageMaxLength));
 
             RuleFor(x => x.Type).SetValidator(new ItemTypeValidator());
 
             // An item with no versions fails, and each version is also checked on its own fields.
             RuleFor(x => x.Versions).Must(x => x.Count > 0)
-                .WithMessage("You must supply one or more versions")
-                .SetCollectionValidator(new ItemVersionValidator());
+                .WithMessage("You must supply one or more versions");
+            RuleForEach(x => x.Versions).SetValidator(new ItemVersionValidator());
             
             // At most one version may be Live or Trial at once; Draft and Archived versions are
             // not counted.
@@ -55,7 +55,7 @@ namespace SYNEMEX.JALNEBEX.ItemBank.Domain.Validation
             // Attribute rules are added only when asked for, so the choice is fixed when the
             // validator is built.
             if(validateAttributes)
-                RuleFor(x => x.Attributes).SetCollectionValidator(new ItemAttributeValidator());
+                RuleForEach(x => x.Attributes).SetValidator(new ItemAttributeValidator());
 
         }
     }

@@ -3,6 +3,10 @@ using System.Data;
 namespace Synemex.Etl.Data.Models;
 
 public class AssignedProgressTracker : ModelBase {
+    public AssignedProgressTracker(string id, string createdBy) : base(id, createdBy)
+    {
+    }
+
     public string Name { get; set; }
     public string Description { get; set; }
     public string FrameworkId { get; set; }

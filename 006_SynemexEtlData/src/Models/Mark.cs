@@ -2,11 +2,14 @@ namespace Synemex.Etl.Data.Models;
 using System;
 
 /// <summary>
-/// Mark awarded against a detail. It declares no constructor, but ModelBase has no parameterless
-/// one either, so this class needs one to compile.
+/// Mark awarded against a detail.
 /// </summary>
 public class Mark : ModelBase
 {
+    public Mark(string id, string createdBy) : base(id, createdBy)
+    {
+    }
+
     public DateTimeOffset CreatedOnDate { get; set; }
 
     public string? ValueText { get; set; }

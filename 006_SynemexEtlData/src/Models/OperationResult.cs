@@ -9,7 +9,7 @@ namespace Synemex.Etl.Data.Models;
 /// </summary>
 public class OperationResult
 {
-    public OperationResult(bool isSucess, string message, string entityId, string entityType, ILogger? logger = null, Guid? tenantId = null, bool ignoreFailure = false)
+    public OperationResult(bool isSucess, string message, string entityId, string entityType, ILogger? logger = null, Guid? tenantId = null, bool ignoreFailure = false, bool softDelete = false, bool skipped = false)
     {
 		IsSuccess = isSucess;
 		Message = message;
@@ -18,6 +18,8 @@ public class OperationResult
         if (tenantId.HasValue)
 			TenantId = tenantId.Value;
 		IgnoreFailure = ignoreFailure;
+		SoftDelete = softDelete;
+		Skipped = skipped;
 		if (logger is not null)
 			Log(logger);
     }
@@ -43,11 +45,20 @@ public class OperationResult
 	public bool IgnoreFailure { get; set; }
 	public string EntityType { get; private set; }
 	public string EntityId { get; set; }
+	/// <summary>
+	/// The row to delete or change was not found, so nothing was written for it.
+	/// </summary>
+	public bool SoftDelete { get; set; }
+	/// <summary>
+	/// The entity was already in the warehouse and was left as it is; not an error.
+	/// </summary>
+	public bool Skipped { get; set; }
 
 
     /// <summary>
     /// Adds EntityId and TenantId to the Serilog log context for this one log call. A success is
-    /// logged at Debug, an ignorable failure at Information, and any other failure at Warning.
+    /// logged at Debug, an ignorable or skipped failure at Information, and any other failure at
+    /// Warning.
     /// </summary>
     public void Log(ILogger logger)
     {
@@ -57,7 +68,7 @@ public class OperationResult
                 logger.LogDebug(Success);
             else
             {
-                if (!IsSuccess && IgnoreFailure)
+                if (!IsSuccess && (IgnoreFailure || Skipped))
                     logger.LogInformation($"Problem with operation {Message} for entity type {EntityType} but we can ignore it");
                 else
                     logger.LogWarning($"Problem with operation {Message} for entity type {EntityType}");

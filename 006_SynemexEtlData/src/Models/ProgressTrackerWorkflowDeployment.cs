@@ -4,7 +4,7 @@ namespace Synemex.Etl.Data.Models;
 
 public class ProgressTrackerWorkflowDeployment : ModelBase
 {
-    public ProgressTrackerWorkflowDeployment(string id) : base(id)
+    public ProgressTrackerWorkflowDeployment(string id) : base(id, createdBy: null)
     {
     }
 

@@ -1,10 +1,11 @@
 namespace Synemex.Etl.Data.Models;
 
-/// <summary>
-/// Has no constructor of its own, so it depends on ModelBase offering a parameterless one.
-/// </summary>
 public class Role:ModelBase
 {
+    public Role(string id, string? createdBy = null, DateTime? createdOn = null) : base(id, createdBy, null, createdOn)
+    {
+    }
+
     public string Name { get; set; }
     public string Source { get; set; }
 }

@@ -21,4 +21,7 @@ public class UserTimeSheet
     /// Defaults to false when not supplied.
     /// </summary>
     public bool Reportable { get; set; }
+    public bool Verified { get; set; }
+    public DateTime? VerifiedOn { get; set; }
+    public Guid? VerifiedBy { get; set; }
 }

@@ -2,7 +2,6 @@ using Dapper;
 using Synemex.Etl.Data.Contracts;
 using Synemex.Etl.Data.Models;
 using Synemex.Events.Core;
-using Synemex.Events.Core.Data;
 using Microsoft.Data.SqlClient;
 using Microsoft.Extensions.Logging;
 using System;

@@ -1,6 +1,5 @@
-using Synemex.Etl.Data.Extensions;
+using static Synemex.Etl.Data.Extensions;
 using Synemex.Events.Core;
-using Synemex.Events.Core.Data;
 using Microsoft.Extensions.Logging;
 using Synemex.Etl.Data.Contracts;
 using Synemex.Etl.Data.Models;

@@ -1,7 +1,7 @@
 namespace Synemex.Events.Raise.Services
 {
     using Contracts;
-    using Data;
+    using Synemex.Etl.Data;
     using Dapper;
     using Microsoft.Data.SqlClient;
     using Microsoft.Extensions.Logging;

@@ -262,7 +262,8 @@ namespace Synemex.Forms.Domain.Mappers
                 DefaultValueText = item.DefaultValueText,
                 NumMarks = item.NumMarks,
                 Prompt = item.Prompt,
-                SendResponseByEmail = item.SendResponseByEmail
+                SendResponseByEmail = item.SendResponseByEmail,
+                Response = item.TextResponse
             };
         }
 

@@ -39,6 +39,8 @@ namespace Synemex.Forms.Domain.Models
         public string Reference { get; set; }
         public string Workflow { get; set; }
         public Guid? AllocationId { get; set; }
+        public string AllocationRoleId { get; set; }
+        public string AllocationRelationshipId { get; set; }
         /// <summary>
         /// Resolved from AllocationId through the group lookup rather than the user lookup.
         /// </summary>

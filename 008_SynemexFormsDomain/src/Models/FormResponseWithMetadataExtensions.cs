@@ -125,14 +125,15 @@ public static class FormResponseWithMetadataExtensions
                 case NumericalInteraction {Response: not null} numInteraction:
                 {
                     // double.Parse uses the current culture and throws on non-numeric text. A
-                    // wrong numeric answer scores nothing, with Score left as it was.
+                    // wrong numeric answer scores nothing, with Score left as it was. With no
+                    // correct value set, any answer earns full marks.
                     if (numInteraction.CorrectValue != null && !string.IsNullOrEmpty(numInteraction.Response.Response) &&
                         numInteraction.CorrectValue == double.Parse(numInteraction.Response.Response))
                     {
                         score += numInteraction.NumMarks;
                         numInteraction.Response.Score = numInteraction.NumMarks;
                     }
-                    else if (string.IsNullOrEmpty(numInteraction.Response.Response))
+                    else if (numInteraction.CorrectValue == null && !string.IsNullOrEmpty(numInteraction.Response.Response))
                     {
                         score += numInteraction.NumMarks;
                         numInteraction.Response.Score = numInteraction.NumMarks;

@@ -543,7 +543,7 @@ order by path
 
         public bool IsTopLevelParent(Organisation org)
         {
-            return org.IsTopLevelParent;
+            return org.GetImmediateParent<Organisation>() == null;
         }
 
         public void AddUserToOrganisation(Organisation org, User user)

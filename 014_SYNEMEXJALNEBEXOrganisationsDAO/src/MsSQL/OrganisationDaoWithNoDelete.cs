@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data; 
 using System.Data.SqlClient;
 using System.Linq;
-using SYNEMEX.Library.DAO.FieldObjects; 
 using SYNEMEX.Library.DAO.MsSQL;
 using SYNEMEX.JALNEBEX.Organisations.Domain; 
 

@@ -20,7 +20,7 @@ namespace SYNEMEX.JALNEBEX.Organisations.DAO.SYNEMEXDatabase
         /// </summary>
         public AgreementDaoUsingSYNEMEXDatabase()
         {
-            Mapper.CreateMap<Agreement, Domain.Agreement>();
+            AutoMapperConfig.RegisterMappings();
 
             MigrateFromEFDao();
         }
@@ -161,7 +161,7 @@ END";
 
                     var query = context.Agreements
                                   .HideDeleted()
-                                  .Include("Acceptances");
+                                  .Include(a => a.AcceptedAgreements);
 
                     return query
                              .Where(a => orgs.Contains(a.OrganisationId) &&
@@ -187,7 +187,7 @@ END";
 
                     var query = context.Agreements
                                   .HideDeleted()
-                                  .Include("Acceptances");
+                                  .Include(a => a.AcceptedAgreements);
 
                     // This uses the same rule as GetUnacceptedAgreementsForUser but stops at the
                     // first match in the database instead of loading rows.

@@ -221,6 +221,24 @@ INSERT INTO [ef_OrganisationUser]
             }
         }
 
+        public UserGroup GetUserGroupForOrganisation(Organisation org)
+        {
+            return org.PrimaryUserGroup();
+        }
+
+        public Organisation GetByPrimaryUserGroup(UserGroup userGroup)
+        {
+            return UserGroup.GetIdentifiableByPrimaryUserGroup<Organisation>(userGroup);
+        }
+
+        /// <summary>
+        /// Returns the list as given, as the legacy DAO does.
+        /// </summary>
+        public List<Organisation> Children(List<Organisation> children)
+        {
+            return children;
+        }
+
         public Organisation GetById(Guid id)
         {
             using (var db = new SYNEMEXContext())
@@ -279,7 +297,7 @@ INSERT INTO [ef_OrganisationUser]
                 // not marked as modified. Only the properties that Mapper.Map changes after Attach
                 // are written.
                 var o =
-                    new Database.DAO.Models.Organisations.Organisation {Id = organisation.Id.GetValueOrDefault(), CreatedBy = Guid.Empty, CreatedOn = DateTime.UtcNow}
+                    new SYNEMEX.Database.DAO.Models.Organisations.Organisation {Id = organisation.Id.GetValueOrDefault(), CreatedBy = Guid.Empty, CreatedOn = DateTime.UtcNow}
                         ;
 
                 db.Organisations.Attach(o);
@@ -339,7 +357,7 @@ INSERT INTO [ef_OrganisationUser]
         /// are copied with ToList first, because removing an entity changes the collection during
         /// the loop. deleteParent applies only to the top call; every descendant is always removed.
         /// </summary>
-        private void DeleteChildren(SYNEMEXContext db, Database.DAO.Models.Organisations.Organisation parent, bool deleteParent = true)
+        private void DeleteChildren(SYNEMEXContext db, SYNEMEX.Database.DAO.Models.Organisations.Organisation parent, bool deleteParent = true)
         {
             if (parent == null)
                 return;
@@ -506,7 +524,7 @@ INSERT INTO [ef_OrganisationUser]
                         // The child is updated through an attached stub instead of being loaded.
                         // RootId is copied from the parent, but only for this child; its own
                         // descendants keep their old RootId.
-                        var link = new Database.DAO.Models.Organisations.Organisation {Id = child.Id.Value, CreatedBy = Guid.Empty, CreatedOn = DateTime.UtcNow };
+                        var link = new SYNEMEX.Database.DAO.Models.Organisations.Organisation {Id = child.Id.Value, CreatedBy = Guid.Empty, CreatedOn = DateTime.UtcNow };
 
                         db.Organisations.Attach(link);
 
@@ -746,6 +764,78 @@ order by path
             }
         }
 
+        /// <summary>
+        /// Members of the organisation whose account is active (Registered or Active), or, with
+        /// active false, whose account is in any other status; users marked Deleted are left out.
+        /// </summary>
+        public List<User> GetAccountsForOrganisation(Organisation org, bool active)
+        {
+            var users = new List<User>();
+
+            if (org == null || !org.Id.HasValue)
+                return users;
+
+            // Only these two fixed strings are ever appended to the SQL.
+            var status =
+                active
+                    ? "and ( ac.status = 'Registered' Or ac.status = 'Active' )"
+                    : "and ( ac.status != 'Registered' And ac.status != 'Active' )";
+
+            using (var db = new SYNEMEXContext())
+            {
+                using (var connection = db.Database.Connection)
+                {
+                    connection.Open();
+
+                    var command = connection.CreateCommand();
+                    command.Connection = connection;
+
+                    var param = command.CreateParameter();
+                    param.ParameterName = "orgId";
+                    param.Value = org.Id.Value;
+                    param.DbType = System.Data.DbType.Guid;
+                    command.Parameters.Add(param);
+
+                    var typeParam = command.CreateParameter();
+                    typeParam.ParameterName = "type";
+                    typeParam.Value = Type;
+                    typeParam.DbType = System.Data.DbType.Byte;
+                    command.Parameters.Add(typeParam);
+
+                    command.CommandText = string.Format(@"
+SELECT u.UserId, m.Email, u.UserName, fn.PropertyValueString as FirstName, ln.PropertyValueString as LastName
+FROM {0} as o
+INNER JOIN {1} as ou on o.Id = ou.OrganisationId and ou.DeletedOn is null
+INNER JOIN dbo.aspnet_Membership as m on m.UserId = ou.UserId
+INNER JOIN dbo.aspnet_Users as u on m.UserId = u.UserId
+INNER JOIN tbl_relationshipLinks as ua on ua.sourceObjectID = u.UserId and ua.linkName = 'AccountToUser'  and ua.sourceObjectType = 'SYNEMEX.JALNEBEX.Users.Domain.User, SYNEMEX.JALNEBEX.Users.Domain, Version=1.0.0.0, Culture=neutral, PublicKeyToken=null' and ua.targetObjectType = 'SYNEMEX.Accounts.Domain.Account, SYNEMEX.Accounts, Version=1.0.0.0, Culture=neutral, PublicKeyToken=null'
+INNER JOIN [dbo].[account] as ac on ac.accountId = ua.targetObjectID
+LEFT OUTER JOIN dbo.aspnet_Profile as fn on fn.UserId = u.UserId and fn.PropertyName = 'FirstName'
+LEFT OUTER JOIN dbo.aspnet_Profile as ln on ln.UserId = u.UserId and ln.PropertyName = 'LastName'
+LEFT OUTER JOIN dbo.tbl_metaDataItems as um on um.objectId = u.UserId and um.metaKey = 'Deleted' and um.objectType = 'SYNEMEX.JALNEBEX.Users.Domain.User, SYNEMEX.JALNEBEX.Users.Domain, Version=1.0.0.0, Culture=neutral, PublicKeyToken=null'
+WHERE um.metaValue is null and o.Id = @orgId and o.Type = @type
+", db.GetTableName<SYNEMEX.Database.DAO.Models.Organisations.Organisation>(), db.GetTableName<OrganisationUser>()) + status;
+
+                    using (var dr = command.ExecuteReader())
+                    {
+                        while (dr.Read())
+                        {
+                            users.Add(
+                                new User(
+                                    Guid.Parse(dr[0].ToString()),
+                                    dr[2].ToString(),
+                                    dr[1].ToString(),
+                                    dr[3].ToString(),
+                                    dr[4].ToString(),
+                                    false));
+                        }
+                    }
+                }
+            }
+
+            return users;
+        }
+
         public DataTable GetOrganisationListWithUserNumbers(Guid id)
         {
             var data = new DataTable();
@@ -912,7 +1002,7 @@ order by path
             END
             SELECT orgId as id,name,description,logopath,email,parentId,enabled,activeUsers  FROM @orgTable
             ORDER BY name
-",db.GetTableName<Database.DAO.Models.Organisations.Organisation>());
+",db.GetTableName<SYNEMEX.Database.DAO.Models.Organisations.Organisation>());
                         using (var dr = command.ExecuteReader())
                         {
                             while (dr.Read())

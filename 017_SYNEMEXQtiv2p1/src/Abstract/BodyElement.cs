@@ -170,7 +170,7 @@ namespace SYNEMEX.Qtiv2p1.Abstract
                 try {
                     qtiInteractionType = (QtiInteractionType)Enum.Parse(typeof(QtiInteractionType), interactionTypeName);
                 } catch (Exception) {
-                    Utility.HandleException(new Exception(string.Format("Unable to parse passed interaction type: {0} to enum.", interactionTypeName)));
+                    SYNEMEX.Web.Utility.HandleException(new Exception(string.Format("Unable to parse passed interaction type: {0} to enum.", interactionTypeName)));
                 }
 
                 if (xml.HasAttribute("SYNEMEXDisplayType") && qtiInteractionType == QtiInteractionType.dropdownInteraction) {

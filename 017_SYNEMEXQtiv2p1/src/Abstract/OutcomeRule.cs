@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using SYNEMEX.Qtiv2p1.RuleExecution;
-using SYNEMEX.Qtiv2p1.RulesModel;
 using System.Xml;
 
 namespace SYNEMEX.Qtiv2p1.Abstract {

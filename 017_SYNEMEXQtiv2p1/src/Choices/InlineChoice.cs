@@ -28,5 +28,16 @@ namespace SYNEMEX.Qtiv2p1.Choices
             // Fixed is written in lowercase to give the XML boolean form; Text is not escaped.
             return string.Format("<inlineChoice identifier=\"{0}\" fixed=\"{1}\">{2}</inlineChoice>", Identifier, Fixed.ToString().ToLowerInvariant(), Text);
         }
+
+        public override void ReadXml(XmlReader reader)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override void WriteXml(XmlWriter writer)
+        {
+            // The source element is copied as is, like the item body it belongs to.
+            QtiXml.WriteTo(writer);
+        }
     }
 }

@@ -63,5 +63,16 @@ namespace SYNEMEX.Qtiv2p1.Choices
             result += "</simpleAssociableChoice>";
             return result;
         }
+
+        public override void ReadXml(XmlReader reader)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override void WriteXml(XmlWriter writer)
+        {
+            // The source element is copied as is, like the item body it belongs to.
+            QtiXml.WriteTo(writer);
+        }
     }
 }

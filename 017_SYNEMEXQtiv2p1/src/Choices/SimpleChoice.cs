@@ -51,5 +51,10 @@ namespace SYNEMEX.Qtiv2p1.Choices
             writer.WriteValue(Text);
             writer.WriteEndElement();
         }
+
+        public override void ReadXml(XmlReader reader)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

@@ -141,5 +141,10 @@ namespace SYNEMEX.Qtiv2p1.Declarations
 
             return new OutcomeDeclaration(doc.DocumentElement);
         }
+
+        public override void ReadXml(XmlReader reader)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

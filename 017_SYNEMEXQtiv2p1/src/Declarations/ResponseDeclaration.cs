@@ -72,5 +72,10 @@ namespace SYNEMEX.Qtiv2p1.Declarations
             }
             writer.WriteEndElement();
         }
+
+        public override void ReadXml(XmlReader reader)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

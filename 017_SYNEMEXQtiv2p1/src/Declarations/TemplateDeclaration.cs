@@ -26,5 +26,15 @@ namespace SYNEMEX.Qtiv2p1.Declarations
 
             MathVariable = Qti.AttributeGetBoolean(element, "mathVariable", false);
         }
+
+        public override void ReadXml(XmlReader reader)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override void WriteXml(XmlWriter writer)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

@@ -7,6 +7,12 @@ namespace SYNEMEX.Qtiv2p1.Enums
     {
         date,
         time,
-        datetime
+        datetime,
+        // The names the web controls use.
+        Date = date,
+        Time = time,
+        DateTime = datetime,
+        DateOnly = date,
+        TimeOnly = time
     }
 }

@@ -10,6 +10,13 @@ namespace SYNEMEX.Qtiv2p1.Enums
         PAST_PRESENT,
         PRESENT,
         FUTURE,
-        FUTURE_PRESENT
+        FUTURE_PRESENT,
+        // The names the web controls use.
+        None = ANY,
+        Past = PAST,
+        PastExceptToday = PAST_PRESENT,
+        Today = PRESENT,
+        Future = FUTURE,
+        FutureExceptToday = FUTURE_PRESENT
     }
 }

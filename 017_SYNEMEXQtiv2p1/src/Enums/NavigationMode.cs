@@ -6,6 +6,8 @@ namespace SYNEMEX.Qtiv2p1.Enums
     public enum NavigationMode
     {
         linear,
-        nonlinear
+        nonlinear,
+        // The names the web controls use.
+        NonLinear = nonlinear
     }
 }

@@ -34,5 +34,20 @@ namespace SYNEMEX.Qtiv2p1.Expressions
                 Expressions.Add(Expression.Create(node as XmlElement));
             }
         }
+
+        public override void ReadXml(XmlReader reader)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override void WriteXml(XmlWriter writer)
+        {
+            writer.WriteStartElement("and");
+            foreach (var expression in Expressions)
+            {
+                ((Qti)expression).WriteXml(writer);
+            }
+            writer.WriteEndElement();
+        }
     }
 }

@@ -50,5 +50,22 @@ namespace SYNEMEX.Qtiv2p1.Expressions
                 Expressions.Add(Expression.Create(node as XmlElement));
             }
         }
+
+        public override void ReadXml(XmlReader reader)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override void WriteXml(XmlWriter writer)
+        {
+            writer.WriteStartElement("anyN");
+            writer.WriteAttributeString("min", XmlConvert.ToString(Min));
+            writer.WriteAttributeString("max", XmlConvert.ToString(Max));
+            foreach (var expression in Expressions)
+            {
+                ((Qti)expression).WriteXml(writer);
+            }
+            writer.WriteEndElement();
+        }
     }
 }

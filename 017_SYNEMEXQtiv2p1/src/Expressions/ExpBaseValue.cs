@@ -34,5 +34,18 @@ namespace SYNEMEX.Qtiv2p1.Expressions
             // BaseType.
             Value = element.InnerText;
         }
+
+        public override void ReadXml(XmlReader reader)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override void WriteXml(XmlWriter writer)
+        {
+            writer.WriteStartElement("baseValue");
+            writer.WriteAttributeString("baseType", BaseType.ToString());
+            writer.WriteString(Value);
+            writer.WriteEndElement();
+        }
     }
 }

@@ -29,5 +29,17 @@ namespace SYNEMEX.Qtiv2p1.Expressions
 
             Expression = Abstract.Expression.Create(expElement);
         }
+
+        public override void ReadXml(XmlReader reader)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override void WriteXml(XmlWriter writer)
+        {
+            writer.WriteStartElement("isNull");
+            ((Qti)Expression).WriteXml(writer);
+            writer.WriteEndElement();
+        }
     }
 }

@@ -29,5 +29,17 @@ namespace SYNEMEX.Qtiv2p1.Expressions
 
             Identifier = Qti.AttributeGetString(element, "identifier");
         }
+
+        public override void ReadXml(XmlReader reader)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override void WriteXml(XmlWriter writer)
+        {
+            writer.WriteStartElement("mapResponse");
+            writer.WriteAttributeString("identifier", Identifier);
+            writer.WriteEndElement();
+        }
     }
 }

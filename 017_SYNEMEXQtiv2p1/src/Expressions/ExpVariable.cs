@@ -31,5 +31,21 @@ namespace SYNEMEX.Qtiv2p1.Expressions
             Identifier = Qti.AttributeGetString(element, "identifier");
             WeightIdentifier = Qti.AttributeGetString(element, "weightIdentifier");
         }
+
+        public override void ReadXml(XmlReader reader)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override void WriteXml(XmlWriter writer)
+        {
+            writer.WriteStartElement("variable");
+            writer.WriteAttributeString("identifier", Identifier);
+            if (!string.IsNullOrEmpty(WeightIdentifier))
+            {
+                writer.WriteAttributeString("weightIdentifier", WeightIdentifier);
+            }
+            writer.WriteEndElement();
+        }
     }
 }

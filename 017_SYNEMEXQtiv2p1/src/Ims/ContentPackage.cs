@@ -208,6 +208,7 @@ namespace SYNEMEX.Qtiv2p1.Ims
             else
             {
                 ms = activeStreams[pathInZip];
+                ms.SetLength(0);
             }
 
             var writerSettings = new XmlWriterSettings();

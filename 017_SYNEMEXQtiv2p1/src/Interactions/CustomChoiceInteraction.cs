@@ -45,6 +45,9 @@ namespace SYNEMEX.Qtiv2p1.Interactions
             DropDown,
             TextMatch,
             NumberMatch,
+            // Display types that take the own answer in a plain text box.
+            ComboBox,
+            TextBox,
         }
 
         /// <summary>

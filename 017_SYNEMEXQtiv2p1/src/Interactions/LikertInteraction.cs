@@ -32,7 +32,7 @@ namespace SYNEMEX.Qtiv2p1.Interactions
             }
 
             // The type attribute must exactly equal LikertType. The comparison is case-sensitive.
-            if (!element.HasAttribute("type") || element.Attributes["type"].Value != this.LikertType)
+            if (!element.HasAttribute("type") || element.Attributes["type"].Value != LikertType)
             {
                 throw new QtiException("Not a valid Likert interaction - type of CustomInteraction is not 'LikertRatingMatrix'.");
             }

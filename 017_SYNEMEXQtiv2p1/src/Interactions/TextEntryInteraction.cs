@@ -27,5 +27,16 @@ namespace SYNEMEX.Qtiv2p1.Interactions
             StringIdentifier = Qti.AttributeGetString(element, "stringIdentifier");
             ExpectedLength = Qti.AttributeGetInt32(element, "expectedLength");
         }
+
+        public override void ReadXml(XmlReader reader)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override void WriteXml(XmlWriter writer)
+        {
+            // The source element is copied as is, like the item body it belongs to.
+            QtiXml.WriteTo(writer);
+        }
     }
 }

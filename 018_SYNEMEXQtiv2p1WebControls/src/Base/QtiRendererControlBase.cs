@@ -7,7 +7,6 @@ using SYNEMEX.Qtiv2p1.Abstract;
 using SYNEMEX.Qtiv2p1.Ims;
 using System.IO;
 using SYNEMEX.Qtiv2p1.WebControls.Properties;
-using SYNEMEX.Qtiv2p1.Ext.Plato;
 using SYNEMEX.Compression.Zip;
 using System.ComponentModel;
 

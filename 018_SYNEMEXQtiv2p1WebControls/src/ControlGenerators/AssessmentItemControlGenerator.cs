@@ -1,13 +1,10 @@
 using SYNEMEX.Compression;
 using SYNEMEX.Qtiv2p1.Abstract;
 using SYNEMEX.Qtiv2p1.ActionModels;
-using SYNEMEX.Qtiv2p1.Models;
 using SYNEMEX.Qtiv2p1.ResultFinder;
-using SYNEMEX.Qtiv2p1.State;
 using SYNEMEX.Qtiv2p1.WebControls.Base;
 using SYNEMEX.Qtiv2p1.WebControls.Builder;
 using SYNEMEX.Qtiv2p1.WebControls.ControlGenerators.Base;
-using SYNEMEX.Qtiv2p1.WebControls.Controls;
 using SYNEMEX.Qtiv2p1.WebControls.CustomControls;
 using System;
 using System.Linq;
@@ -15,6 +12,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
+using QtiWebControlGenerators = SYNEMEX.Qtiv2p1.WebControls;
 
 namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
 {

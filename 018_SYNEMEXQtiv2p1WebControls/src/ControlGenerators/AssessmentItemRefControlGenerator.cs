@@ -6,8 +6,6 @@ using SYNEMEX.Qtiv2p1.WebControls.Builder;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using SYNEMEX.Qtiv2p1.WebControls.ControlGenerators.Base;
-using SYNEMEX.Qtiv2p1.WebControls.Controls;
-using SYNEMEX.Qtiv2p1.WebControls.State;
 
 namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
 {

@@ -7,8 +7,7 @@ using SYNEMEX.Qtiv2p1.WebControls.Base;
 using SYNEMEX.Qtiv2p1.WebControls.Builder;
 using SYNEMEX.Qtiv2p1.WebControls.ControlGenerators.Base;
 using System.Web.UI;
-using SYNEMEX.Qtiv2p1.WebControls.Controls;
-using SYNEMEX.Qtiv2p1.Models;
+using QtiWebControlGenerators = SYNEMEX.Qtiv2p1.WebControls;
 
 namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
 {

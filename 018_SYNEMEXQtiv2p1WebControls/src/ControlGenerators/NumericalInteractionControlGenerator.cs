@@ -10,7 +10,6 @@ using Control = System.Web.UI.Control;
 using Literal = System.Web.UI.WebControls.Literal;
 using TextBox = System.Web.UI.WebControls.TextBox;
 using SYNEMEX.Qtiv2p1.WebControls.ControlGenerators.Base;
-using QtiElement = SYNEMEX.Qtiv2p1.WebControls.Base.QtiElement;
 
 namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
 {

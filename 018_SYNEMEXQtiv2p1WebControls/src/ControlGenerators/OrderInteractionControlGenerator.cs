@@ -4,12 +4,9 @@ using System.Web.UI.HtmlControls;
 using SYNEMEX.Qtiv2p1.Abstract;
 using SYNEMEX.Qtiv2p1.Enums;
 using SYNEMEX.Qtiv2p1.Interactions;
-using SYNEMEX.Qtiv2p1.WebControls.Attributes;
 using SYNEMEX.Qtiv2p1.WebControls.Base;
 using SYNEMEX.Qtiv2p1.WebControls.Builder;
 using SYNEMEX.Qtiv2p1.WebControls.ControlGenerators.Base;
-using SYNEMEX.Qtiv2p1.WebControls.Utilities;
-using SYNEMEX.WebControls.UI;
 using KeyValuePair = System.Collections.Generic.KeyValuePair<string, string>;
 
 namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators

@@ -11,7 +11,6 @@ using SYNEMEX.Qtiv2p1.ResultFinder;
 using SYNEMEX.Qtiv2p1.WebControls.Base;
 using SYNEMEX.Qtiv2p1.WebControls.Builder;
 using SYNEMEX.Qtiv2p1.WebControls.ControlGenerators.Base;
-using SYNEMEX.Qtiv2p1.WebControls.Controls;
 using SYNEMEX.Qtiv2p1.WebControls.CustomControls;
 
 namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators

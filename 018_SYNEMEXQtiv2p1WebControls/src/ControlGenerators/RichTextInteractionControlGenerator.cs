@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using SYNEMEX.Qtiv2p1.Abstract;
-using SYNEMEX.Qtiv2p1.Abstract.Content;
 using SYNEMEX.Qtiv2p1.Declarations;
 using SYNEMEX.Qtiv2p1.Interactions;
 using SYNEMEX.Qtiv2p1.ResultFinder;

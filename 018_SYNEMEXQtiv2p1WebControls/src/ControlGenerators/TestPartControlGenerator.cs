@@ -1,5 +1,4 @@
 using SYNEMEX.Qtiv2p1.Abstract;
-using SYNEMEX.Qtiv2p1.WebControls.Attributes;
 using SYNEMEX.Qtiv2p1.WebControls.Base;
 using SYNEMEX.Qtiv2p1.WebControls.Builder;
 using SYNEMEX.Qtiv2p1.WebControls.ControlGenerators.Base;

@@ -4,7 +4,6 @@ using SYNEMEX.Qtiv2p1.Interactions;
 using SYNEMEX.Qtiv2p1.WebControls.Base;
 using SYNEMEX.Qtiv2p1.WebControls.Builder;
 using SYNEMEX.Qtiv2p1.WebControls.ControlGenerators.Base;
-using SYNEMEX.Qtiv2p1.WebControls.Utilities;
 using Control = System.Web.UI.Control;
 
 namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators

@@ -11,7 +11,6 @@ using SYNEMEX.Qtiv2p1.Abstract;
 using SYNEMEX.Qtiv2p1.Enums;
 using SYNEMEX.Qtiv2p1.Interactions;
 using SYNEMEX.Qtiv2p1.WebControls.Builder.Base;
-using SYNEMEX.Qtiv2p1.WebControls.Utilities;
 using Control = System.Web.UI.Control;
 
 namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators.Base

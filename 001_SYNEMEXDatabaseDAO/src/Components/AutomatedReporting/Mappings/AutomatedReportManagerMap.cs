@@ -2,7 +2,6 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.Data.Entity.ModelConfiguration;
 using SYNEMEX.Database.DAO.Components.AutomatedReporting.Models;
 using SYNEMEX.Database.DAO.Components.Dashboards.Models;
-using SYNEMEX.Database.DAO.Models.Coursework;
 using SYNEMEX.Database.DAO.Models.Users;
 
 namespace SYNEMEX.Database.DAO.Components.AutomatedReporting.Mappings

@@ -1,9 +1,6 @@
 using SYNEMEX.Database.DAO.Components.AutomatedReporting.Enums;
-using SYNEMEX.Database.DAO.Components.Categories.Models;
 using SYNEMEX.Database.DAO.Components.Dashboards.Models;
-using SYNEMEX.Database.DAO.Components.ReportFilters.Models;
 using SYNEMEX.Database.DAO.Interfaces;
-using SYNEMEX.Database.DAO.Models.Coursework;
 using SYNEMEX.Database.DAO.Models.Users;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,5 @@
 using System;
+using SYNEMEX.Database.DAO.Models.MyUsers;
 
 namespace SYNEMEX.Database.DAO.Components.Connections.Models
 {

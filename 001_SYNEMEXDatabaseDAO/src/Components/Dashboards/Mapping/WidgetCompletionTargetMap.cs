@@ -1,7 +1,6 @@
 using System.Data.Entity.ModelConfiguration;
 
 using SYNEMEX.Database.DAO.Components.Dashboards.Models;
-using SYNEMEX.Database.DAO.Models.Assessments;
 using SYNEMEX.Database.DAO.Models.Organisations;
 
 namespace SYNEMEX.Database.DAO.Components.Dashboards.Mapping

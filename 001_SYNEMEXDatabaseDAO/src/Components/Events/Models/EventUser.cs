@@ -1,4 +1,3 @@
-using SYNEMEX.Database.DAO.Aspnet.Database.DAO.ASPNet;
 using SYNEMEX.Database.DAO.Interfaces;
 using SYNEMEX.Database.DAO.Models.Users;
 using System;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using SYNEMEX.Database.DAO.Interfaces;
-using SYNEMEX.Database.DAO.Models.Locations;
 
 namespace SYNEMEX.Database.DAO.Components.FrameworkManager.Models
 {

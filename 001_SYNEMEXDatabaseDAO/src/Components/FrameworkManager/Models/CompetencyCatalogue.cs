@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using SYNEMEX.Database.DAO.Components.Programme.Models;
 
 namespace SYNEMEX.Database.DAO.Components.FrameworkManager.Models
 {

@@ -3,7 +3,6 @@ using System.Data.Entity.ModelConfiguration;
 
 using SYNEMEX.Database.DAO.Components.Organisations.Models;
 using SYNEMEX.Database.DAO.Components.Organisations.Models.Mapping;
-using SYNEMEX.Database.DAO.ExtendedEnums;
 using SYNEMEX.Database.DAO.Models.Users;
 
 namespace SYNEMEX.Database.DAO.Models.Organisations.Mapping

@@ -1,6 +1,7 @@
 using System;
 using System.Web.UI;
 using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.Adapters;
 
 namespace SYNEMEX.Web.UI.WebControls.Adapters
 {

@@ -1,7 +1,6 @@
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Data.Entity.ModelConfiguration;
 using SYNEMEX.Database.DAO.Components.Assessment.Models;
-using SYNEMEX.Database.DAO.Components.OrganisationRelations.Models;
 
 namespace SYNEMEX.Database.DAO.Components.Assessment.Models.Mapping
 {

@@ -14,7 +14,7 @@ namespace SYNEMEX.Database.DAO.Components.MembershipUpgrade.Models.Mapping
             this.HasKey(t => new { t.Id, t.AreaId });
 
             // Table & Column Mappings
-            this.ToTable("mu_AreaEvents", "dbo");
+            this.ToTable("ef_mu_AreaEvent", "dbo");
 
             // Identity
             this.Property(t => t.Id)

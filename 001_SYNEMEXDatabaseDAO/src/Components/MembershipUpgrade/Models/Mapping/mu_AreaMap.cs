@@ -14,13 +14,9 @@ namespace SYNEMEX.Database.DAO.Components.MembershipUpgrade.Models.Mapping
             this.HasKey(t => t.Id);
 
             // Table & Column Mappings
-            this.ToTable("mu_Areas", "dbo");
+            this.ToTable("ef_mu_Area", "dbo");
             this.Property(t => t.Id).HasColumnName("Id");
-            this.Property(t => t.Name).HasColumnName("Name");
-            this.Property(t => t.DateDue).HasColumnName("DateDue");
-            this.Property(t => t.DateCreated).HasColumnName("DateCreated");
-            this.Property(t => t.AssessmentID).HasColumnName("AssessmentID");
-            this.Property(t => t.LegacyOrgId).HasColumnName("LegacyOrgId");
+            this.Property(t => t.AreaName).HasColumnName("AreaName");
 
             // Identity
             this.Property(t => t.Id)

@@ -14,7 +14,7 @@ namespace SYNEMEX.Database.DAO.Components.MembershipUpgrade.Models.Mapping
             this.HasKey(t => t.Id);
 
             // Table & Column Mappings
-            this.ToTable("mu_CurrentExpiries", "dbo");
+            this.ToTable("ef_mu_CurrentExpiry", "dbo");
 
             // Identity
             this.Property(t => t.Id)

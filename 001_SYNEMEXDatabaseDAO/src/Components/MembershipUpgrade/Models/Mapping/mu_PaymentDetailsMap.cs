@@ -15,7 +15,7 @@ namespace SYNEMEX.Database.DAO.Components.MembershipUpgrade.Models.Mapping
             this.HasKey(t => t.Id);
 
             // Table & Column Mappings
-            this.ToTable("mu_PaymentDetails", "dbo");
+            this.ToTable("ef_mu_PaymentDetails", "dbo");
 
             // Identity
             this.Property(t => t.Id)

@@ -1,6 +1,5 @@
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Data.Entity.ModelConfiguration;
-using SYNEMEX.Database.DAO.Models.Responses;
 
 namespace SYNEMEX.Database.DAO.Components.Rules.Models.Mapping
 {

@@ -1,6 +1,5 @@
 using System.Data.Entity.ModelConfiguration;
 using System.ComponentModel.DataAnnotations.Schema;
-using SYNEMEX.Database.DAO.Properties;
 
 namespace SYNEMEX.Database.DAO.Components.Rules.Models.Mapping
 {

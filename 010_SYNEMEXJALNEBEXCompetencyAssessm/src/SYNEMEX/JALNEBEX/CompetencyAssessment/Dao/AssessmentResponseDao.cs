@@ -89,8 +89,7 @@ namespace SYNEMEX.JALNEBEX.CompetencyAssessment.Dao
 
         public AssessmentResponse Add(AssessmentResponse response, CompetencyEvidenceResponse responseItem)
         {
-            var itemResponses = new List<CompetencyEvidenceResponse>(response.CompetencyEvidenceResponses);
-            itemResponses.Add(responseItem);
+            response.CompetencyEvidenceResponses.Add(responseItem);
             Update(response);
             Context.SaveChanges();
 

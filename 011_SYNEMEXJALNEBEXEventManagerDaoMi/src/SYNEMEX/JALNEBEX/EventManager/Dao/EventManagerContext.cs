@@ -99,13 +99,11 @@ namespace SYNEMEX.JALNEBEX.EventManager.Dao
                 DeleteEventSession(session);
             }
 
-            // These four calls take no event id, so every billing, non-rejected booking,
-            // waiting-list entry and session attendance in the database is removed, not only those
-            // of this event.
-            DeleteAllEventBillings();
-            DeleteAllEventBookings();
-            DeleteAllEventWaitingList();
-            DeleteAllSessionAttendances();
+            // Only this event's billings, bookings and waiting-list entries are removed; its
+            // session attendances went with its sessions above.
+            EventBillings.RemoveRange(EventBillings.Where(billing => billing.EventBooking.EventInstanceId == eventInstance.Id));
+            EventBookings.RemoveRange(EventBookings.Where(booking => booking.EventInstanceId == eventInstance.Id));
+            EventWaitingList.RemoveRange(EventWaitingList.Where(waiting => waiting.LinkedObjectId == eventInstance.Id));
             // Dependent resources, certificates, financials and sessions are deleted first so that
             // no row still points at this event when it is removed.
             EventInstance.Remove(eventInstance);
@@ -790,10 +788,8 @@ namespace SYNEMEX.JALNEBEX.EventManager.Dao
 
         public EventBooking UpdateEventBooking(EventBooking eventBooking)
         {
-            // Find loads the stored booking into the context, but none of the values passed in are
-            // copied onto it; SaveChanges persists only changes already tracked by this context,
-            // and the argument is returned as given.
-            EventBookings.Find(eventBooking.Id);
+            // The values passed in are copied onto the stored booking, which SaveChanges writes.
+            Entry(EventBookings.Find(eventBooking.Id)).CurrentValues.SetValues(eventBooking);
             SaveChanges();
             return eventBooking;
             

@@ -30,6 +30,7 @@ namespace SYNEMEX.JALNEBEX.ItemBank.Dao
             // such as Items for Item. Removing the convention makes every entity map to a singular
             // table name, matching the database.
             modelBuilder.Conventions.Remove<PluralizingTableNameConvention>();
+            modelBuilder.Configurations.Add(new DataMappings.ItemAttributeMap());
         }
     }
 }

@@ -1,24 +1,19 @@
 using System;
 using System.Data.Entity.ModelConfiguration;
-using Microsoft.Practices.Unity;
-using SYNEMEX.JALNEBEX.ItemBank.Dao.Commons;
-using SYNEMEX.JALNEBEX.ItemBank.Domain.Commons;
-using SYNEMEX.JALNEBEX.ItemBank.Domain.Items;
+using SYNEMEX.JALNEBEX.ItemBank.Domain;
 
 namespace SYNEMEX.JALNEBEX.ItemBank.Dao.DataMappings
 {
     public partial class ItemAttributeMap : EntityTypeConfiguration<ItemAttribute>
     {
         /// <summary>
-        /// Must agree with the ItemAttribute table. The key is item plus attribute, and Data is
+        /// Must agree with the ItemAttribute table. The key is the Id column (NoCompositeKeys), and Data is
         /// limited to 255 non-Unicode characters.
         /// </summary>
         public ItemAttributeMap()
         {
             // Primary Key
-            HasKey(t => new { 
-                t.ItemId, t.AttributeId 
-            });
+            HasKey(t => t.Id);
 
             // Properties
             Property(t => t.Data)
@@ -38,7 +33,7 @@ namespace SYNEMEX.JALNEBEX.ItemBank.Dao.DataMappings
             // Both relationships are required, so an ItemAttribute row cannot exist without its
             // Item and Attribute.
             HasRequired(t => t.Item)
-                .WithMany(t => t.ItemAttributes)
+                .WithMany(t => t.Attributes)
                 .HasForeignKey(t => t.ItemId);
         }
     }

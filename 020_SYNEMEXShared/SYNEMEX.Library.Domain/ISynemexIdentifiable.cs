@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace SYNEMEX.Library.Base
+namespace SYNEMEX.Library.Domain
 {
     /// <summary>
     /// An object that can be named by its qualified type and its id, and found again from them.

@@ -1,0 +1,24 @@
+using System;
+using SYNEMEX.Database.DAO.Interfaces;
+
+namespace SYNEMEX.Database.DAO.Components.PrintTemplates.Models
+{
+    /// <summary>
+    /// Row of the ef_PrintTemplate table; the columns follow the migrations.
+    /// </summary>
+    public class PrintTemplate
+    {
+        public Guid Id { get; set; }
+        public string Name { get; set; }
+        public string Description { get; set; }
+        public Guid? ReferenceID { get; set; }
+        public DateTime? InsertDate { get; set; }
+        public Guid? InsertUserID { get; set; }
+        public DateTime? UpdateDate { get; set; }
+        public Guid? UpdateUserID { get; set; }
+        public DateTime? DeleteDate { get; set; }
+        public Guid? DeleteUserID { get; set; }
+        public int Roles { get; set; }
+        public int Organisation { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Data.Entity.ModelConfiguration;
+
+namespace SYNEMEX.Database.DAO.Models.Organisations.Mapping
+{
+    public class GroupAssessmentMap : EntityTypeConfiguration<GroupAssessment>
+    {
+        public GroupAssessmentMap()
+        {
+            // Primary Key
+            this.HasKey(t => new { t.Id, t.OrganisationId });
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Data.Entity.ModelConfiguration;
+
+namespace SYNEMEX.Database.DAO.Models.Organisations.Mapping
+{
+    public class OrganisationEmailTemplatesMap : EntityTypeConfiguration<OrganisationEmailTemplates>
+    {
+        public OrganisationEmailTemplatesMap()
+        {
+            // Primary Key
+            this.HasKey(t => t.Id);
+            this.Property(t => t.Id).HasDatabaseGeneratedOption(DatabaseGeneratedOption.Identity);
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Data.Entity.ModelConfiguration;
+
+namespace SYNEMEX.Database.DAO.Models.VLE.Mapping
+{
+    public class StructureUsersMap : EntityTypeConfiguration<StructureUser>
+    {
+        public StructureUsersMap()
+        {
+            // Primary Key
+            this.HasKey(t => new { t.Id, t.StructureId, t.UserId });
+        }
+    }
+}

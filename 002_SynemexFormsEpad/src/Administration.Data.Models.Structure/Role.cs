@@ -1,0 +1,11 @@
+namespace Administration.Data.Models.Structure;
+
+/// <summary>
+/// A role of the administration service.
+/// </summary>
+public class Role
+{
+    public Guid RoleId { get; set; }
+    public TranslatedProperty Name { get; set; }
+    public RoleVisibility Visibility { get; set; }
+}

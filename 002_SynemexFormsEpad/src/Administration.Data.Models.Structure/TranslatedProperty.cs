@@ -1,0 +1,8 @@
+namespace Administration.Data.Models.Structure;
+
+/// <summary>
+/// A text held per language key.
+/// </summary>
+public class TranslatedProperty : Dictionary<string, string>
+{
+}

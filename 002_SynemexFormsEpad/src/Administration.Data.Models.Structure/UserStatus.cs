@@ -1,0 +1,10 @@
+namespace Administration.Data.Models.Structure;
+
+/// <summary>
+/// A status a user account can hold (for example unverified).
+/// </summary>
+public class UserStatus
+{
+    public Guid UserStatusId { get; set; }
+    public TranslatedProperty Name { get; set; }
+}

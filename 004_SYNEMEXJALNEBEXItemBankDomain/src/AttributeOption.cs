@@ -1,0 +1,17 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace SYNEMEX.JALNEBEX.ItemBank.Domain
+{
+    /// <summary>
+    /// One choice of a drop-down attribute (table AttributeOption).
+    /// </summary>
+    public class AttributeOption
+    {
+        public int Id { get; set; }
+        public short AttributeId { get; set; }
+        public virtual Attribute Attribute { get; set; }
+        [Required, MaxLength(70)]
+        public string Option { get; set; }
+        public bool Archived { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace SYNEMEX.JALNEBEX.ItemBank.Domain
+{
+    /// <summary>
+    /// Instructions given with an item version.
+    /// </summary>
+    public class ItemVersionInstruction
+    {
+        public string Instructions { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace SYNEMEX.JALNEBEX.MobileServices.Domain.Models.Returns
+{
+    public class AuthenticationUserRole
+    {
+        public string Name { get; set; }
+    }
+}

@@ -1,0 +1,83 @@
+using System.IO;
+using System.Web.UI;
+using System.Xml;
+using SYNEMEX.JALNEBEX.VLE.WebControls;
+using Xunit;
+
+namespace Backend.Net48.Tests.Vle
+{
+    [Collection("IoC")]
+    public class ManifestControlTests : VleTestBase
+    {
+        private static string Render(Control control)
+        {
+            using (var text = new StringWriter())
+            {
+                // Builds the child controls first, as the page does before rendering.
+                control.FindControl("none");
+                control.RenderControl(new HtmlTextWriter(text));
+                return text.ToString();
+            }
+        }
+
+        [Fact]
+        public void ManifestShowsTheCourseMenu()
+        {
+            var html = Render(new Manifest { StructureId = Course.Id, User = Learner });
+
+            Assert.Contains("<h4>Fire safety</h4>", html);
+            Assert.Contains("<span class=\"chapter\">Before a fire</span>", html);
+            Assert.Contains("id=\"ITEM-1\" target=\"sco\" href=\"" + Course.LocationVirtual.TrimStart('~') + "sco1/index.html\">Extinguishers</a>", html.Replace("~/", "/"));
+            Assert.Contains("sco2/index.html?page=2\">Escape routes</a>", html);
+            Assert.Contains("data-student=\"" + Learner.Id + "\"", html);
+        }
+
+        [Fact]
+        public void ManifestWithoutAUserShowsNothing()
+        {
+            Assert.Equal(string.Empty, Render(new Manifest { StructureId = Course.Id }));
+        }
+
+        [Theory]
+        [InlineData(false, "<a class=\"launch\" target=\"sco\" href=\"")]
+        [InlineData(true, "<iframe name=\"sco\" class=\"sco\" src=\"")]
+        public void LaunchScoOpensTheItemOfItsManifest(bool autoPlay, string launch)
+        {
+            var html = Render(new LaunchSco { ScoId = "ITEM-2", UserId = Learner.Id, AutoPlay = autoPlay });
+
+            Assert.Contains(launch, html);
+            Assert.Contains("sco2/index.html?page=2\"", html);
+            Assert.Contains("data-structure=\"" + Course.Id + "\"", html);
+        }
+
+        [Theory]
+        [InlineData(null, 5, false)]
+        [InlineData("RES-2", 4, true)]
+        public void VerifyChecksTheManifest(string removedResource, int passed, bool listsFailure)
+        {
+            var path = Path.Combine(Course.LocationFull, "imsmanifest.xml");
+            if (removedResource != null)
+            {
+                var manifest = new XmlDocument();
+                manifest.Load(path);
+                var resource = manifest.SelectSingleNode("//*[@identifier='" + removedResource + "']");
+                resource.ParentNode.RemoveChild(resource);
+                manifest.Save(path);
+            }
+            var verify = new AdminVerify { StructureId = Course.Id };
+            new Page { EnableEventValidation = false }.Controls.Add(verify);
+
+            var html = Render(verify);
+
+            Assert.Equal(passed, CountOf(html, "<span class=\"success\">"));
+            Assert.Equal(listsFailure, html.Contains("<div id=\"failtext\" class=\"error\">"));
+            Assert.Equal(listsFailure, html.Contains("<li>ITEM-2 (RES-2)</li>"));
+            Assert.Contains("Extinguishers</a>", html);
+        }
+
+        private static int CountOf(string text, string part)
+        {
+            return (text.Length - text.Replace(part, string.Empty).Length) / part.Length;
+        }
+    }
+}

@@ -1,0 +1,52 @@
+using AutoMapper;
+using Microsoft.Extensions.Logging.Abstractions;
+using Synemex.Forms.Domain.Contracts;
+using Synemex.Forms.Domain.Mappers;
+using Synemex.Forms.Domain.Models;
+using Synemex.Worker;
+using Xunit;
+
+namespace Backend.Tests.Forms;
+
+public class ItemMapperTests
+{
+    public static TheoryData<string> Mappers => new() { "specific", "automapper" };
+
+    private static IItemMapper Mapper(string kind) => kind == "specific"
+        ? new SpecificItemMapper(NullLogger.Instance)
+        : new ItemMapperWithAutomapper(new MapperConfiguration(cfg => cfg.AddProfile<FormsMappingProfile>()).CreateMapper());
+
+    [Theory]
+    [MemberData(nameof(Mappers))]
+    public void StoredItemsBecomeTheirTypedItemsWithTheirAnswers(string kind)
+    {
+        var option = Guid.NewGuid();
+        var section = new FormSectionWithFullItems
+        {
+            Id = Guid.NewGuid(),
+            Name = new() { ["en"] = "Section" },
+            Items = new()
+            {
+                new FullItemModel { Type = FormItemType.Heading, Size = "Large", Reference = "H" },
+                new FullItemModel { Type = FormItemType.TextEntry, NumMarks = 1, TextResponse = new TextResponse { Response = "text" } },
+                new FullItemModel { Type = FormItemType.EmailAddress, TextResponse = new TextResponse { Response = "a@example.org" } },
+                new FullItemModel { Type = FormItemType.Numerical, CorrectValue = "4", NumericResponse = new NumericResponse { Response = "4" } },
+                new FullItemModel
+                {
+                    Type = FormItemType.MultipleChoice, Options = new() { new InteractionOptionItem { Id = option, NumMarks = 2 } },
+                    ChoiceResponse = new ChoiceResponse { Response = new() { option.ToString() } }
+                }
+            }
+        };
+
+        var mapped = Assert.Single(Mapper(kind).MapFromFullItems(new List<FormSectionWithFullItems> { section }));
+
+        Assert.Equal(section.Id, mapped.Id);
+        Assert.Collection(mapped.Items,
+            i => Assert.Equal(Size.Large, Assert.IsType<HeadingDisplayItem>(i).Size),
+            i => Assert.Equal("text", Assert.IsType<TextEntryInteractionItem>(i).Response.Response),
+            i => Assert.Equal("a@example.org", Assert.IsType<EmailAddressInteraction>(i).Response.Response),
+            i => Assert.Equal(4, Assert.IsType<NumericalInteraction>(i).CorrectValue),
+            i => Assert.Equal(option, Assert.Single(Assert.IsType<MultipleChoiceInteractionItem>(i).Options).Id));
+    }
+}
