@@ -227,6 +227,17 @@ namespace SYNEMEX.Database.DAO
             modelBuilder.Configurations.Add(new WordpressIntergrationPermissionMap());
         }
 
+        /// <summary>
+        /// The login provider tables (AddLoginProviderTables) are reached through
+        /// aspnet_Users.LoginProviders, so their maps are registered with the model.
+        /// </summary>
+        private static void ModelBuilderConfigurations_LoginProvider(DbModelBuilder modelBuilder)
+        {
+            modelBuilder.Configurations.Add(new Components.LoginProvider.Models.Mapping.LoginProviderMap());
+            modelBuilder.Configurations.Add(new Components.LoginProvider.Models.Mapping.LoginProviderPropertyMap());
+            modelBuilder.Configurations.Add(new Components.LoginProvider.Models.Mapping.LoginProviderUserMap());
+        }
+
         private string DebuggerDisplay
         {
             get { return InitialisationTime.ToString("o"); }
@@ -316,6 +327,8 @@ namespace SYNEMEX.Database.DAO
             ModelBuilderConfigurations_Address(modelBuilder);
             ModelBuilderConfigurations_Telephone(modelBuilder);
             ModelBuilderConfigurations_LocalizationSettings(modelBuilder);
+            ModelBuilderConfigurations_LoginProvider(modelBuilder);
+            ModelBuilderConfigurations_PrintTemplates(modelBuilder);
             // Each call only adds configurations to the builder, and this runs once per context
             // type when the model is first built. Changes here only take effect on a new app
             // domain.

@@ -36,7 +36,10 @@ namespace StandInServices
                 }
                 else
                 {
-                    var posted = await request.ReadFromJsonAsync<Resource>();
+                    // The metadata may come as JSON under any content type.
+                    using var reader = new StreamReader(request.Body);
+                    var posted = System.Text.Json.JsonSerializer.Deserialize<Resource>(await reader.ReadToEndAsync(),
+                        new System.Text.Json.JsonSerializerOptions { PropertyNameCaseInsensitive = true });
                     metadata = new Resource(id, posted?.Name, posted?.ContentType, posted?.FileUri);
                 }
 

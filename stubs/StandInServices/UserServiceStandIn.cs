@@ -26,7 +26,7 @@ namespace StandInServices
             app.MapPost("/tenants/{tenantId}/users", (string tenantId, JsonObject user) =>
             {
                 var id = Guid.TryParse((string)user["userId"], out var given) && given != Guid.Empty ? given : Guid.NewGuid();
-                user["userId"] = id;
+                user["userId"] = id.ToString();
                 Users[(tenantId, id)] = user;
                 return Results.Json(user);
             });
@@ -55,7 +55,7 @@ namespace StandInServices
         private static IResult Add(ConcurrentDictionary<Guid, JsonObject> store, JsonObject value, string idName)
         {
             var id = Guid.TryParse((string)value[idName], out var given) && given != Guid.Empty ? given : Guid.NewGuid();
-            value[idName] = id;
+            value[idName] = id.ToString();
             store[id] = value;
             return Results.Json(value);
         }

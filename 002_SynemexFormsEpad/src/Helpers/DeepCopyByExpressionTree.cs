@@ -7,7 +7,7 @@ namespace Synemex.Forms.Epad.Helpers;
 /// <summary>
 /// Deep copies an object graph: each object is cloned by a compiled expression (MemberwiseClone)
 /// and its reference-typed fields are copied in turn. Shared references stay shared in the copy,
-/// strings and other immutable values are kept, and null gives null.
+/// strings and other immutable values (read-only JSON elements too) are kept, and null gives null.
 /// </summary>
 public static class DeepCopyByExpressionTrees
 {
@@ -102,5 +102,6 @@ public static class DeepCopyByExpressionTrees
         type.IsPrimitive || type.IsEnum || type.IsPointer || type == typeof(string) || type == typeof(decimal) ||
         type == typeof(DateTime) || type == typeof(DateTimeOffset) || type == typeof(TimeSpan) || type == typeof(Guid) ||
         (Nullable.GetUnderlyingType(type) is { } underlying && IsImmutable(underlying)) ||
-        typeof(Delegate).IsAssignableFrom(type) || typeof(Type).IsAssignableFrom(type);
+        typeof(Delegate).IsAssignableFrom(type) || typeof(Type).IsAssignableFrom(type) ||
+        type == typeof(System.Text.Json.JsonElement) || type == typeof(System.Text.Json.JsonDocument);
 }

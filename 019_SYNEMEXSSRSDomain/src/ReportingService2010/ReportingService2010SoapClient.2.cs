@@ -5,8 +5,6 @@ using System.Xml.Serialization;
 
 namespace SYNEMEX.SSRS.Domain.ReportingService2010
 {
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class ReportingService2010SoapClient : System.ServiceModel.ClientBase<ReportingService2010Soap>, ReportingService2010Soap
     {
 

@@ -2,8 +2,6 @@ namespace SYNEMEX.SSRS.Domain.ReportingService2010 {
     using System.Data;
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class ReportingService2010SoapClient : System.ServiceModel.ClientBase<ReportingService2010Soap>, ReportingService2010Soap {
 
         public ServerInfoHeader ListMySubscriptions(TrustedUserHeader TrustedUserHeader, string ItemPathOrSiteURL, out Subscription[] SubscriptionItems) {

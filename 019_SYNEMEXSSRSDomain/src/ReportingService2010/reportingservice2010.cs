@@ -6,8 +6,7 @@ namespace SYNEMEX.SSRS.Domain.ReportingService2010 {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://schemas.microsoft.com/sqlserver/2005/06/30/reporting/reportingser" +
-        "vices")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetCacheRefreshPlanProperties", WrapperNamespace=ReportServerNamespace.Uri, IsWrapped=true)]
     public partial class GetCacheRefreshPlanPropertiesRequest {
         
         private TrustedUserHeader trustedUserHeaderField;
@@ -15,7 +14,7 @@ namespace SYNEMEX.SSRS.Domain.ReportingService2010 {
         private string cacheRefreshPlanIDField;
 
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace=ReportServerNamespace.Uri)]
         public TrustedUserHeader TrustedUserHeader {
             get {
                 return this.trustedUserHeaderField;
@@ -25,7 +24,7 @@ namespace SYNEMEX.SSRS.Domain.ReportingService2010 {
             }
         }
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace=ReportServerNamespace.Uri, Order=0)]
         public string CacheRefreshPlanID {
             get {
                 return this.cacheRefreshPlanIDField;
@@ -58,8 +57,7 @@ namespace SYNEMEX.SSRS.Domain.ReportingService2010 {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://schemas.microsoft.com/sqlserver/2005/06/30/reporting/reportingser" +
-        "vices")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="DeleteCacheRefreshPlan", WrapperNamespace=ReportServerNamespace.Uri, IsWrapped=true)]
     public partial class DeleteCacheRefreshPlanRequest {
         
         private TrustedUserHeader trustedUserHeaderField;
@@ -67,7 +65,7 @@ namespace SYNEMEX.SSRS.Domain.ReportingService2010 {
         private string cacheRefreshPlanIDField;
 
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace=ReportServerNamespace.Uri)]
         public TrustedUserHeader TrustedUserHeader {
             get {
                 return this.trustedUserHeaderField;
@@ -78,7 +76,7 @@ namespace SYNEMEX.SSRS.Domain.ReportingService2010 {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace=ReportServerNamespace.Uri, Order=0)]
         public string CacheRefreshPlanID {
             get {
                 return this.cacheRefreshPlanIDField;
@@ -94,14 +92,13 @@ namespace SYNEMEX.SSRS.Domain.ReportingService2010 {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://schemas.microsoft.com/sqlserver/2005/06/30/reporting/reportingser" +
-        "vices")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ListJobActions", WrapperNamespace=ReportServerNamespace.Uri, IsWrapped=true)]
     public partial class ListJobActionsRequest {
         
         private TrustedUserHeader trustedUserHeaderField;
 
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace=ReportServerNamespace.Uri)]
         public TrustedUserHeader TrustedUserHeader {
             get {
                 return this.trustedUserHeaderField;
@@ -117,14 +114,13 @@ namespace SYNEMEX.SSRS.Domain.ReportingService2010 {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://schemas.microsoft.com/sqlserver/2005/06/30/reporting/reportingser" +
-        "vices")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ListJobStates", WrapperNamespace=ReportServerNamespace.Uri, IsWrapped=true)]
     public partial class ListJobStatesRequest {
         
         private TrustedUserHeader trustedUserHeaderField;
 
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace=ReportServerNamespace.Uri)]
         public TrustedUserHeader TrustedUserHeader {
             get {
                 return this.trustedUserHeaderField;
@@ -140,8 +136,7 @@ namespace SYNEMEX.SSRS.Domain.ReportingService2010 {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://schemas.microsoft.com/sqlserver/2005/06/30/reporting/reportingser" +
-        "vices")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="CancelJob", WrapperNamespace=ReportServerNamespace.Uri, IsWrapped=true)]
     public partial class CancelJobRequest {
         
         private TrustedUserHeader trustedUserHeaderField;
@@ -149,7 +144,7 @@ namespace SYNEMEX.SSRS.Domain.ReportingService2010 {
         private string jobIDField;
 
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace=ReportServerNamespace.Uri)]
         public TrustedUserHeader TrustedUserHeader {
             get {
                 return this.trustedUserHeaderField;
@@ -159,7 +154,7 @@ namespace SYNEMEX.SSRS.Domain.ReportingService2010 {
             }
         }
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace=ReportServerNamespace.Uri, Order=0)]
         public string JobID {
             get {
                 return this.jobIDField;
@@ -175,8 +170,7 @@ namespace SYNEMEX.SSRS.Domain.ReportingService2010 {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://schemas.microsoft.com/sqlserver/2005/06/30/reporting/reportingser" +
-        "vices")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="CreateCacheRefreshPlan", WrapperNamespace=ReportServerNamespace.Uri, IsWrapped=true)]
     public partial class CreateCacheRefreshPlanRequest {
         
         private TrustedUserHeader trustedUserHeaderField;
@@ -192,7 +186,7 @@ namespace SYNEMEX.SSRS.Domain.ReportingService2010 {
         private ParameterValue[] parametersField;
 
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace=ReportServerNamespace.Uri)]
         public TrustedUserHeader TrustedUserHeader {
             get {
                 return this.trustedUserHeaderField;
@@ -202,7 +196,7 @@ namespace SYNEMEX.SSRS.Domain.ReportingService2010 {
             }
         }
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace=ReportServerNamespace.Uri, Order=0)]
         public string ItemPath {
             get {
                 return this.itemPathField;
@@ -212,7 +206,7 @@ namespace SYNEMEX.SSRS.Domain.ReportingService2010 {
             }
         }
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace=ReportServerNamespace.Uri, Order=1)]
         public string Description {
             get {
                 return this.descriptionField;
@@ -222,7 +216,7 @@ namespace SYNEMEX.SSRS.Domain.ReportingService2010 {
             }
         }
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace=ReportServerNamespace.Uri, Order=2)]
         public string EventType {
             get {
                 return this.eventTypeField;
@@ -232,7 +226,7 @@ namespace SYNEMEX.SSRS.Domain.ReportingService2010 {
             }
         }
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace=ReportServerNamespace.Uri, Order=3)]
         public string MatchData {
             get {
                 return this.matchDataField;
@@ -242,7 +236,7 @@ namespace SYNEMEX.SSRS.Domain.ReportingService2010 {
             }
         }
         /// <remarks/>
-        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace=ReportServerNamespace.Uri, Order=4)]
         [System.Xml.Serialization.XmlArrayItemAttribute("ParameterValue", IsNullable=false)]
         public ParameterValue[] Parameters {
             get {
@@ -259,8 +253,7 @@ namespace SYNEMEX.SSRS.Domain.ReportingService2010 {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://schemas.microsoft.com/sqlserver/2005/06/30/reporting/reportingser" +
-        "vices")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="SetCacheRefreshPlanProperties", WrapperNamespace=ReportServerNamespace.Uri, IsWrapped=true)]
     public partial class SetCacheRefreshPlanPropertiesRequest {
         
         private TrustedUserHeader trustedUserHeaderField;
@@ -276,7 +269,7 @@ namespace SYNEMEX.SSRS.Domain.ReportingService2010 {
         private ParameterValue[] parametersField;
 
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace=ReportServerNamespace.Uri)]
         public TrustedUserHeader TrustedUserHeader {
             get {
                 return this.trustedUserHeaderField;
@@ -286,7 +279,7 @@ namespace SYNEMEX.SSRS.Domain.ReportingService2010 {
             }
         }
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace=ReportServerNamespace.Uri, Order=0)]
         public string CacheRefreshPlanID {
             get {
                 return this.cacheRefreshPlanIDField;
@@ -296,7 +289,7 @@ namespace SYNEMEX.SSRS.Domain.ReportingService2010 {
             }
         }
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace=ReportServerNamespace.Uri, Order=1)]
         public string Description {
             get {
                 return this.descriptionField;
@@ -306,7 +299,7 @@ namespace SYNEMEX.SSRS.Domain.ReportingService2010 {
             }
         }
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace=ReportServerNamespace.Uri, Order=2)]
         public string EventType {
             get {
                 return this.eventTypeField;
@@ -316,7 +309,7 @@ namespace SYNEMEX.SSRS.Domain.ReportingService2010 {
             }
         }
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace=ReportServerNamespace.Uri, Order=3)]
         public string MatchData {
             get {
                 return this.matchDataField;
@@ -326,7 +319,7 @@ namespace SYNEMEX.SSRS.Domain.ReportingService2010 {
             }
         }
         /// <remarks/>
-        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace=ReportServerNamespace.Uri, Order=4)]
         [System.Xml.Serialization.XmlArrayItemAttribute("ParameterValue", IsNullable=false)]
         public ParameterValue[] Parameters {
             get {

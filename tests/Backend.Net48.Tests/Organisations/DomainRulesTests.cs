@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Backend.Net48.Tests.Library;
 using SYNEMEX.JALNEBEX.Organisations.Domain;
@@ -47,8 +48,10 @@ namespace Backend.Net48.Tests.Organisations
             Assert.False(stored.CascadingSettingValues.KeyIsInherited(Setting.Colour));
             Assert.Equal("blue", CascadingLicense<Setting>.GetById(parent.Id.Value).CascadingSettingValues[Setting.Colour]);
 
-            var xml = SerializeObjectToXmlDocument(stored);
-            Assert.Equal("red", xml.SelectSingleNode("/license/settings/key[@name='Colour']/@value").Value);
+            // Only the settings held on the licence itself are written.
+            DefaultNamespace = "Backend.Net48.Tests.Data.Library";
+            var expected = GetExpectedXmlWithTextReplacement(GetStreamFromEmbeddedResource("license.xml"), new List<string> { "LICENSE-ID" }, new List<string> { stored.Id.ToString() });
+            Assert.Equal(expected, SerializeObjectToXmlDocument(stored).OuterXml);
 
             Assert.Equal(2, CascadingLicense<Setting>.GetAll().Count);
             CascadingLicense<Setting>.Delete(parent.Id.Value, true);

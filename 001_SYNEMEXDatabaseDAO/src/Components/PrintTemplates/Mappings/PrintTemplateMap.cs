@@ -11,6 +11,14 @@ namespace SYNEMEX.Database.DAO.Components.PrintTemplates.Mappings
             // Primary Key
             this.HasKey(t => t.Id);
             this.Property(t => t.Id).HasDatabaseGeneratedOption(DatabaseGeneratedOption.Identity);
+
+            // A template uses many format rules and a rule serves many templates (AddPrintTemplates).
+            this.HasMany(t => t.FormatRules).WithMany(t => t.PrintTemplates).Map(m =>
+                {
+                    m.ToTable("PrintTemplateFormatRules");
+                    m.MapLeftKey("PrintTemplate_Id");
+                    m.MapRightKey("FormatRule_Id");
+                });
         }
     }
 }

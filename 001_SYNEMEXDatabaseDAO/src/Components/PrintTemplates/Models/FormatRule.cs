@@ -17,5 +17,7 @@ namespace SYNEMEX.Database.DAO.Components.PrintTemplates.Models
         public Guid? UpdateUserID { get; set; }
         public DateTime? DeleteDate { get; set; }
         public Guid? DeleteUserID { get; set; }
+
+        public virtual System.Collections.Generic.ICollection<PrintTemplate> PrintTemplates { get; set; }
     }
 }

@@ -20,5 +20,7 @@ namespace SYNEMEX.Database.DAO.Components.PrintTemplates.Models
         public Guid? DeleteUserID { get; set; }
         public int Roles { get; set; }
         public int Organisation { get; set; }
+
+        public virtual System.Collections.Generic.ICollection<FormatRule> FormatRules { get; set; }
     }
 }
