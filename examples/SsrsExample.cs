@@ -38,21 +38,22 @@ namespace SYNEMEX.Examples
 
             var report = new SsrsReport { Name = "Attendance", ReportType = reportName, SsrsServer = server };
             List<SSRSParameter> parameters = report.Parameters;
-            SSRSParameter.PopulateDefaultSYNEMEXValues(ref parameters);
             foreach (SSRSParameter parameter in parameters)
             {
                 Console.WriteLine("parameter {0} ({1}{2}{3}) = {4}", parameter.Name, parameter.Type, parameter.MultiValue ? ", multi-value" : "",
                     parameter.Visible ? ", prompt \"" + parameter.Prompt + "\"" : ", hidden", string.Join(" | ", parameter.DefaultValues ?? new string[0]));
-            }
-            foreach (var reportParameter in SSRSParameter.ParameterListToReportParameterList(parameters))
-            {
-                Console.WriteLine("viewer parameter {0} = {1}", reportParameter.Name, string.Join(" | ", reportParameter.Values.Cast<string>()));
             }
 
             parameters.First(p => p.Name == "Organisation").DefaultValues[0] = "South";
             report.UpdateParameters();
             Console.WriteLine("default of Organisation on the server now: " +
                 new SsrsReport { ReportType = reportName, SsrsServer = server }.Parameters.First(p => p.Name == "Organisation").DefaultValues[0]);
+
+            SSRSParameter.PopulateDefaultSYNEMEXValues(ref parameters);
+            foreach (var reportParameter in SSRSParameter.ParameterListToReportParameterList(parameters))
+            {
+                Console.WriteLine("viewer parameter {0} = {1}", reportParameter.Name, string.Join(" | ", reportParameter.Values.Cast<string>()));
+            }
 
             var values = SSRSParameter.ReturnOnlyPopulatedSYNEMEXControlledParameters(parameters).ToDictionary(p => p.Name, p => p.DefaultValues[0]);
             values["RowLimit"] = "10";

@@ -100,7 +100,7 @@ public static partial class WorkerRegistrations
 
 /// <summary>
 /// The maps the forms services ask of IMapper: a template to an instance (creating an instance),
-/// to and from its export form, and stored sections to typed items (ItemMapperWithAutomapper).
+/// and to and from its export form.
 /// </summary>
 public class FormsMappingProfile : Profile
 {
@@ -118,30 +118,7 @@ public class FormsMappingProfile : Profile
         CreateMap<Tab, ExportedTab>().ReverseMap();
         CreateMap<Item, ExportedItem>().ReverseMap();
 
-        CreateMap<FormSectionWithFullItems, FormSection>().ForMember(s => s.Items, o => o.Ignore());
-        // As SpecificItemMapper does: each type's response from its own member, numbers and sizes
-        // parsed from their stored text (null when they do not parse).
-        CreateMap<FullItemModel, HeadingDisplayItem>().ForMember(d => d.Size, o => o.MapFrom(s => SizeOf(s.Size)));
-        CreateMap<FullItemModel, TextDisplayItem>().ForMember(d => d.Size, o => o.MapFrom(s => SizeOf(s.Size)));
-        CreateMap<FullItemModel, TextEntryInteractionItem>().ForMember(d => d.Response, o => o.MapFrom(s => s.TextResponse));
-        CreateMap<FullItemModel, EmbeddedFilesDisplayItem>();
-        CreateMap<FullItemModel, EmailAddressInteraction>().ForMember(d => d.Response, o => o.MapFrom(s => s.TextResponse));
-        CreateMap<FullItemModel, NumericalInteraction>()
-            .ForMember(d => d.CorrectValue, o => o.MapFrom(s => NumberOf(s.CorrectValue)))
-            .ForMember(d => d.DefaultValue, o => o.MapFrom(s => NumberOf(s.DefaultValue)))
-            .ForMember(d => d.Response, o => o.MapFrom(s => s.NumericResponse));
-        CreateMap<FullItemModel, DataPickerInteraction>().ForMember(d => d.Response, o => o.MapFrom(s => s.DataPickerResponse));
-        CreateMap<FullItemModel, DateTimePickerInteraction>().ForMember(d => d.Response, o => o.MapFrom(s => s.DatePickerResponse));
-        CreateMap<FullItemModel, FileUploadInteractionItem>().ForMember(d => d.Response, o => o.MapFrom(s => s.FileUploadResponse));
-        CreateMap<FullItemModel, SignatureInteractionItem>().ForMember(d => d.Response, o => o.MapFrom(s => s.SignatureResponse));
-        CreateMap<FullItemModel, LikertInteractionItem>().ForMember(d => d.Response, o => o.MapFrom(s => s.LikertResponse));
-        CreateMap<FullItemModel, MultipleChoiceInteractionItem>().ForMember(d => d.Response, o => o.MapFrom(s => s.ChoiceResponse));
-        CreateMap<FullItemModel, GroupMatrixInteractionItem>().ForMember(d => d.Response, o => o.MapFrom(s => s.GroupMatrixResponse));
     }
-
-    private static double? NumberOf(string text) => double.TryParse(text, out var number) ? number : null;
-
-    private static Size SizeOf(string text) => Enum.TryParse(text, out Size size) ? size : default;
 }
 
 /// <summary>

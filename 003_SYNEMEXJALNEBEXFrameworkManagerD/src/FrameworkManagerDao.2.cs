@@ -14,7 +14,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
             // Status is compared as an int; 1 is taken as the published status. Untyped templates
             // count as published.
             return Context.FrameworkTemplates.Where(a => a.Organisation == orgId && (int) a.Status == 1 &&
-                    (a.TypeId == null || a.Type == FrameworkTemplate.FrameworkType.Assessment)
+                    (a.TypeId == null || a.Type == FrameworkTemplate.FrameworkType.Published)
                 ).ToList();
         }
 
@@ -23,7 +23,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
             // Returns a deferred query; filtering and execution happen when the caller enumerates
             // it.
             return Context.FrameworkTemplates.Where(a => a.Status == status && 
-                    (a.TypeId == null || a.Type == FrameworkTemplate.FrameworkType.Assessment)
+                    (a.TypeId == null || a.Type == FrameworkTemplate.FrameworkType.Published)
                 );
 
         }
@@ -31,7 +31,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
         public List<FrameworkTemplate> GetFrameworkTemplatesByStatusAsList(FrameworkTemplate.FrameworkStatus status)
         {
             return Context.FrameworkTemplates.Where(a => a.Status == status &&
-                    (a.TypeId == null || a.Type == FrameworkTemplate.FrameworkType.Assessment)
+                    (a.TypeId == null || a.Type == FrameworkTemplate.FrameworkType.Published)
                 ).ToList();
 
         }
@@ -152,9 +152,9 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
 
         public void DeleteAllFrameworkTemplates()
         {
-            // Only templates with no type or the Assessment type are deleted; other types stay.
+            // Only templates with no type or the Published type are deleted; other types stay.
             var templates =
-                Context.FrameworkTemplates.Where(a => a.TypeId == null || a.Type == FrameworkTemplate.FrameworkType.Assessment)
+                Context.FrameworkTemplates.Where(a => a.TypeId == null || a.Type == FrameworkTemplate.FrameworkType.Published)
                     .ToList();
 
             // Clears OriginalFramework on every template, including non-published types, so that

@@ -439,10 +439,12 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                 FrameworkTemplate framework = GetFrameworkTemplateById(frameworkId);
                 bool ovverride;
 
-                // Once a framework is in review or approval, it is read-only. The flag is passed
-                // down so that no node in the tree offers add actions. FrameworkStatus has no
-                // review or approval states, so no framework is read-only here.
-                ovverride = false;
+                // Once a framework is in Review, WaitingForApproval or Approved, it is read-only.
+                // The flag is passed down so that no node in the tree offers add actions.
+                if (framework.Status == FrameworkTemplate.FrameworkStatus.Review || framework.Status == FrameworkTemplate.FrameworkStatus.Approved || framework.Status == FrameworkTemplate.FrameworkStatus.WaitingForApproval)
+                    ovverride = true;
+                else
+                    ovverride = false;
 
                 if (competencyList.Any())
                 {

@@ -184,14 +184,14 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
         public IQueryable<FrameworkTemplate> GetAllFrameworkTemplates()
         {
             // Templates with no TypeId count as plain templates, so untyped rows are returned
-            // together with those typed as Assessment.
+            // together with those typed as Template.
             return
                 Context
                     .FrameworkTemplates
                     .Where(
                         a =>
                         a.TypeId == null ||
-                        a.Type == FrameworkTemplate.FrameworkType.Assessment);
+                        a.Type == FrameworkTemplate.FrameworkType.Template);
         }
 
         /// <summary>
@@ -206,7 +206,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                     .Where(
                         a =>
                         a.TypeId == null ||
-                        a.Type == FrameworkTemplate.FrameworkType.Assessment)
+                        a.Type == FrameworkTemplate.FrameworkType.Template)
                     .ToList();
         }
 
@@ -216,14 +216,14 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
         /// <returns>Frameworks templates</returns>
         public IQueryable<FrameworkTemplate> GetFrameworkDefault(Guid organisationId)
         {
-            // Only published default templates of the given organisation match; more than one can
-            // match, and callers get an empty result when none is published.
+            // Only released default templates of the given organisation match; more than one can
+            // match, and callers get an empty result when none is released.
             return
                 Context
                     .FrameworkTemplates
                     .Where(a => a.Default
                                 && a.Organisation == organisationId
-                                && a.Status == FrameworkTemplate.FrameworkStatus.Published);
+                                && a.Status == FrameworkTemplate.FrameworkStatus.Released);
         }
 
         /// <summary>
@@ -238,7 +238,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                     .FrameworkTemplates
                     .Where(a => a.Default
                                 && a.Organisation == organisationId
-                                && a.Status == FrameworkTemplate.FrameworkStatus.Published).ToList();
+                                && a.Status == FrameworkTemplate.FrameworkStatus.Released).ToList();
         }
 
         /// <summary>
@@ -256,13 +256,13 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                     .Where(
                         a =>
                         a.TypeId == null ||
-                        a.Type == FrameworkTemplate.FrameworkType.Assessment)
+                        a.Type == FrameworkTemplate.FrameworkType.Template)
                         : Context
                         .FrameworkTemplates
                         .Where(
                             a =>
                             (a.TypeId == null ||
-                             a.Type == FrameworkTemplate.FrameworkType.Assessment) &&
+                             a.Type == FrameworkTemplate.FrameworkType.Template) &&
                             a.Status != FrameworkTemplate.FrameworkStatus.Archived);
         }
 

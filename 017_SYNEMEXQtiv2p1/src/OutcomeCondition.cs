@@ -5,29 +5,19 @@ using SYNEMEX.Qtiv2p1.Abstract;
 namespace SYNEMEX.Qtiv2p1
 {
     /// <summary>
-    /// An outcome rule made of an outcomeIf and an optional outcomeElse.
+    /// An outcome rule made of an outcomeIf and an optional outcomeElse; the element is kept as read
+    /// and written back unchanged.
     /// </summary>
     /// <remarks>This class models the 'outcomeCondition' QTI element.</remarks>
     [Serializable]
     public class OutcomeCondition : Qti, IOutcomeRule
     {
-        public OutcomeIf OutcomeIf { get; set; }
-        public OutcomeElse OutcomeElse { get; set; }
         public XmlElement QtiXml { get; private set; }
 
         public OutcomeCondition(XmlElement element) : base(element)
         {
             if (element.Name != "outcomeCondition")
                 throw new QtiException("Not a valid outcome condition - no data found.");
-
-            var outcomeIf = element.SelectSingleNode("qti:outcomeIf", NamespaceManager) as XmlElement;
-            if (outcomeIf == null)
-                throw new QtiException("Not a valid outcome condition - no outcome if found.");
-            OutcomeIf = new OutcomeIf(outcomeIf);
-
-            var outcomeElse = element.SelectSingleNode("qti:outcomeElse", NamespaceManager) as XmlElement;
-            if (outcomeElse != null)
-                OutcomeElse = new OutcomeElse(outcomeElse);
 
             QtiXml = element;
         }

@@ -18,9 +18,4 @@ public class TimeSheetSubmittedEvent : EventBase
     {
         (TimeSheetJson, IsTimeSheetJsonCompressed) = CompressedJson.Pack(json);
     }
-
-    public string GetTimeSheetJsonHandlingCompression()
-    {
-        return CompressedJson.Unpack(TimeSheetJson, IsTimeSheetJsonCompressed);
-    }
 }

@@ -9,11 +9,6 @@ public class FormTemplatePublishedEvent : EventBase
 
     public bool IsFormTemplateJsonCompressed { get; set; }
 
-    public void SetFormTemplateJsonHandlingCompression(string json)
-    {
-        (FormTemplateJson, IsFormTemplateJsonCompressed) = CompressedJson.Pack(json);
-    }
-
     public string GetFormTemplateJsonHandlingCompression()
     {
         return CompressedJson.Unpack(FormTemplateJson, IsFormTemplateJsonCompressed);

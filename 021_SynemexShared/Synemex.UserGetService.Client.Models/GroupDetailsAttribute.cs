@@ -8,10 +8,5 @@ public class GroupDetailsAttribute : Attribute
 {
     public GroupDetailsAttribute(string idPropertyName, Type detailsType)
     {
-        IdPropertyName = idPropertyName;
-        DetailsType = detailsType;
     }
-
-    public string IdPropertyName { get; }
-    public Type DetailsType { get; }
 }

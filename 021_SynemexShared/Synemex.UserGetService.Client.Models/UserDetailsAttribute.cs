@@ -8,10 +8,5 @@ public class UserDetailsAttribute : Attribute
 {
     public UserDetailsAttribute(string idPropertyName, Type detailsType)
     {
-        IdPropertyName = idPropertyName;
-        DetailsType = detailsType;
     }
-
-    public string IdPropertyName { get; }
-    public Type DetailsType { get; }
 }

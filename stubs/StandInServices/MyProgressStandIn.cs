@@ -1,6 +1,5 @@
 // Stand-in for the MyProgress API (the assessments endpoints the forms services post to): keeps
-// every body it is sent, per user, and answers "true" as the API does on success. GET
-// /myprogress/api/assessments/{userId}/received lists what a user's endpoints were sent.
+// every body it is sent, per user, and answers "true" as the API does on success.
 using System.Collections.Concurrent;
 
 namespace StandInServices
@@ -19,8 +18,6 @@ namespace StandInServices
                 Receive(userId, "assessorcreate/" + assessorId, request));
             api.MapPost("/{userId}/assessor/{assessorId}", (string userId, string assessorId, HttpRequest request) =>
                 Receive(userId, "assessor/" + assessorId, request));
-            api.MapGet("/{userId}/received", (string userId) =>
-                Results.Text("[" + string.Join(",", MyProgressReceived.GetValueOrDefault(userId) ?? new ConcurrentQueue<string>()) + "]", "application/json"));
         }
 
         private static async Task<IResult> Receive(string userId, string endpoint, HttpRequest request)

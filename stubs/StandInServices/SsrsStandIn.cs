@@ -3,7 +3,7 @@
 // GetItemParameters, SetItemParameters; any other operation answers a SOAP fault), and URL access
 // rendering (GET /ReportServer?/path&rs:Format=...). Reports are kept in memory as uploaded; their
 // parameters are read from the report definition's ReportParameters. Rendering lays out the
-// report's name and its parameter values (PDF, CSV, XML, HTML4.0/HTML3.2); it runs no data sets.
+// report's name and its parameter values (PDF, CSV); it runs no data sets.
 using System.Collections.Concurrent;
 using System.Globalization;
 using System.Text;
@@ -116,11 +116,6 @@ namespace StandInServices
                 {
                     case "CSV":
                         return Results.Text("Parameter,Value\r\n" + string.Concat(lines.Select(l => Csv(l.Name) + "," + Csv(l.Value) + "\r\n")), "text/csv");
-                    case "XML":
-                        return Results.Text(new XElement("Report", new XAttribute("Name", path), lines.Select(l => new XElement("Parameter", new XAttribute("Name", l.Name), new XAttribute("Value", l.Value)))).ToString(), "application/xml");
-                    case "HTML4.0":
-                    case "HTML3.2":
-                        return Results.Text(new XElement("html", new XElement("body", new XElement("h1", path), new XElement("table", lines.Select(l => new XElement("tr", new XElement("td", l.Name), new XElement("td", l.Value)))))).ToString(), "text/html");
                     case "PDF":
                         return Results.Bytes(Pdf(new[] { path }.Concat(lines.Select(l => l.Name + ": " + l.Value))), "application/pdf");
                     default:

@@ -70,16 +70,6 @@ public class CosmosInMemoryContainer : Container
         return Respond<T>(json, HttpStatusCode.OK);
     }
 
-    public override Task<ItemResponse<T>> DeleteItemAsync<T>(string id, PartitionKey partitionKey, ItemRequestOptions requestOptions, CancellationToken cancellationToken)
-    {
-        if (!_items.TryRemove((partitionKey.ToString(), id), out _))
-        {
-            throw Error(HttpStatusCode.NotFound, $"Item {id} not found");
-        }
-
-        return Task.FromResult<ItemResponse<T>>(new CosmosInMemoryItemResponse<T>(default, HttpStatusCode.NoContent));
-    }
-
     public override FeedIterator<T> GetItemQueryIterator<T>(QueryDefinition queryDefinition, string continuationToken, QueryRequestOptions requestOptions)
     {
         var query = CosmosSqlQuery.Parse(queryDefinition.QueryText);
@@ -88,9 +78,6 @@ public class CosmosInMemoryContainer : Container
         var results = query.Run(ItemsIn(requestOptions?.PartitionKey), parameters);
         return new CosmosInMemoryFeedIterator<T>(results.Select(r => r.ToObject<T>(_serializer)).ToList());
     }
-
-    public override FeedIterator<T> GetItemQueryIterator<T>(string queryText, string continuationToken, QueryRequestOptions requestOptions) =>
-        GetItemQueryIterator<T>(new QueryDefinition(queryText ?? "SELECT * FROM c"), continuationToken, requestOptions);
 
     private IEnumerable<JObject> ItemsIn(PartitionKey? partitionKey) =>
         _items.Where(i => partitionKey == null || i.Key.PartitionKey == partitionKey.Value.ToString()).Select(i => i.Value);
@@ -109,6 +96,8 @@ public class CosmosInMemoryContainer : Container
         new(message, statusCode, 0, Guid.NewGuid().ToString(), 0);
 
     // Members the project does not call.
+    public override Task<ItemResponse<T>> DeleteItemAsync<T>(string id, PartitionKey partitionKey, ItemRequestOptions requestOptions, CancellationToken cancellationToken) => throw new NotSupportedException();
+    public override FeedIterator<T> GetItemQueryIterator<T>(string queryText, string continuationToken, QueryRequestOptions requestOptions) => throw new NotSupportedException();
     public override Conflicts Conflicts => throw new NotSupportedException();
     public override Microsoft.Azure.Cosmos.Scripts.Scripts Scripts => throw new NotSupportedException();
     public override Task<ContainerResponse> ReadContainerAsync(ContainerRequestOptions requestOptions, CancellationToken cancellationToken) => throw new NotSupportedException();

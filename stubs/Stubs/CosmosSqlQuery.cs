@@ -1,6 +1,6 @@
 // Stand-in for Azure Cosmos DB: reads and runs the subset of its SQL the project sends to the
 // in-memory container: SELECT [DISTINCT] [VALUE] * | paths FROM alias [IN path] [WHERE ...] with
-// AND, OR, NOT, parentheses, =, !=, <>, ARRAY_CONTAINS(array, value) and EXISTS(subquery).
+// AND, OR, parentheses, path = @parameter, ARRAY_CONTAINS(array, value) and EXISTS(subquery).
 using System.Text;
 using Newtonsoft.Json.Linq;
 
@@ -122,12 +122,6 @@ public class CosmosSqlQuery
             {
                 i++;
             }
-            else if (c == '\'' || c == '"')
-            {
-                var end = text.IndexOf(c, i + 1);
-                tokens.Add(text.Substring(i, end - i + 1));
-                i = end + 1;
-            }
             else if (char.IsLetterOrDigit(c) || c == '_' || c == '@')
             {
                 var start = i;
@@ -137,11 +131,6 @@ public class CosmosSqlQuery
                 }
 
                 tokens.Add(text.Substring(start, i - start));
-            }
-            else if ((c == '!' || c == '<') && i + 1 < text.Length && (text[i + 1] == '=' || text[i + 1] == '>'))
-            {
-                tokens.Add(text.Substring(i, 2));
-                i += 2;
             }
             else
             {
@@ -258,12 +247,6 @@ public class CosmosSqlQuery
 
         private Func<Env, bool> Unary()
         {
-            if (Accept("NOT"))
-            {
-                var inner = Unary();
-                return env => !inner(env);
-            }
-
             if (Accept("("))
             {
                 var inner = Or();
@@ -294,19 +277,9 @@ public class CosmosSqlQuery
             }
 
             var left = Operand();
-            if (Accept("="))
-            {
-                var right = Operand();
-                return env => JToken.DeepEquals(left(env), right(env));
-            }
-
-            if (Accept("!=") || Accept("<>"))
-            {
-                var right = Operand();
-                return env => !JToken.DeepEquals(left(env), right(env));
-            }
-
-            return env => left(env) is JValue { Type: JTokenType.Boolean } b && (bool)b;
+            Expect("=");
+            var right = Operand();
+            return env => JToken.DeepEquals(left(env), right(env));
         }
 
         private Func<Env, JToken> Operand()
@@ -316,26 +289,6 @@ public class CosmosSqlQuery
             {
                 _position++;
                 return env => env.Parameter(token);
-            }
-
-            if (token.StartsWith("'") || token.StartsWith("\""))
-            {
-                _position++;
-                var text = new JValue(token.Substring(1, token.Length - 2));
-                return _ => text;
-            }
-
-            if (char.IsDigit(token[0]))
-            {
-                _position++;
-                var number = new JValue(double.Parse(token, System.Globalization.CultureInfo.InvariantCulture));
-                return _ => number;
-            }
-
-            if (Accept("true") || Accept("false") || Accept("null"))
-            {
-                var literal = JToken.Parse(_tokens[_position - 1].ToLowerInvariant());
-                return _ => literal;
             }
 
             var path = Path();

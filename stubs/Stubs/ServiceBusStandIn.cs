@@ -25,8 +25,6 @@ public class InMemoryServiceBus
         return _entities.TryGetValue(entityPath, out var queue) ? queue.ToArray() : Array.Empty<ServiceBusMessage>();
     }
 
-    public IEnumerable<string> EntityPaths => _entities.Keys;
-
     internal void Add(string entityPath, ServiceBusMessage message)
     {
         _entities.GetOrAdd(entityPath, _ => new ConcurrentQueue<ServiceBusMessage>()).Enqueue(message);
@@ -36,35 +34,19 @@ public class InMemoryServiceBus
 public class InMemoryServiceBusClient : ServiceBusClient
 {
     private readonly InMemoryServiceBus _bus;
-    private bool _closed;
 
     public InMemoryServiceBusClient(InMemoryServiceBus bus)
     {
         _bus = bus;
     }
 
-    public override string FullyQualifiedNamespace => "in-memory";
-
-    public override bool IsClosed => _closed;
-
     public override ServiceBusSender CreateSender(string queueOrTopicName)
     {
-        return CreateSender(queueOrTopicName, null);
-    }
-
-    public override ServiceBusSender CreateSender(string queueOrTopicName, ServiceBusSenderOptions options)
-    {
-        if (_closed)
-        {
-            throw new ObjectDisposedException(nameof(InMemoryServiceBusClient));
-        }
-
         return new InMemoryServiceBusSender(_bus, queueOrTopicName);
     }
 
     public override ValueTask DisposeAsync()
     {
-        _closed = true;
         return ValueTask.CompletedTask;
     }
 }
@@ -74,7 +56,6 @@ public class InMemoryServiceBusSender : ServiceBusSender
     private readonly InMemoryServiceBus _bus;
     private readonly string _entityPath;
     private readonly ConditionalWeakTable<ServiceBusMessageBatch, List<ServiceBusMessage>> _batches = new();
-    private bool _closed;
 
     public InMemoryServiceBusSender(InMemoryServiceBus bus, string entityPath)
     {
@@ -82,45 +63,21 @@ public class InMemoryServiceBusSender : ServiceBusSender
         _entityPath = entityPath;
     }
 
-    public override string EntityPath => _entityPath;
-
-    public override string FullyQualifiedNamespace => "in-memory";
-
-    public override bool IsClosed => _closed;
-
     public override Task SendMessageAsync(ServiceBusMessage message, CancellationToken cancellationToken = default)
     {
-        ThrowIfClosed();
-        _bus.Add(_entityPath, message ?? throw new ArgumentNullException(nameof(message)));
+        _bus.Add(_entityPath, message);
         return Task.CompletedTask;
-    }
-
-    public override Task SendMessagesAsync(IEnumerable<ServiceBusMessage> messages, CancellationToken cancellationToken = default)
-    {
-        ThrowIfClosed();
-        foreach (var message in messages)
-        {
-            _bus.Add(_entityPath, message);
-        }
-
-        return Task.CompletedTask;
-    }
-
-    public override ValueTask<ServiceBusMessageBatch> CreateMessageBatchAsync(CancellationToken cancellationToken = default)
-    {
-        return CreateMessageBatchAsync(null, cancellationToken);
     }
 
     /// <summary>
-    /// A batch that refuses a message once the bodies it holds would pass MaxSizeInBytes.
+    /// A batch that refuses a message once the bodies it holds would pass MaxBatchSizeInBytes.
     /// </summary>
-    public override ValueTask<ServiceBusMessageBatch> CreateMessageBatchAsync(CreateMessageBatchOptions options, CancellationToken cancellationToken = default)
+    public override ValueTask<ServiceBusMessageBatch> CreateMessageBatchAsync(CancellationToken cancellationToken = default)
     {
-        ThrowIfClosed();
-        var limit = options?.MaxSizeInBytes ?? InMemoryServiceBus.MaxBatchSizeInBytes;
+        var limit = InMemoryServiceBus.MaxBatchSizeInBytes;
         var store = new List<ServiceBusMessage>();
         long size = 0;
-        var batch = ServiceBusModelFactory.ServiceBusMessageBatch(limit, store, options, message =>
+        var batch = ServiceBusModelFactory.ServiceBusMessageBatch(limit, store, null, message =>
         {
             var messageSize = message.Body.ToMemory().Length;
             if (size + messageSize > limit)
@@ -137,32 +94,17 @@ public class InMemoryServiceBusSender : ServiceBusSender
 
     public override Task SendMessagesAsync(ServiceBusMessageBatch messageBatch, CancellationToken cancellationToken = default)
     {
-        ThrowIfClosed();
-        if (!_batches.TryGetValue(messageBatch, out var store))
+        _batches.TryGetValue(messageBatch, out var store);
+        foreach (var message in store)
         {
-            throw new InvalidOperationException("The batch was not created by this sender.");
+            _bus.Add(_entityPath, message);
         }
 
-        return SendMessagesAsync(store, cancellationToken);
-    }
-
-    public override Task CloseAsync(CancellationToken cancellationToken = default)
-    {
-        _closed = true;
         return Task.CompletedTask;
     }
 
     public override ValueTask DisposeAsync()
     {
-        _closed = true;
         return ValueTask.CompletedTask;
-    }
-
-    private void ThrowIfClosed()
-    {
-        if (_closed)
-        {
-            throw new ObjectDisposedException(nameof(InMemoryServiceBusSender));
-        }
     }
 }

@@ -6,5 +6,4 @@ namespace Administration.Data.Models.Structure;
 public class Organisation
 {
     public Guid OrganisationId { get; set; }
-    public TranslatedProperty Name { get; set; }
 }

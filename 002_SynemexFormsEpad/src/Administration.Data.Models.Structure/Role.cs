@@ -6,6 +6,5 @@ namespace Administration.Data.Models.Structure;
 public class Role
 {
     public Guid RoleId { get; set; }
-    public TranslatedProperty Name { get; set; }
     public RoleVisibility Visibility { get; set; }
 }

@@ -5,6 +5,4 @@ namespace Administration.Data.Models.Structure;
 /// </summary>
 public class UserStatus
 {
-    public Guid UserStatusId { get; set; }
-    public TranslatedProperty Name { get; set; }
 }

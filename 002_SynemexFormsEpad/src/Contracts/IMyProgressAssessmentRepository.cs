@@ -1,6 +1,3 @@
-using Synemex.Forms.Epad.Models;
-using Synemex.Forms.Epad.MyProgress.Models;
-
 namespace Synemex.Forms.Epad.Contracts;
 
 /// <summary>
@@ -8,6 +5,4 @@ namespace Synemex.Forms.Epad.Contracts;
 /// </summary>
 public interface IMyProgressAssessmentRepository
 {
-  Task<IEnumerable<AllocatedAssesmentModel>> GetFlaggedResponsesAsync(IEnumerable<string> references, string whoForId, bool isStudent);
-  Task<List<Assessment>> GetAssessmentsAsync(IEnumerable<string> references, string userId, string whoForId);
 }

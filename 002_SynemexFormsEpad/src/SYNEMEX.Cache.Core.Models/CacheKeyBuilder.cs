@@ -28,6 +28,4 @@ public class CacheKeyBuilder
     public static string Prefix(string tenantId, string id) => $"{tenantId}:{id}".ToLowerInvariant();
 
     public string Build() => string.Join(":", new[] { Prefix(TenantId, Id) }.Concat(_components));
-
-    public override string ToString() => Build();
 }

@@ -155,36 +155,21 @@ namespace SYNEMEX.Data
         /// <summary>False when the query gives no row or NULL.</summary>
         public static bool ExecuteScalarBoolean(DbCommand command)
         {
-            return ExecuteScalarBoolean(DefaultConnectionStringName, command);
-        }
-
-        public static bool ExecuteScalarBoolean(string connectionStringName, DbCommand command)
-        {
-            object value = ExecuteScalar(connectionStringName, command);
+            object value = ExecuteScalar(command);
             return value != null && value != DBNull.Value && Convert.ToBoolean(value);
         }
 
         /// <summary>Zero when the query gives no row or NULL.</summary>
         public static int ExecuteScalarInt32(DbCommand command)
         {
-            return ExecuteScalarInt32(DefaultConnectionStringName, command);
-        }
-
-        public static int ExecuteScalarInt32(string connectionStringName, DbCommand command)
-        {
-            object value = ExecuteScalar(connectionStringName, command);
+            object value = ExecuteScalar(command);
             return value == null || value == DBNull.Value ? 0 : Convert.ToInt32(value);
         }
 
         /// <summary>Null when the query gives no row or NULL.</summary>
         public static string ExecuteScalarString(DbCommand command)
         {
-            return ExecuteScalarString(DefaultConnectionStringName, command);
-        }
-
-        public static string ExecuteScalarString(string connectionStringName, DbCommand command)
-        {
-            object value = ExecuteScalar(connectionStringName, command);
+            object value = ExecuteScalar(command);
             return value == null || value == DBNull.Value ? null : Convert.ToString(value);
         }
     }

@@ -22,13 +22,8 @@ public interface IDeleteData<T>
 
 public interface IUpsertData<T>
 {
-    Task<OperationResult> UpsertAsync(T entity);
 }
 
-/// <summary>
-/// Loads many entities at once: staged into a *Raw table by bulk copy, then merged.
-/// </summary>
 public interface ICreateBulkData<T>
 {
-    Task CreateAsync(List<T> entities);
 }

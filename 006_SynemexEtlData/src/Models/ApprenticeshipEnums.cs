@@ -5,11 +5,6 @@ namespace Synemex.Etl.Data.Models;
 /// </summary>
 public enum Status
 {
-    Unknown = 0,
-    Active = 1,
-    BreakInLearning = 2,
-    Withdrawn = 3,
-    Completed = 4
 }
 
 /// <summary>
@@ -17,7 +12,4 @@ public enum Status
 /// </summary>
 public enum StudyIntensity
 {
-    Unknown = 0,
-    FullTime = 1,
-    PartTime = 2
 }

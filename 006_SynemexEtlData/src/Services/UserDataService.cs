@@ -8,8 +8,7 @@ using Synemex.Etl.Data.Models;
 namespace Synemex.Etl.Data.Services
 {
     /// <summary>
-    /// Writes users and their statuses, singly through stored procedures and in bulk through the
-    /// UsersRaw staging table.
+    /// Writes users and their statuses through stored procedures.
     /// </summary>
     public class UserDataService : BaseDataService, ICreateData<User>, IUpdateData<User>, IDeleteData<User>, IHandleUserData, ICreateData<UserStatus>
     {
@@ -108,42 +107,6 @@ namespace Synemex.Etl.Data.Services
             }
         }
 
-        /// <summary>
-        /// Bulk path: rows are staged in UsersRaw, then users not yet in the warehouse for their
-        /// tenant are inserted in one batch. Errors are only logged.
-        /// </summary>
-        public async Task CreateAsync(List<User> users)
-        {
-            try
-            {
-                BulkCopyUsers(users);
-
-                var bulkInsert = @"
-                 MERGE
-                [User] AS Target
-                USING UsersRaw AS Source
-                ON Source.Id=Target.Id AND Source.TenantId=Target.TenantId
-
-                WHEN NOT MATCHED BY Target THEN
-
-                INSERT
-                (Id, TenantId, FirstName, LastName, AvatarUrl, CreatedOn, UserId1, UserId2, UserId3, ApprenticeshipCourseCode, ApprenticeshipCourseSid, ApprenticeshipSid, Source, Username, PrimaryEmail, [Status])
-
-                VALUES
-                (Source.Id, Source.TenantId, Source.FirstName, Source.LastName, Source.AvatarUrl, Source.CreatedOn, Source.UserId1, Source.UserId2, Source.UserId3, Source.ApprenticeshipCourseCode, Source.ApprenticeshipCourseSid, Source.ApprenticeshipSid, Source.Source, Source.Username, Source.PrimaryEmail, Source.[Status]);
-                TRUNCATE TABLE UsersRaw";
-
-                using (var connection = new SqlConnection(ConnectionString))
-                {
-                    await connection.QueryAsync(bulkInsert, commandTimeout: 4500);
-                }
-            }
-            catch (Exception ex)
-            {
-                Logger.LogError($"Problem creating users - Exception {ex}");
-            }
-        }
-
         private static DynamicParameters UserParameters(User user)
         {
             var parameters = new DynamicParameters();
@@ -163,22 +126,6 @@ namespace Synemex.Etl.Data.Services
             parameters.Add("@PrimaryEmail", user.PrimaryEmail);
             parameters.Add("@Status", user.Status);
             return parameters;
-        }
-
-        private void BulkCopyUsers(List<User> users)
-        {
-            using (var sbc = new SqlBulkCopy(ConnectionString))
-            {
-                sbc.BulkCopyTimeout = 3600;
-                sbc.DestinationTableName = "UsersRaw";
-                foreach (var column in new[] { "Id", "TenantId", "FirstName", "LastName", "AvatarUrl", "CreatedOn", "UserId1", "UserId2", "UserId3",
-                             "ApprenticeshipCourseCode", "ApprenticeshipCourseSid", "ApprenticeshipSid", "Source", "Username", "PrimaryEmail", "Status" })
-                {
-                    sbc.ColumnMappings.Add(column, column);
-                }
-
-                sbc.WriteToServer(users.ToDataTable());
-            }
         }
     }
 }

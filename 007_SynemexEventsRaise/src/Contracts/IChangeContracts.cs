@@ -37,12 +37,6 @@ public interface IRaiseChange<TEvent>
 public interface IUserOrgRoleImporterService
 {
     Task DoAllAsync();
-    Task HandleUsersAsync();
-    Task HandleOrgsAsync();
-    Task HandlePlacementsAsync();
-    Task HandleUsersAndAdminsOrgsAsync();
-    Task HandleRolesAsync();
-    Task HandleUsersRolesAsync();
 }
 
 /// <summary>

@@ -12,8 +12,7 @@ namespace SYNEMEX.JALNEBEX.CompetencyAssessment.Domain
     {
         public enum AssessmentType
         {
-            SELFASSESSMENT,
-            OBSERVATION
+            SELFASSESSMENT
         }
 
         public enum AssessmentStatus

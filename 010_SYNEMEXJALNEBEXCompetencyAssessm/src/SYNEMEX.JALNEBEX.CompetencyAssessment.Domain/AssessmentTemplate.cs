@@ -12,8 +12,7 @@ namespace SYNEMEX.JALNEBEX.CompetencyAssessment.Domain
     {
         public enum AssessmentTemplateType
         {
-            TEMPLATE,
-            INDIVIDUAL
+            TEMPLATE
         }
 
         public enum AssessmentTemplateStatus

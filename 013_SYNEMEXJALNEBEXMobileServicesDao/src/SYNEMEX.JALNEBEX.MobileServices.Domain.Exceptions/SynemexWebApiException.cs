@@ -17,9 +17,6 @@ namespace SYNEMEX.JALNEBEX.MobileServices.Domain.Exceptions
                 Content = new StringContent(JsonConvert.SerializeObject(errorMessage), Encoding.UTF8, "application/json")
             })
         {
-            ErrorMessage = errorMessage;
         }
-
-        public ErrorMessage ErrorMessage { get; private set; }
     }
 }

@@ -145,7 +145,7 @@ DELETE FROM dbo.vle_Structure WHERE id = @id;");
 
         public List<ScoEntry> GetEntries(Guid structureId)
         {
-            var command = new SqlCommand("SELECT structureId, scoId, userId, lessonStatus, score, timeSpent, started, updated FROM dbo.vle_ScoEntry WHERE structureId = @id");
+            var command = new SqlCommand("SELECT structureId, scoId, userId, lessonStatus, timeSpent, started, updated FROM dbo.vle_ScoEntry WHERE structureId = @id");
             command.Parameters.Add("@id", SqlDbType.UniqueIdentifier).Value = structureId;
             var entries = new List<ScoEntry>();
             using (var reader = AbstractDatabaseUtils.ExecuteReader(DbAlias, command))
@@ -158,10 +158,9 @@ DELETE FROM dbo.vle_Structure WHERE id = @id;");
                         ScoId = reader.GetString(1),
                         UserId = reader.IsDBNull(2) ? (Guid?)null : reader.GetGuid(2),
                         LessonStatus = ScormLessonStatusExtensions.ParseScormLessonStatus(reader.GetString(3)),
-                        Score = reader.IsDBNull(4) ? (decimal?)null : reader.GetDecimal(4),
-                        TimeSpent = reader.GetDecimal(5),
-                        Started = reader.GetDateTime(6),
-                        Updated = reader.GetDateTime(7)
+                        TimeSpent = reader.GetDecimal(4),
+                        Started = reader.GetDateTime(5),
+                        Updated = reader.GetDateTime(6)
                     });
                 }
             }

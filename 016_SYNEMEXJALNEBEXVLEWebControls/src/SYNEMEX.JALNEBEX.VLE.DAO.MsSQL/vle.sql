@@ -47,7 +47,6 @@ CREATE TABLE dbo.vle_ScoEntry (
     scoId nvarchar(255) NOT NULL,
     userId uniqueidentifier NULL,
     lessonStatus nvarchar(20) NOT NULL,
-    score decimal(9, 2) NULL,
     timeSpent decimal(18, 2) NOT NULL,
     started datetime NOT NULL,
     updated datetime NOT NULL

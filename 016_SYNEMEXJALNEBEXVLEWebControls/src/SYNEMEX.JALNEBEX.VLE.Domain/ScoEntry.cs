@@ -12,7 +12,6 @@ namespace SYNEMEX.JALNEBEX.VLE.Domain
         public string ScoId { get; set; }
         public Guid? UserId { get; set; }
         public ScormLessonStatus LessonStatus { get; set; }
-        public decimal? Score { get; set; }
         /// <summary>
         /// Seconds spent in the SCO.
         /// </summary>

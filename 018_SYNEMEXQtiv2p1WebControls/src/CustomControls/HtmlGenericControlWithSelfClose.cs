@@ -9,10 +9,6 @@ namespace SYNEMEX.Qtiv2p1.WebControls.CustomControls
     /// </summary>
     public class HtmlGenericControlWithSelfClose : HtmlGenericControl
     {
-        public HtmlGenericControlWithSelfClose()
-        {
-        }
-
         public HtmlGenericControlWithSelfClose(string tag)
             : base(tag)
         {

@@ -38,8 +38,7 @@ namespace SYNEMEX.SSRS.Domain.ReportingService2010 {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.3752.0")]
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://schemas.microsoft.com/sqlserver/2005/06/30/reporting/reportingser" +
-        "vices")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace=ReportServerNamespace.Uri)]
     public enum CacheRefreshPlanState {
         
         /// <remarks/>

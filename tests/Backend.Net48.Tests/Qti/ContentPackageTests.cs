@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using SYNEMEX.Compression.Zip;
 using SYNEMEX.Qtiv2p1;
 using SYNEMEX.Qtiv2p1.Interactions;
 using Xunit;
@@ -63,20 +62,6 @@ namespace Backend.Net48.Tests.Qti
                 Assert.Equal("Second", package.GetAssessmentItemByIdentifier("ITEM-CAPITAL").Title);
                 Assert.Equal("Rivers of France", package.GetAssessmentItemByIdentifier("ITEM-RIVERS").Title);
             }
-        }
-
-        [Fact]
-        public void TheZipWrapperReadsAStreamAndExtractsAll()
-        {
-            var directory = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            using (var stream = File.OpenRead(QtiTestData.WritePackage()))
-            using (var zip = ZipFile.Read(stream))
-            {
-                Assert.Contains("items/rivers.xml", zip.EntryFileNames);
-                zip.ExtractAll(directory, true);
-            }
-
-            Assert.Contains("ITEM-RIVERS", File.ReadAllText(Path.Combine(directory, "items", "rivers.xml")));
         }
     }
 }

@@ -29,8 +29,6 @@ public class MyProgressTenantTests
     [Theory]
     [InlineData("south", null, "Database=SouthMP")]
     [InlineData(null, "https://north.example.org/myprogress/dashboard", "Database=NorthMP")]
-    [InlineData("SOUTH", "https://north.example.org/", "Database=SouthMP")]
-    [InlineData(null, "https://west.example.org/", null)]
     [InlineData(null, null, null)]
     public async Task TheRequestHeadersPickTheTenantDatabase(string shortcode, string referer, string expected)
     {

@@ -19,26 +19,16 @@ public class OperationResultTests
     /// any other failure at Warning.
     /// </summary>
     [Theory]
-    [InlineData(true, false, false, false, LogLevel.Debug)]
-    [InlineData(false, false, false, false, LogLevel.Warning)]
-    [InlineData(false, true, false, false, LogLevel.Information)]
-    [InlineData(false, false, true, false, LogLevel.Information)]
-    [InlineData(true, false, false, true, LogLevel.Debug)]
-    [InlineData(false, false, false, true, LogLevel.Warning)]
-    public void LogsEachOutcomeAtItsLevel(bool success, bool ignoreFailure, bool skipped, bool softDelete, LogLevel expected)
+    [InlineData(true, false, false, LogLevel.Debug)]
+    [InlineData(false, false, false, LogLevel.Warning)]
+    [InlineData(false, true, false, LogLevel.Information)]
+    [InlineData(false, false, true, LogLevel.Information)]
+    public void LogsEachOutcomeAtItsLevel(bool success, bool ignoreFailure, bool skipped, LogLevel expected)
     {
         var logger = new LevelLogger();
 
-        var result = new OperationResult(success, "message", "id-1", "Role", logger, Guid.NewGuid(), ignoreFailure, softDelete: softDelete, skipped: skipped);
+        new OperationResult(success, "message", "id-1", "Role", logger, Guid.NewGuid(), ignoreFailure, skipped: skipped);
 
         Assert.Equal(new[] { expected }, logger.Levels);
-        Assert.Equal(skipped, result.Skipped);
-        Assert.Equal(softDelete, result.SoftDelete);
-    }
-
-    [Fact]
-    public void ResultWithoutMessageKeepsUnknown()
-    {
-        Assert.Equal("unknown", new OperationResult(false, "id-1", "Role").Message);
     }
 }

@@ -1,24 +1,14 @@
-using AutoMapper;
 using Microsoft.Extensions.Logging.Abstractions;
-using Synemex.Forms.Domain.Contracts;
 using Synemex.Forms.Domain.Mappers;
 using Synemex.Forms.Domain.Models;
-using Synemex.Worker;
 using Xunit;
 
 namespace Backend.Tests.Forms;
 
 public class ItemMapperTests
 {
-    public static TheoryData<string> Mappers => new() { "specific", "automapper" };
-
-    private static IItemMapper Mapper(string kind) => kind == "specific"
-        ? new SpecificItemMapper(NullLogger.Instance)
-        : new ItemMapperWithAutomapper(new MapperConfiguration(cfg => cfg.AddProfile<FormsMappingProfile>()).CreateMapper());
-
-    [Theory]
-    [MemberData(nameof(Mappers))]
-    public void StoredItemsBecomeTheirTypedItemsWithTheirAnswers(string kind)
+    [Fact]
+    public void StoredItemsBecomeTheirTypedItemsWithTheirAnswers()
     {
         var option = Guid.NewGuid();
         var section = new FormSectionWithFullItems
@@ -39,7 +29,7 @@ public class ItemMapperTests
             }
         };
 
-        var mapped = Assert.Single(Mapper(kind).MapFromFullItems(new List<FormSectionWithFullItems> { section }));
+        var mapped = Assert.Single(new SpecificItemMapper(NullLogger.Instance).MapFromFullItems(new List<FormSectionWithFullItems> { section }));
 
         Assert.Equal(section.Id, mapped.Id);
         Assert.Collection(mapped.Items,

@@ -8,5 +8,4 @@ namespace Synemex.Etl.Data.Services.Contracts;
 public interface IInternalTenantHandler
 {
     Task<List<InternalTenant>> HandleTenantsAsync(bool setup = true);
-    Task<InternalTenant> HandleTenantAsync(Guid tenantId);
 }

@@ -272,7 +272,11 @@ namespace SYNEMEX.Database.DAO.Components.FrameworkManager.Models
             Draft,
             Published,
             Archived,
-            Expired
+            Expired,
+            Released,
+            Review,
+            Approved,
+            WaitingForApproval
         }
 
         public enum FrameworkType
@@ -280,7 +284,9 @@ namespace SYNEMEX.Database.DAO.Components.FrameworkManager.Models
             Assessment,
             JobRole,
             Task,
-            Individual
+            Individual,
+            Template,
+            Published
         }
 
         public enum OrderBy
