@@ -7,6 +7,7 @@ using System.Reflection;
 using SYNEMEX.JALNEBEX.CompetencyAssessment.Dao;
 using SYNEMEX.JALNEBEX.EventManager.Dao;
 using SYNEMEX.JALNEBEX.EvidenceManager.Dao;
+using SYNEMEX.JALNEBEX.ItemBank.Dao;
 using SYNEMEX.JALNEBEX.MobileServices.Dao;
 using SYNEMEX.JALNEBEX.Versioning.Dao;
 
@@ -29,7 +30,7 @@ namespace SYNEMEX.Examples
             DbContext[] contexts =
             {
                 new EventManagerContext(), new MobileServicesContext(), new CompetencyAssessmentContext(),
-                new EvidenceManagerContext(), new VersioningContext()
+                new EvidenceManagerContext(), new VersioningContext(), new ItemBankContext()
             };
             using (var writer = new StreamWriter(args[0]))
             {
@@ -48,12 +49,13 @@ namespace SYNEMEX.Examples
         }
 
         /// <summary>
-        /// The context's model as it builds it: its sets, then its OnModelCreating.
+        /// The context's model as it builds it: its OnModelCreating, then its sets.
         /// </summary>
         private static DbModel Build(DbContext context)
         {
             var builder = new DbModelBuilder();
             MethodInfo entity = typeof(DbModelBuilder).GetMethod("Entity");
+            context.GetType().GetMethod("OnModelCreating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(context, new object[] { builder });
             foreach (PropertyInfo property in context.GetType().GetProperties())
             {
                 Type type = property.PropertyType;
@@ -62,7 +64,6 @@ namespace SYNEMEX.Examples
                     entity.MakeGenericMethod(type.GetGenericArguments()[0]).Invoke(builder, null);
                 }
             }
-            context.GetType().GetMethod("OnModelCreating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(context, new object[] { builder });
             return builder.Build(new DbProviderInfo("System.Data.SqlClient", "2008"));
         }
     }

@@ -92,13 +92,15 @@ cd "$SITE"
 nohup setsid fastcgi-mono-server4 --applications="/:$SITE" --socket="unix:$RUN/fastcgi.sock" \
   --logfile="$RUN/fastcgi.log" --loglevels=Standard > "$RUN/fastcgi.out" 2>&1 < /dev/null &
 echo $! > "$RUN/fastcgi.pid"
-for _ in $(seq 1 50); do [ -S "$RUN/fastcgi.sock" ] && break; sleep 0.2; done
+for _ in $(seq 1 300); do [ -S "$RUN/fastcgi.sock" ] && break; sleep 0.2; done
 [ "$(id -u)" = 0 ] || chmod 666 "$RUN/fastcgi.sock" 2>/dev/null || true
 nginx -c "$RUN/nginx.conf" -p "$RUN" -e "$RUN/nginx-error.log"
 
 URL="http://127.0.0.1:$PORT/"
 for _ in $(seq 1 120); do
-  curl -s -o /dev/null "${URL}Default.aspx" && break
+  # 502: nginx is up but the fastcgi server does not answer yet
+  code="$(curl -s -o /dev/null -w '%{http_code}' "${URL}Default.aspx" || true)"
+  [ "$code" != 000 ] && [ "$code" != 502 ] && break
   sleep 1
 done
 echo "Web application: ${URL}Default.aspx   (stop: bash web/stop.sh; logs: web/.run/)"
