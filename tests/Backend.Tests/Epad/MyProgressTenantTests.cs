@@ -2,6 +2,7 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Logging.Abstractions;
 using Synemex.Events.Core;
+using Synemex.Events.Core.Timesheets;
 using Synemex.Forms;
 using Synemex.Forms.Epad.MyProgress;
 using Synemex.Security.B2C;
@@ -50,5 +51,23 @@ public class MyProgressTenantTests
         var theEvent = hasEvent ? new FormTemplatePublishedEvent { Id = Guid.NewGuid().ToString(), SystemUrl = systemUrl } : null;
 
         Assert.False(await repository.HandleFormPublishedEvent(theEvent));
+    }
+
+    [Fact]
+    public async Task ALargePublishedTemplateIsReadBackFromItsCompressedJson()
+    {
+        // A template over the compression threshold, packed the way the events pack their JSON.
+        var packed = new TimeSheetSubmittedEvent();
+        packed.SetTimeSheetJsonHandlingCompression("{\"Padding\":\"" + new string('x', 100_000) + "\",\"Sections\":[]}");
+        Assert.True(packed.IsTimeSheetJsonCompressed);
+        var theEvent = new FormTemplatePublishedEvent
+        {
+            Id = Guid.NewGuid().ToString(),
+            SystemUrl = "https://north.example.org/myprogress",
+            FormTemplateJson = packed.TimeSheetJson,
+            IsFormTemplateJsonCompressed = true
+        };
+
+        Assert.True(await new MyProgressReferenceRepository(Settings, NullLogger<MyProgressReferenceRepository>.Instance).HandleFormPublishedEvent(theEvent));
     }
 }
