@@ -5,7 +5,10 @@ using System.Linq;
 using System.Security.Principal;
 using System.ServiceModel;
 using System.Threading;
+using SYNEMEX.Library.Domain;
 using SYNEMEX.SSRS.Domain;
+using SYNEMEX.SSRS.Domain.DataContracts;
+using SYNEMEX.SSRS.DAO.MsSQL;
 using SYNEMEX.SSRS.Domain.ReportingService2010;
 
 namespace SYNEMEX.Examples
@@ -15,8 +18,8 @@ namespace SYNEMEX.Examples
     /// client, then, as a stored SsrsReport on an SsrsServer, lists its parameters (with the values
     /// this system fills in), changes a default on the server and runs the report as CSV and PDF.
     /// Args: the .rdl file and the server's ReportServer address (the SSRS stand-in on 127.0.0.1).
-    /// The report definitions themselves are stored through ISsrsDao (SsrsDao) on SQL Server, which
-    /// does not run here, so the SsrsReport and SsrsServer are made in memory. The signed-in user
+    /// The SsrsReport and SsrsServer are made in memory; last the report is stored through ISsrsDao
+    /// (SsrsDao, registered in IoC) on the SQL Server of App.config, which does not run here. The signed-in user
     /// a web request would carry is set as the thread's principal.
     /// </summary>
     public static class SsrsExample
@@ -64,6 +67,17 @@ namespace SYNEMEX.Examples
             string file = Path.Combine(Path.GetTempPath(), reportName + "." + SsrsReport.RenderTypeToFileExtension(SsrsReport.ReportRenderType.PDF));
             File.WriteAllBytes(file, pdf);
             Console.WriteLine("PDF: " + pdf.Length + " bytes, written to " + file);
+
+            IoC.AddService<ISsrsDao, SsrsDao>("ssrsDao");
+            try
+            {
+                report.Save();
+                Console.WriteLine("stored report " + report.Id);
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("the report could not be stored: " + ex.GetBaseException().Message);
+            }
             return 0;
         }
     }
