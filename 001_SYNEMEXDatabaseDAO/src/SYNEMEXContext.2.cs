@@ -214,19 +214,19 @@ namespace SYNEMEX.Database.DAO
                 // table cleared later in the same pass. If a foreign key rejects that delete, the
                 // command throws and the wipe stops partway, with earlier batches already removed.
                 // Reordering these statements changes which parents can be reached first.
-                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[ef_dw_AllocatedAssessmentResponseInteractionResult]", "1=1"));
-                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[ef_dw_AllocatedAssessmentResponseItemResult]", "1=1"));
-                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[ef_dw_InteractionChoiceInteractionMapping]", "1=1"));
-                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[ef_dw_InteractionMapping]", "1=1"));
-                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[ef_dw_InteractionChoice]", "1=1"));
-                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[ef_dw_Item]", "1=1"));
-                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[ef_dw_Section]", "1=1"));
-                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[ef_dw_Part]", "1=1"));
-                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[ef_dw_Interaction]", "1=1"));
+                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[dw_AllocatedAssessmentResponseInteractionResult]", "1=1"));
+                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[dw_AllocatedAssessmentResponseItemResult]", "1=1"));
+                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[dw_InteractionChoiceInteractionMapping]", "1=1"));
+                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[dw_InteractionMapping]", "1=1"));
+                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[dw_InteractionChoice]", "1=1"));
+                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[dw_Item]", "1=1"));
+                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[dw_Section]", "1=1"));
+                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[dw_Part]", "1=1"));
+                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[dw_Interaction]", "1=1"));
                 // Response comments are deleted before dw_AllocatedAssessmentResponse in every
                 // pass. This keeps them ahead of the response rows they sit alongside.
-                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[ef_dw_AllocatedAssessmentResponseComment]", "1=1"));
-                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[ef_dw_AllocatedAssessmentResponse]", "1=1"));
+                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[dw_AllocatedAssessmentResponseComment]", "1=1"));
+                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[dw_AllocatedAssessmentResponse]", "1=1"));
             }
 
             // The second loop starts only after every response, item, interaction and structure
@@ -240,11 +240,11 @@ namespace SYNEMEX.Database.DAO
                 deleteCount = 0;
                 // dw_AllocatedAssessment is cleared first, then the run log, users, cohorts and
                 // finally organisations. dw_Organisation comes last in this order.
-                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[ef_dw_AllocatedAssessment]", "1=1"));
-                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[ef_dw_RunLog]", "1=1"));
-                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[ef_dw_User]", "1=1"));
-                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[ef_dw_Cohort]", "1=1"));
-                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[ef_dw_Organisation]", "1=1"));
+                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[dw_AllocatedAssessment]", "1=1"));
+                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[dw_RunLog]", "1=1"));
+                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[dw_User]", "1=1"));
+                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[dw_Cohort]", "1=1"));
+                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[dw_Organisation]", "1=1"));
             }
 
             return true;

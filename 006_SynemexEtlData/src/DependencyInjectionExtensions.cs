@@ -30,8 +30,8 @@ namespace Synemex.Etl.Data
             // must not keep per-request state.
             services.AddSingleton<ICreateData<Framework>, FrameworkDataService>();
             // Each AddSingleton call with a concrete type builds its own instance, so
-            // FormResponseDataService here and under IHandleFormResponses below are two separate
-            // objects that share no state.
+            // FormResponseDataService here and on line 167 are two separate objects that share no
+            // state.
             services.AddSingleton<ICreateData<FormResponse>, FormResponseDataService>();
             services.AddSingleton<ICreateData<FormTemplate>, FormTemplateVersionDataService>();
             services.AddSingleton<IHandleFormResponses, FormResponseDataService>();

@@ -16,12 +16,12 @@ namespace SYNEMEX.Qtiv2p1.WebControls
         FilteredEditScore,
         MultipleResult,
         /// <summary>
-        /// The name the control generators use for Render.
-        /// </summary>
-        Default = Render,
-        /// <summary>
         /// Rendering inside the item builder: answered like Extend.
         /// </summary>
-        Builder
+        Builder,
+        /// <summary>
+        /// The name the control generators use for Render.
+        /// </summary>
+        Default = Render
     }
 }

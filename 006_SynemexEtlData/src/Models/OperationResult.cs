@@ -57,8 +57,7 @@ public class OperationResult
 
     /// <summary>
     /// Adds EntityId and TenantId to the Serilog log context for this one log call. A success is
-    /// logged at Debug, an ignorable or skipped failure at Information, and any other failure at
-    /// Warning.
+    /// logged at Debug, an ignorable failure at Information, and any other failure at Warning.
     /// </summary>
     public void Log(ILogger logger)
     {
@@ -68,7 +67,7 @@ public class OperationResult
                 logger.LogDebug(Success);
             else
             {
-                if (!IsSuccess && (IgnoreFailure || Skipped))
+                if (!IsSuccess && IgnoreFailure)
                     logger.LogInformation($"Problem with operation {Message} for entity type {EntityType} but we can ignore it");
                 else
                     logger.LogWarning($"Problem with operation {Message} for entity type {EntityType}");

@@ -5,7 +5,7 @@ namespace Synemex.Etl.Data.Models;
     /// </summary>
     public class Tenant
     {
-        public int Id { get; set; }
+        public int TenantKey { get; set; }
         public string Name { get; set; }
         public string MyShowcaseTenantId { get; set; }
         public string MyProgressTenantId { get; set; }

@@ -21,7 +21,7 @@ public class DatawarehouseDataService : BaseDataService, IDatawarehouseDataServi
         using var connection = new SqlConnection(ConnectionString);
         // MyShowcaseTenantId is cast to nvarchar(50) in SQL, so it reaches the Tenant model as
         // text and not as its stored type.
-        return (await connection.QueryAsync<Tenant>(@"select [TenantKey] as [Id]
+        return (await connection.QueryAsync<Tenant>(@"select [TenantKey]
       ,[Name]
       ,cast([MyShowcaseTenantId] as nvarchar(50)) as [MyShowcaseTenantId]
       ,[MyProgressTenantId]

@@ -46,7 +46,7 @@ namespace Synemex.Etl.Data.Services
                 // name and last-run time win.
                 if (!tenants.TryGetValue(t.TenantId, out var tenant))
                 {
-                    var internalTenant = new InternalTenant(t.Id
+                    var internalTenant = new InternalTenant(t.TenantKey
                                 , t.TenantId
                                 , t.Name
                                 , null)

@@ -15,19 +15,18 @@ public class OperationResultTests
     }
 
     /// <summary>
-    /// A success is logged at Debug, a failure that can be ignored or was skipped at Information,
-    /// any other failure at Warning.
+    /// A success is logged at Debug, a failure that can be ignored at Information, any other
+    /// failure at Warning.
     /// </summary>
     [Theory]
-    [InlineData(true, false, false, LogLevel.Debug)]
-    [InlineData(false, false, false, LogLevel.Warning)]
-    [InlineData(false, true, false, LogLevel.Information)]
-    [InlineData(false, false, true, LogLevel.Information)]
-    public void LogsEachOutcomeAtItsLevel(bool success, bool ignoreFailure, bool skipped, LogLevel expected)
+    [InlineData(true, false, LogLevel.Debug)]
+    [InlineData(false, false, LogLevel.Warning)]
+    [InlineData(false, true, LogLevel.Information)]
+    public void LogsEachOutcomeAtItsLevel(bool success, bool ignoreFailure, LogLevel expected)
     {
         var logger = new LevelLogger();
 
-        new OperationResult(success, "message", "id-1", "Role", logger, Guid.NewGuid(), ignoreFailure, skipped: skipped);
+        new OperationResult(success, "message", "id-1", "Role", logger, Guid.NewGuid(), ignoreFailure);
 
         Assert.Equal(new[] { expected }, logger.Levels);
     }

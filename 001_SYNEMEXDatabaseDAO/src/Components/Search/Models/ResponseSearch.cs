@@ -30,6 +30,5 @@ namespace SYNEMEX.Database.DAO.Components.Search.Models
         public Guid? CreatedBy { get; set; }
         public DateTime? DeletedOn { get; set; }
         public Guid? DeletedBy { get; set; }
-
     }
 }

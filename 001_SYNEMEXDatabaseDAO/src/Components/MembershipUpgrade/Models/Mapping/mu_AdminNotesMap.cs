@@ -11,7 +11,7 @@ namespace SYNEMEX.Database.DAO.Components.MembershipUpgrade.Models.Mapping
         public mu_AdminNotesMap()
         {
             // Table & Column Mappings
-            this.ToTable("ef_mu_AdminNotes", "dbo");
+            this.ToTable("mu_AdminNotes", "dbo");
 
             // Identity
             this.Property(t => t.Id)

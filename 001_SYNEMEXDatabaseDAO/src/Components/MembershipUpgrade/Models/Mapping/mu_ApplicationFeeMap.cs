@@ -4,7 +4,7 @@ using System.Data.Entity.ModelConfiguration;
 namespace SYNEMEX.Database.DAO.Components.MembershipUpgrade.Models.Mapping
 {
     /// <summary>
-    /// Maps fee rows to dbo.mu_ApplicationFees with a database-generated key.
+    /// Maps fee rows to dbo.ef_mu_ApplicationFee with a database-generated key.
     /// </summary>
     public class mu_ApplicationFeeMap : EntityTypeConfiguration<mu_ApplicationFee>
     {

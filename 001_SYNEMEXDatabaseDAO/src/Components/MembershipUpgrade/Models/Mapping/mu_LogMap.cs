@@ -14,7 +14,7 @@ namespace SYNEMEX.Database.DAO.Components.MembershipUpgrade.Models.Mapping
             this.HasKey(t => t.Id);
 
             // Table & Column Mappings
-            this.ToTable("ef_mu_Log", "dbo");
+            this.ToTable("mu_Logs", "dbo");
 
             // Identity
             this.Property(t => t.Id)

@@ -5,7 +5,7 @@ using System.Data.Entity.ModelConfiguration;
 namespace SYNEMEX.Database.DAO.Components.MembershipUpgrade.Models.Mapping
 {
     /// <summary>
-    /// Maps payment rows to dbo.mu_PaymentDetails with a database-generated key.
+    /// Maps payment rows to dbo.ef_mu_PaymentDetails with a database-generated key.
     /// </summary>
     public class mu_PaymentDetailsMap : EntityTypeConfiguration<mu_PaymentDetails>
     {

@@ -4,7 +4,7 @@ using System.Data.Entity.ModelConfiguration;
 namespace SYNEMEX.Database.DAO.Components.MembershipUpgrade.Models.Mapping
 {
     /// <summary>
-    /// Maps to dbo.mu_PodAssessments with a database-generated key.
+    /// Maps to dbo.ef_mu_PodAssessment with a database-generated key.
     /// </summary>
     public class mu_PodAssessmentMap : EntityTypeConfiguration<mu_PodAssessment>
     {
