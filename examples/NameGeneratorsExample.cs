@@ -8,8 +8,10 @@ namespace SYNEMEX.Examples
 {
     /// <summary>
     /// Prints random test people, addresses and organisations from the test helper library's name
-    /// lists: NameGenerators [COUNT [SEED]]; a seed makes the names (not the house numbers,
-    /// postcodes and towns) repeat from run to run.
+    /// lists: NameGenerators [COUNT [SEED]]; a seed makes the people repeat from run to run. The
+    /// address generator draws house numbers, postcodes, towns and whether an address takes a
+    /// house name from its own unseeded Random, so the addresses, and the organisations drawn
+    /// after them, vary.
     /// </summary>
     public static class NameGeneratorsExample
     {
