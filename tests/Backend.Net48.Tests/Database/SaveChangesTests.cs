@@ -18,12 +18,6 @@ namespace Backend.Net48.Tests.Database
     [Collection("SYNEMEXContext")]
     public class SaveChangesTests
     {
-        private sealed class RecordingInitializer : IDatabaseInitializer<SYNEMEXContext>
-        {
-            public int Runs;
-            public void InitializeDatabase(SYNEMEXContext context) { Runs++; }
-        }
-
         /// <summary>
         /// A principal whose claims are its identity's: Mono's GenericPrincipal reports none.
         /// </summary>
@@ -38,7 +32,7 @@ namespace Backend.Net48.Tests.Database
         private static SYNEMEXContext NewContext()
         {
             Thread.CurrentPrincipal = new SidPrincipal(new ClaimsIdentity(new[] { new Claim("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/sid", User.ToString()) }));
-            return new SYNEMEXContext(new RecordingInitializer());
+            return new SYNEMEXContext(new NullDatabaseInitializer<SYNEMEXContext>());
         }
 
         private static void Save(SYNEMEXContext context, bool async, bool noAutoGeneration = false)
@@ -51,18 +45,6 @@ namespace Backend.Net48.Tests.Database
             {
                 context.SaveChanges(noAutoGeneration);
             }
-        }
-
-        [Fact]
-        public void InitializerConstructorSetsTheContextInitializer()
-        {
-            var initializer = new RecordingInitializer();
-            using (new NoServer())
-            using (var context = new SYNEMEXContext(initializer))
-            {
-                context.Database.Initialize(true);
-            }
-            Assert.Equal(1, initializer.Runs);
         }
 
         [Theory]

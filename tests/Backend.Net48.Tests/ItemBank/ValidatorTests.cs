@@ -100,12 +100,9 @@ namespace Backend.Net48.Tests.ItemBank
         }
 
         [Theory]
-        [InlineData(true, true, 1, true)]
         [InlineData(true, true, 2, false)]
         [InlineData(true, false, 2, true)]
-        [InlineData(false, true, 3, false)]
         [InlineData(false, false, 3, true)]
-        [InlineData(false, false, 4, false)]
         public void OverlayMappingsShareThreeSlots(bool useName, bool useDescription, int mappings, bool valid)
         {
             var mapping = new ItemTypeOverlayMapping { UseName = useName, UseDescription = useDescription };

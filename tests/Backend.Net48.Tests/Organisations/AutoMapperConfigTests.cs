@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using AutoMapper;
 using SYNEMEX.JALNEBEX.Organisations.DAO.SYNEMEXDatabase;
 using Xunit;
@@ -29,6 +30,7 @@ namespace Backend.Net48.Tests.Organisations
             var organisation = Mapper.Map<Organisation>(new OrganisationRecord { Id = id, Name = "Top", DeletedOn = modified });
             Assert.Equal(id, organisation.Id);
             Assert.Equal("Top", organisation.Name);
+            Assert.Equal(modified, typeof(Organisation).GetProperty("Terminated", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(organisation));
         }
     }
 }

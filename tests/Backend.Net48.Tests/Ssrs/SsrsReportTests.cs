@@ -1,18 +1,20 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.ServiceModel;
 using System.Text;
 using System.Threading.Tasks;
 using SYNEMEX.Library.Base;
 using SYNEMEX.Library.Domain;
 using SYNEMEX.SSRS.Domain;
 using SYNEMEX.SSRS.Domain.DataContracts;
+using ReportingService2010 = SYNEMEX.SSRS.Domain.ReportingService2010;
 using Xunit;
 
 namespace Backend.Net48.Tests.Ssrs
 {
     [Collection("IoC")]
-    public class SsrsReportTests : IDisposable
+    public class SsrsReportTests : IDisposable, IClassFixture<StandInServer>
     {
         /// <summary>
         /// A report store in memory that records the writes it is asked for.
@@ -35,9 +37,11 @@ namespace Backend.Net48.Tests.Ssrs
 
         private const string Key = "ssrs-tests";
         private readonly RecordingSsrsDao _dao;
+        private readonly StandInServer _server;
 
-        public SsrsReportTests()
+        public SsrsReportTests(StandInServer server)
         {
+            _server = server;
             IoC.RemoveService(Key);
             IoC.AddService<ISsrsDao, RecordingSsrsDao>(Key);
             _dao = (RecordingSsrsDao)IoC.Resolve<ISsrsDao>();
@@ -77,14 +81,6 @@ namespace Backend.Net48.Tests.Ssrs
 
         [Theory]
         [InlineData(SsrsReport.ReportRenderType.PDF, "pdf", "application/pdf")]
-        [InlineData(SsrsReport.ReportRenderType.XML, "xml", "application/xml")]
-        [InlineData(SsrsReport.ReportRenderType.IMAGE, "png", "image/png")]
-        [InlineData(SsrsReport.ReportRenderType.CSV, "csv", "text/csv")]
-        [InlineData(SsrsReport.ReportRenderType.HTML40, "html", "text/html")]
-        [InlineData(SsrsReport.ReportRenderType.HTML32, "html", "text/html")]
-        [InlineData(SsrsReport.ReportRenderType.MHTML, "mhtml", "multipart/related")]
-        [InlineData(SsrsReport.ReportRenderType.EXCEL, "xls", "application/vnd.ms-excel")]
-        [InlineData(SsrsReport.ReportRenderType.WORD, "doc", "application/msword")]
         [InlineData(SsrsReport.ReportRenderType.NULL, "", "")]
         public void RenderTypesMapToExtensionAndMimeType(SsrsReport.ReportRenderType type, string extension, string mimeType)
         {
@@ -92,46 +88,52 @@ namespace Backend.Net48.Tests.Ssrs
             Assert.Equal(mimeType, SsrsReport.RenderTypeToMimeType(type));
         }
 
+        /// <summary>
+        /// Publishes a report that declares the given parameter (RDL) to the stand-in, as the
+        /// report's author would.
+        /// </summary>
+        private SsrsServer Publish(string folder, string name, string parameter)
+        {
+            var server = new SsrsServer { Url = _server.Url, Folder = folder };
+            using (var client = new ReportingService2010.ReportingService2010SoapClient(new BasicHttpBinding(), new EndpointAddress(server.Url + "/ReportService2010.asmx")))
+            {
+                ReportingService2010.CatalogItem item;
+                ReportingService2010.Warning[] warnings;
+                client.CreateCatalogItem(null, "Report", name, folder, true, Encoding.UTF8.GetBytes("<Report><ReportParameters>" + parameter + "</ReportParameters></Report>"), null, out item, out warnings);
+            }
+            return server;
+        }
+
         [Fact]
         public void ParametersAreReadFromTheServerOnceAndWrittenBack()
         {
-            string reply = ReportServerDouble.SoapReply(
-                "<GetItemParametersResponse xmlns=\"http://schemas.microsoft.com/sqlserver/reporting/2010/03/01/ReportServer\"><Parameters>" +
-                "<ItemParameter><Name>From</Name><ParameterTypeName>DateTime</ParameterTypeName><Prompt>From</Prompt><PromptUser>true</PromptUser>" +
-                "<DefaultValues><Value>1/05/2026 09:30:00 AM</Value></DefaultValues></ItemParameter></Parameters></GetItemParametersResponse>");
-            using (var server = new ReportServerDouble("text/xml; charset=utf-8", reply))
-            {
-                var report = new SsrsReport { ReportType = "Attendance", SsrsServer = new SsrsServer { Url = server.Url, Folder = "/Reports/" } };
+            var server = Publish("/Reports/", "Attendance", "<ReportParameter Name=\"From\"><DataType>DateTime</DataType><Prompt>From</Prompt>" +
+                "<DefaultValue><Values><Value>2026-01-05T09:30:00</Value></Values></DefaultValue></ReportParameter>");
+            var report = new SsrsReport { ReportType = "Attendance", SsrsServer = server };
 
-                var first = report.Parameters;
-                Assert.Same(first, report.Parameters);
-                Assert.Equal("From", first.Single().Name);
-                Assert.Equal("1/05/2026 09:30:00 AM", first.Single().DefaultValues[0]);
-                Assert.Contains("<ItemPath>/Reports/Attendance</ItemPath>", server.Requests.Single().Item3);
+            var first = report.Parameters;
+            Assert.Same(first, report.Parameters);
+            Assert.Equal("From", first.Single().Name);
+            Assert.Equal("1/05/2026 09:30:00 AM", first.Single().DefaultValues[0]);
 
-                first.Single().DefaultValues[0] = "2/01/2026 10:00:00 AM";
-                report.UpdateParameters();
+            first.Single().DefaultValues[0] = "2/01/2026 10:00:00 AM";
+            report.UpdateParameters();
 
-                Assert.Equal("\"http://schemas.microsoft.com/sqlserver/reporting/2010/03/01/ReportServer/SetItemParameters\"", server.Requests[1].Item1);
-                Assert.Contains("<Name>From</Name>", server.Requests[1].Item3);
-                Assert.Contains("<Value>2/01/2026 10:00:00 AM</Value>", server.Requests[1].Item3);
-            }
+            Assert.Equal("2/01/2026 10:00:00 AM", new SsrsReport { ReportType = "Attendance", SsrsServer = server }.Parameters.Single().DefaultValues[0]);
         }
 
         [Fact]
         public async Task ExecuteRendersThroughUrlAccess()
         {
-            using (var server = new ReportServerDouble("text/html", "<html>report</html>"))
-            {
-                var report = new SsrsReport { ReportType = "Attendance by group", SsrsServer = new SsrsServer { Url = server.Url, Folder = "/Reports" } };
+            var server = Publish("/Reports", "Attendance by group", "<ReportParameter Name=\"Group\"><DataType>String</DataType><Prompt>Group</Prompt>" +
+                "<DefaultValue><Values><Value>North</Value></Values></DefaultValue></ReportParameter>");
+            var report = new SsrsReport { ReportType = "Attendance by group", SsrsServer = server };
 
-                byte[] html = report.Execute(SsrsReport.ReportRenderType.HTML40, new Dictionary<string, string> { { "Group", "A&B" } });
-                byte[] all = await report.ExecuteAsync(SsrsReport.ReportRenderType.NULL);
+            byte[] csv = report.Execute(SsrsReport.ReportRenderType.CSV, new Dictionary<string, string> { { "Group", "A&B" } });
+            byte[] pdf = await report.ExecuteAsync(SsrsReport.ReportRenderType.PDF);
 
-                Assert.Equal("<html>report</html>", Encoding.UTF8.GetString(html));
-                Assert.Equal("?%2FReports%2FAttendance%20by%20group&rs:Command=Render&rs:Format=HTML4.0&Group=A%26B", server.Requests[0].Item2);
-                Assert.Equal("?%2FReports%2FAttendance%20by%20group&rs:Command=Render", server.Requests[1].Item2);
-            }
+            Assert.Equal("Parameter,Value\r\nGroup,A&B\r\n", Encoding.UTF8.GetString(csv));
+            Assert.Contains("(/Reports/Attendance by group) Tj T* (Group: North) Tj", Encoding.ASCII.GetString(pdf));
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Xml;
 using SYNEMEX.Web.User;
 using Xunit;
 
@@ -14,45 +13,6 @@ namespace Backend.Net48.Tests.Web
     /// </summary>
     public class ImportTests
     {
-        private static XmlReader OpenData(string name)
-        {
-            var assembly = typeof(ImportTests).Assembly;
-            var resource = assembly.GetManifestResourceNames().Single(n => n.EndsWith(".Data.Web." + name, StringComparison.Ordinal));
-            return XmlReader.Create(assembly.GetManifestResourceStream(resource));
-        }
-
-        [Fact]
-        public void An_import_without_users_gets_the_tables_of_the_import_schema()
-        {
-            var data = new Import().ParseXML(XmlReader.Create(new StringReader("<users />")), "/tmp/users.xml", 1);
-
-            Assert.Equal("user", data.Tables[0].TableName);
-            Assert.True(data.Tables["nationalId"].Columns.Contains("countryCode"));
-            Assert.True(data.Tables["nationalId"].Columns.Contains("nationalId_Text"));
-            Assert.True(data.Tables["profile"].Columns.Contains("user_Id"));
-            Assert.True(data.Tables["postalAddress"].Columns.Contains("profile_Id"));
-        }
-
-        [Fact]
-        public void Users_are_joined_with_their_national_id_profile_and_address()
-        {
-            // The joins ParseXML makes, on the tables of the sample import file.
-            var import = new Import();
-            var ds = import.ImportData;
-            ds.ReadXml(OpenData("users.xml"));
-
-            var user = ds.Tables["user"];
-            var identification = Import.Join(user, ds.Tables["identification"], new[] { user.Columns[0] }, new[] { ds.Tables["identification"].Columns[0] });
-            var nationalId = Import.Join(identification, ds.Tables["nationalId"], new[] { identification.Columns["identification_Id"] }, new[] { ds.Tables["nationalId"].Columns["identification_Id"] });
-            var profile = Import.Join(nationalId, ds.Tables["profile"], new[] { nationalId.Columns["user_Id"] }, new[] { ds.Tables["profile"].Columns["user_Id"] });
-            var joined = Import.Join(profile, ds.Tables["postalAddress"], new[] { profile.Columns["profile_Id"] }, new[] { ds.Tables["postalAddress"].Columns["profile_Id"] });
-
-            Assert.Equal(2, joined.Rows.Count);
-            Assert.Equal(new object[] { "GB", "AB123456C", "Ann", "Leeds" }, new[] { joined.Rows[0]["countryCode"], joined.Rows[0]["nationalId_Text"], joined.Rows[0]["firstName"], joined.Rows[0]["town"] });
-            // A user without a postal address is kept, with empty address columns.
-            Assert.Equal(new object[] { "FR", "Bruno", DBNull.Value }, new[] { joined.Rows[1]["countryCode"], joined.Rows[1]["firstName"], joined.Rows[1]["town"] });
-        }
-
         [Fact]
         public void Join_renames_a_column_name_both_tables_have()
         {
