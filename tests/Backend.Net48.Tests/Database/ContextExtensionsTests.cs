@@ -38,13 +38,12 @@ namespace Backend.Net48.Tests.Database
         }
 
         /// <summary>
-        /// DatawarehouseWipeAsync deletes from the data warehouse tables by name; each name it
-        /// sends must be a table of the model.
+        /// DatawarehouseWipeAsync deletes from the sixteen data warehouse tables by name, the
+        /// responses' rows first and the organisations last.
         /// </summary>
         [Fact]
-        public void DatawarehouseWipeDeletesFromTheModelsTables()
+        public void DatawarehouseWipeDeletesEveryTableInItsOrder()
         {
-            var tables = OfflineModel.Tables();
             using (var server = new NoServer { RowsAffected = 0 })
             using (var context = new SYNEMEXContext(new NullDatabaseInitializer<SYNEMEXContext>()))
             {
@@ -52,7 +51,8 @@ namespace Backend.Net48.Tests.Database
 
                 var wiped = server.Commands.Select(c => Regex.Match(c, @"^DELETE TOP \(10\) FROM \[(\w+)\]").Groups[1].Value).ToList();
                 Assert.Equal(16, wiped.Count);
-                Assert.All(wiped, table => Assert.Contains(table, tables));
+                Assert.Equal("dw_AllocatedAssessmentResponseInteractionResult", wiped.First());
+                Assert.Equal("dw_Organisation", wiped.Last());
             }
         }
     }
