@@ -2,7 +2,7 @@
 <%@ Register TagPrefix="qti" Namespace="SYNEMEX.Qtiv2p1.WebControls" Assembly="SYNEMEX.Qtiv2p1.WebControls" %>
 <%--
   Example page of the QTI controls (part 018): renders the sample QTI 2.1 package in qti-sample/
-  (a test of two items), takes the answers on postback into the AssessmentResult kept in the
+  (a test of three items), takes the answers on postback into the AssessmentResult kept in the
   session (under the key fileinresult.ashx reads: "AssessmentResult" + SessionKey) and shows the score.
 --%>
 <script runat="server">

@@ -11,7 +11,7 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
     /// <summary>
     /// Creates a Likert rating matrix: a Table with a header row of the scale (the inner match
     /// interaction's targets) and one row a statement (its sources), each cell holding a
-    /// RadioButton whose value attribute is "statement scale", the pair the mapping scores.
+    /// RadioButton whose value is "statement scale", the pair the mapping scores.
     /// </summary>
     public class LikertInteractionControlGenerator : QtiWebControlGenerator<LikertInteraction>
     {
@@ -60,14 +60,13 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
                 foreach (var target in match.Target)
                 {
                     var value = source.Identifier + " " + target.Identifier;
-                    var radioButton = new RadioButton
+                    var radioButton = new LikertRadioButton(value)
                     {
                         ID = source.Identifier + "_" + target.Identifier,
                         GroupName = interaction.ResponseIdentifier + "_" + source.Identifier,
                         Checked = responses.Contains(value),
                         Enabled = enabled
                     };
-                    radioButton.InputAttributes["value"] = value;
                     var cell = new TableCell();
                     cell.Controls.Add(radioButton);
                     row.Cells.Add(cell);
@@ -83,6 +82,30 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
         private static string ChoiceText(Choices.SimpleAssociableChoice choice)
         {
             return string.Concat(choice.Children.Select(c => c.QtiXml.OuterXml));
+        }
+
+        /// <summary>
+        /// A cell of the matrix. Its one value, rendered and posted, is its pair, as a choice list
+        /// item's is its identifier: the builder reads the pair from InputAttributes, and Mono's
+        /// RadioButton renders, and is checked when the post matches, the value it keeps in
+        /// ViewState "Value" (else its ID), so the pair is kept there and rendered once. Like Mono's
+        /// RadioButtonList it does not validate the post (SupportsEventValidation is not inherited),
+        /// so a row left unanswered, which posts nothing, stays unchecked instead of failing as an
+        /// invalid postback.
+        /// </summary>
+        private sealed class LikertRadioButton : RadioButton
+        {
+            public LikertRadioButton(string value)
+            {
+                ViewState["Value"] = value;
+                InputAttributes["value"] = value;
+            }
+
+            protected override void Render(HtmlTextWriter writer)
+            {
+                InputAttributes.Remove("value");
+                base.Render(writer);
+            }
         }
     }
 }

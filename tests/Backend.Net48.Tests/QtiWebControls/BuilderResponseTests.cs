@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Specialized;
 using System.Linq;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -21,6 +22,11 @@ namespace Backend.Net48.Tests.QtiWebControls
     public class BuilderResponseTests
     {
         private const string Choices = "<simpleChoice identifier=\"A\">a</simpleChoice><simpleChoice identifier=\"B\">b</simpleChoice><simpleChoice identifier=\"C\">c</simpleChoice>";
+
+        private const string Likert = "<customInteraction responseIdentifier=\"R\" type=\"LikertRatingMatrix\"><matchInteraction responseIdentifier=\"R\" shuffle=\"false\" maxAssociations=\"2\">" +
+                                      "<simpleMatchSet><simpleAssociableChoice identifier=\"S1\" matchMax=\"1\">one</simpleAssociableChoice><simpleAssociableChoice identifier=\"S2\" matchMax=\"1\">two</simpleAssociableChoice></simpleMatchSet>" +
+                                      "<simpleMatchSet><simpleAssociableChoice identifier=\"AGREE\" matchMax=\"2\">agree</simpleAssociableChoice><simpleAssociableChoice identifier=\"DISAGREE\" matchMax=\"2\">disagree</simpleAssociableChoice></simpleMatchSet>" +
+                                      "</matchInteraction></customInteraction>";
 
         private readonly RenderAssessmentTest _renderer = new RenderAssessmentTest();
         private AssessmentItem _item;
@@ -104,17 +110,31 @@ namespace Backend.Net48.Tests.QtiWebControls
         [Fact]
         public void LikertCollectsTheCheckedCellOfEachRow()
         {
-            var builder = Render<LikertInteraction>("<customInteraction responseIdentifier=\"R\" type=\"LikertRatingMatrix\"><matchInteraction responseIdentifier=\"R\" shuffle=\"false\" maxAssociations=\"2\">" +
-                                                    "<simpleMatchSet><simpleAssociableChoice identifier=\"S1\" matchMax=\"1\">one</simpleAssociableChoice><simpleAssociableChoice identifier=\"S2\" matchMax=\"1\">two</simpleAssociableChoice></simpleMatchSet>" +
-                                                    "<simpleMatchSet><simpleAssociableChoice identifier=\"AGREE\" matchMax=\"2\">agree</simpleAssociableChoice><simpleAssociableChoice identifier=\"DISAGREE\" matchMax=\"2\">disagree</simpleAssociableChoice></simpleMatchSet>" +
-                                                    "</matchInteraction></customInteraction>",
-                (parent, interaction) => new LikertInteractionBuilder(parent, interaction, _renderer));
+            var builder = Render<LikertInteraction>(Likert, (parent, interaction) => new LikertInteractionBuilder(parent, interaction, _renderer));
             var table = (Table)builder.ControlGenerator.QtiControl;
 
             ((RadioButton)table.Rows[1].Cells[2].Controls[0]).Checked = true;
             ((RadioButton)table.Rows[2].Cells[1].Controls[0]).Checked = true;
 
             Assert.Equal(new[] { "S1 DISAGREE", "S2 AGREE" }, Collect(builder));
+        }
+
+        [Fact]
+        public void LikertPostBackWithARowUnansweredCollectsTheAnsweredRow()
+        {
+            var builder = Render<LikertInteraction>(Likert, (parent, interaction) => new LikertInteractionBuilder(parent, interaction, _renderer));
+            var table = (Table)builder.ControlGenerator.QtiControl;
+            new Page().Controls.Add(table);
+            // The form posts the first row's pair under the row's group name and nothing for the second row;
+            // the page hands the post to every radio button, as on a request.
+            var post = new NameValueCollection { { "R_S1", "S1 DISAGREE" } };
+
+            foreach (var radioButton in table.Rows.Cast<TableRow>().Skip(1).SelectMany(r => r.Cells.Cast<TableCell>().Skip(1)).Select(c => (IPostBackDataHandler)c.Controls[0]))
+            {
+                radioButton.LoadPostData(((Control)radioButton).UniqueID, post);
+            }
+
+            Assert.Equal(new[] { "S1 DISAGREE" }, Collect(builder));
         }
 
         [Fact]
