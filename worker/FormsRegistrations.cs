@@ -9,7 +9,6 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
-using Stubs.Cosmos;
 using SYNEMEX.Cache.Core;
 using SYNEMEX.Cache.Core.Contracts;
 using Synemex.Events.Core.Timesheets;
@@ -45,9 +44,9 @@ public static partial class WorkerRegistrations
         services.AddSingleton(new BlobServiceClient(forms["Blob:ConnectionString"]));
         services.AddSingleton<IEpadStorageService, BlobEpadStorageService>();
 
-        // Cosmos DB (the in-memory stand-in) holds the metadata, summaries and form templates.
+        // Cosmos DB (stubs/CosmosServer on this machine) holds the metadata, summaries and form templates.
         services.AddSingleton(forms.GetSection("Cosmos").Get<EpadCosmosConfig>());
-        services.AddSingleton<CosmosClient>(new CosmosInMemoryClient(forms["Cosmos:PartitionKeyPath"]));
+        services.AddSingleton(new CosmosClient(forms["Cosmos:ConnectionString"], new CosmosClientOptions { ConnectionMode = ConnectionMode.Gateway, LimitToEndpoint = true }));
         services.AddSingleton<IEpadMetadataRepository, CosmosDbEpadRepository>();
         services.AddSingleton<Synemex.Forms.Domain.Contracts.IFormTemplatesDataService, CosmosFormTemplatesDataService>();
 
@@ -95,6 +94,17 @@ public static partial class WorkerRegistrations
         {
             services.AddHostedService<EpadJob>();
         }
+    }
+
+    /// <summary>
+    /// Creates the Cosmos database and container (partition key path Forms:Cosmos:PartitionKeyPath)
+    /// when they are missing: the forms services only open them.
+    /// </summary>
+    public static async Task CreateCosmosContainerAsync(IServiceProvider services)
+    {
+        var config = services.GetRequiredService<EpadCosmosConfig>();
+        var database = (await services.GetRequiredService<CosmosClient>().CreateDatabaseIfNotExistsAsync(config.DatabaseName)).Database;
+        await database.CreateContainerIfNotExistsAsync(config.ContainerName, services.GetRequiredService<IConfiguration>()["Forms:Cosmos:PartitionKeyPath"]);
     }
 }
 

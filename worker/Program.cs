@@ -5,4 +5,6 @@ using Synemex.Worker;
 var builder = Host.CreateApplicationBuilder(new HostApplicationBuilderSettings { Args = args, ContentRootPath = AppContext.BaseDirectory });
 WorkerRegistrations.AddEtlAndEvents(builder);
 WorkerRegistrations.AddForms(builder);
-builder.Build().Run();
+var host = builder.Build();
+await WorkerRegistrations.CreateCosmosContainerAsync(host.Services);
+host.Run();

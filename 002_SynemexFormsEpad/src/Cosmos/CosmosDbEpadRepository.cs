@@ -27,8 +27,8 @@ public class CosmosDbEpadRepository : IEpadMetadataRepository
         var allMetaData = new List<EpadTemplateMetadata>();
         // Scoping the query to the template partition keeps it single-partition; MaxConcurrency -1
         // lets the SDK choose its own parallelism.
-        // Read as a SQL query: LINQ's ToFeedIterator only runs on the SDK's own container classes.
-        using var setIterator = _container.GetItemQueryIterator<EpadTemplateMetadata>(new QueryDefinition("SELECT * FROM c"), null, new QueryRequestOptions() { MaxConcurrency = -1, PartitionKey = new PartitionKey(TemplatePartitionKey) });
+        var queryable = _container.GetItemLinqQueryable<EpadTemplateMetadata>(false, null, new QueryRequestOptions() { MaxConcurrency = -1, PartitionKey = new PartitionKey(TemplatePartitionKey) });
+        using var setIterator = queryable.ToFeedIterator();
         while (setIterator.HasMoreResults)
         {
             allMetaData.AddRange(await setIterator.ReadNextAsync());
@@ -79,8 +79,8 @@ public class CosmosDbEpadRepository : IEpadMetadataRepository
     public async Task<IEnumerable<EpadInstanceMetadata>> GetAllInstanceMetaDataAsync()
     {
         var allMetaData = new List<EpadInstanceMetadata>();
-        // Read as a SQL query: LINQ's ToFeedIterator only runs on the SDK's own container classes.
-        using var setIterator = _container.GetItemQueryIterator<EpadInstanceMetadata>(new QueryDefinition("SELECT * FROM c"), null, new QueryRequestOptions() { MaxConcurrency = -1, PartitionKey = new PartitionKey(InstancePartitionKey) });
+        var queryable = _container.GetItemLinqQueryable<EpadInstanceMetadata>(false, null, new QueryRequestOptions() { MaxConcurrency = -1, PartitionKey = new PartitionKey(InstancePartitionKey) });
+        using var setIterator = queryable.ToFeedIterator();
         while (setIterator.HasMoreResults)
         {
             allMetaData.AddRange(await setIterator.ReadNextAsync());

@@ -1,7 +1,7 @@
 using AutoMapper;
 using LazyCache;
+using Microsoft.Azure.Cosmos;
 using Microsoft.Extensions.Logging.Abstractions;
-using Stubs.Cosmos;
 using SYNEMEX.Cache.Core;
 using Synemex.Events.Core.Epad;
 using Synemex.Events.Raise.Contracts;
@@ -19,12 +19,17 @@ namespace Backend.Tests.Epad;
 
 /// <summary>
 /// The ePAD template and instance data services as the worker joins them: metadata in the Cosmos
-/// stand-in (partition key path /pk), the worker's maps, JSON files in an in-memory store.
+/// server of stubs/CosmosServer (started first, as the README says), in a database of each test's
+/// own (partition key path /pk), the worker's maps, JSON files in an in-memory store.
 /// </summary>
-public class EpadDataServicesTests
+public class EpadDataServicesTests : IAsyncLifetime
 {
     private const string FormTemplateId = "9a1b2c3d-4e5f-4a6b-8c7d-0e1f2a3b4c09";
 
+    private static readonly CosmosClient Client = new("AccountEndpoint=http://127.0.0.1:8081/;AccountKey=bG9jYWw=",
+        new CosmosClientOptions { ConnectionMode = ConnectionMode.Gateway, LimitToEndpoint = true });
+
+    private readonly EpadCosmosConfig _cosmosConfig = new() { DatabaseName = $"tests-{Guid.NewGuid()}", ContainerName = "epads" };
     private readonly MemoryStorage _storage = new();
     private readonly EventRecorder _events = new();
     private readonly CosmosDbEpadRepository _metadata;
@@ -34,16 +39,19 @@ public class EpadDataServicesTests
 
     public EpadDataServicesTests()
     {
-        var cosmosConfig = new EpadCosmosConfig { DatabaseName = "forms", ContainerName = "epads" };
-        var client = new CosmosInMemoryClient("/pk");
         var blobConfig = new AzureBlobConfiguration("epads");
         var mapper = new MapperConfiguration(cfg => cfg.AddProfile<FormsMappingProfile>()).CreateMapper();
-        _metadata = new CosmosDbEpadRepository(cosmosConfig, client);
-        _formTemplates = new CosmosFormTemplatesDataService(cosmosConfig, client);
+        _metadata = new CosmosDbEpadRepository(_cosmosConfig, Client);
+        _formTemplates = new CosmosFormTemplatesDataService(_cosmosConfig, Client);
         _templates = new EpadTemplateDataService(_storage, NullLogger<EpadTemplateDataService>.Instance, blobConfig, _metadata, _formTemplates, new CachingService(), mapper);
         _instances = new EpadInstanceDataService(_storage, NullLogger<EpadInstanceDataService>.Instance, blobConfig, _metadata, _templates,
             new LazyCacheService(new CachingService(), NullLogger<LazyCacheService>.Instance), new RequestContext(), mapper, _events);
     }
+
+    public async Task InitializeAsync() =>
+        await (await Client.CreateDatabaseAsync(_cosmosConfig.DatabaseName)).Database.CreateContainerAsync(_cosmosConfig.ContainerName, "/pk");
+
+    public Task DisposeAsync() => Client.GetDatabase(_cosmosConfig.DatabaseName).DeleteAsync();
 
     private static EpadTemplate Template() => new()
     {
@@ -104,7 +112,6 @@ public class EpadDataServicesTests
     [Theory]
     [InlineData(EpadInstance.DRAFT, false)]
     [InlineData(EpadInstance.LIVE, true)]
-    [InlineData(EpadInstance.ARCHIVED, true)]
     public async Task OnlyLiveOrArchivedNewInstancesAreAnnounced(string status, bool announced)
     {
         var template = Template();

@@ -43,11 +43,11 @@ public class FormResponseWithMetadataExtensionsTests
     }
 
     [Theory]
-    [InlineData("mpUrl")]
-    [InlineData("content")]
-    [InlineData("templateId")]
-    [InlineData("emailSignOff")]
-    public void CheckValidResponseRefusesIncompleteResponses(string missing)
+    [InlineData("mpUrl", "No Myprogress location")]
+    [InlineData("content", "No response content found")]
+    [InlineData("templateId", "No form template Id (Id on ResponseContent object) found")]
+    [InlineData("emailSignOff", "Assessor details have not been completed for email sign off or email for later workflow.")]
+    public void CheckValidResponseRefusesIncompleteResponses(string missing, string message)
     {
         var response = Response();
         switch (missing)
@@ -58,7 +58,7 @@ public class FormResponseWithMetadataExtensionsTests
             case "emailSignOff": response.Workflow = "EmailSignOff"; break;
         }
 
-        Assert.ThrowsAny<Exception>(() => response.CheckValidResponse(Guid.NewGuid().ToString()));
+        Assert.Equal(message, Assert.Throws<Exception>(() => response.CheckValidResponse(Guid.NewGuid().ToString())).Message);
     }
 
     [Fact]
