@@ -62,8 +62,8 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
                     var value = source.Identifier + " " + target.Identifier;
                     var radioButton = new LikertRadioButton(value)
                     {
-                        ID = source.Identifier + "_" + target.Identifier,
-                        GroupName = interaction.ResponseIdentifier + "_" + source.Identifier,
+                        ID = table.ID + "_" + source.Identifier + "_" + target.Identifier,
+                        GroupName = table.ID + "_" + source.Identifier,
                         Checked = responses.Contains(value),
                         Enabled = enabled
                     };

@@ -81,11 +81,11 @@ namespace Backend.Net48.Tests.Qti
         }
 
         /// <summary>An item whose body holds the given markup, with a response declaration R.</summary>
-        public static AssessmentItem ItemWithBody(string bodyXml)
+        public static AssessmentItem ItemWithBody(string bodyXml, string identifier = "I1")
         {
             var document = new XmlDocument();
             document.LoadXml(
-                "<assessmentItem xmlns=\"" + QtiNamespace + "\" identifier=\"I1\" title=\"t\" adaptive=\"false\" timeDependent=\"false\">" +
+                "<assessmentItem xmlns=\"" + QtiNamespace + "\" identifier=\"" + identifier + "\" title=\"t\" adaptive=\"false\" timeDependent=\"false\">" +
                 "<responseDeclaration identifier=\"R\" cardinality=\"single\" baseType=\"identifier\"/>" +
                 "<itemBody>" + bodyXml + "</itemBody></assessmentItem>");
             return new AssessmentItem(document.DocumentElement);

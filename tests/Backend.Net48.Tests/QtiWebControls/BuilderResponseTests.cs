@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Specialized;
+using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Backend.Net48.Tests.Qti;
@@ -35,17 +37,17 @@ namespace Backend.Net48.Tests.QtiWebControls
         /// Builds the controls of the single interaction of an item with the given body, rendered
         /// by a renderer on a page (outside a request) from a package holding the item.
         /// </summary>
-        private Builder<T> Render<T>(string bodyXml, Func<BaseBuilder, T, Builder<T>> newBuilder) where T : Interaction
+        private Builder<T> Render<T>(string bodyXml, Func<BaseBuilder, T, Builder<T>> newBuilder, string itemIdentifier = "I1") where T : Interaction
         {
             new Page().Controls.Add(_renderer);
-            _renderer.ContentPackageStream = QtiTestData.PackageWith(QtiTestData.ItemWithBody(bodyXml));
+            _renderer.ContentPackageStream = QtiTestData.PackageWith(QtiTestData.ItemWithBody(bodyXml, itemIdentifier));
             _renderer.AssessmentResult = new AssessmentResult();
             var test = (AssessmentTest)_renderer.Assessment;
             var itemRef = (AssessmentItemRef)test.TestParts[0].AssessmentSections[0].SectionParts[0];
             _item = itemRef.AssessmentItem;
             var itemBuilder = new AssessmentItemBuilder(new AssessmentItemRefBuilder(null, itemRef, _renderer), _item, _renderer);
             var builder = newBuilder(itemBuilder, (T)_item.GetInteractionsFlatList().Single());
-            builder.ControlGenerator.AddControlsToParent(new AssessmentElementContainerControl("div", _item) { ID = "item", QtiElementIdentifier = _item.Identifier });
+            builder.ControlGenerator.AddControlsToParent(new AssessmentElementContainerControl("div", _item) { ID = itemIdentifier, QtiElementIdentifier = _item.Identifier });
             return builder;
         }
 
@@ -120,21 +122,42 @@ namespace Backend.Net48.Tests.QtiWebControls
         }
 
         [Fact]
-        public void LikertPostBackWithARowUnansweredCollectsTheAnsweredRow()
+        public void LikertPostBackOfTwoItemsWithTheSameIdentifiersCollectsEachItemsAnsweredRow()
         {
-            var builder = Render<LikertInteraction>(Likert, (parent, interaction) => new LikertInteractionBuilder(parent, interaction, _renderer));
-            var table = (Table)builder.ControlGenerator.QtiControl;
-            new Page().Controls.Add(table);
-            // The form posts the first row's pair under the row's group name and nothing for the second row;
-            // the page hands the post to every radio button, as on a request.
-            var post = new NameValueCollection { { "R_S1", "S1 DISAGREE" } };
+            Func<string, Builder<LikertInteraction>> likert = itemIdentifier => Render<LikertInteraction>(Likert, (parent, interaction) => new LikertInteractionBuilder(parent, interaction, _renderer), itemIdentifier);
+            // The page the browser gets: two items of the same response and statement identifiers, as in one section.
+            var html = new StringWriter();
+            foreach (var itemIdentifier in new[] { "I1", "I2" })
+            {
+                var table = likert(itemIdentifier).ControlGenerator.QtiControl;
+                new Page { EnableEventValidation = false }.Controls.Add(table);
+                table.RenderControl(new HtmlTextWriter(html));
+            }
+            var inputs = Regex.Matches(html.ToString(), "<input[^>]*>").Cast<Match>().Select(m => m.Value).ToArray();
+            // The browser posts S1 in the first item and S2 in the second, each as the radio renders it, and
+            // nothing for the rows left unanswered.
+            var post = new NameValueCollection();
+            foreach (var input in new[] { inputs[1], inputs[6] })
+            {
+                post.Add(Regex.Match(input, "name=\"([^\"]*)\"").Groups[1].Value, Regex.Match(input, "value=\"([^\"]*)\"").Groups[1].Value);
+            }
 
-            foreach (var radioButton in table.Rows.Cast<TableRow>().Skip(1).SelectMany(r => r.Cells.Cast<TableCell>().Skip(1)).Select(c => (IPostBackDataHandler)c.Controls[0]))
+            // The post back builds the controls again and hands the post to every radio button.
+            var first = likert("I1");
+            var firstItem = _item;
+            var second = likert("I2");
+            var page = new Page();
+            page.Controls.Add(first.ControlGenerator.QtiControl);
+            page.Controls.Add(second.ControlGenerator.QtiControl);
+            foreach (var radioButton in new[] { first, second }.SelectMany(b => ((Table)b.ControlGenerator.QtiControl).Rows.Cast<TableRow>().Skip(1))
+                         .SelectMany(r => r.Cells.Cast<TableCell>().Skip(1)).Select(c => (IPostBackDataHandler)c.Controls[0]))
             {
                 radioButton.LoadPostData(((Control)radioButton).UniqueID, post);
             }
 
-            Assert.Equal(new[] { "S1 DISAGREE" }, Collect(builder));
+            Assert.Equal(new[] { "S2 AGREE" }, Collect(second));
+            _item = firstItem;
+            Assert.Equal(new[] { "S1 DISAGREE" }, Collect(first));
         }
 
         [Fact]
