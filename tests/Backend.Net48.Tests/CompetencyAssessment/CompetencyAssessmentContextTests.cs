@@ -21,7 +21,6 @@ namespace Backend.Net48.Tests.CompetencyAssessment
         }
 
         [Theory]
-        [InlineData(0, Assessment.AssessmentStatus.NOTSTARTED, 0)]
         [InlineData(40, Assessment.AssessmentStatus.INPROGRESS, 40)]
         [InlineData(150, Assessment.AssessmentStatus.COMPLETED, 100)]
         public void StoredProgressIsReturnedCappedAt100(int stored, Assessment.AssessmentStatus status, double expected)

@@ -49,10 +49,8 @@ namespace Backend.Net48.Tests.Database
             {
                 Assert.True(context.DatawarehouseWipeAsync(10).GetAwaiter().GetResult());
 
-                var wiped = server.Commands.Select(c => Regex.Match(c, @"^DELETE TOP \(10\) FROM \[(\w+)\]").Groups[1].Value).ToList();
-                Assert.Equal(16, wiped.Count);
-                Assert.Equal("dw_AllocatedAssessmentResponseInteractionResult", wiped.First());
-                Assert.Equal("dw_Organisation", wiped.Last());
+                var wiped = server.Commands.Select(c => Regex.Match(c, @"^DELETE TOP \(10\) FROM \[dw_(\w+)\]").Groups[1].Value).ToList();
+                Assert.Equal(new[] { "AllocatedAssessmentResponseInteractionResult", "AllocatedAssessmentResponseItemResult", "InteractionChoiceInteractionMapping", "InteractionMapping", "InteractionChoice", "Item", "Section", "Part", "Interaction", "AllocatedAssessmentResponseComment", "AllocatedAssessmentResponse", "AllocatedAssessment", "RunLog", "User", "Cohort", "Organisation" }, wiped);
             }
         }
     }

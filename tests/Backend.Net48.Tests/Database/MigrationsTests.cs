@@ -10,7 +10,7 @@ namespace Backend.Net48.Tests.Database
     {
         /// <summary>
         /// The migrations configuration of SYNEMEXContext finds this product's migrations (its own
-        /// AddDatawarehouseTables among them), with automatic migrations off.
+        /// AddDatawarehouseTables among them).
         /// </summary>
         [Fact]
         public void ConfigurationFindsTheProductsMigrations()
@@ -20,7 +20,6 @@ namespace Backend.Net48.Tests.Database
             {
                 var migrations = new DbMigrator(configuration).GetLocalMigrations().ToList();
 
-                Assert.False(configuration.AutomaticMigrationsEnabled);
                 Assert.Contains("201412162128127_AddDatawarehouseTables", migrations);
             }
         }

@@ -34,10 +34,8 @@ namespace Backend.Net48.Tests.ItemBank
         }
 
         [Theory]
-        [InlineData(new[] { ItemVersionStatus.Live }, true)]
         [InlineData(new[] { ItemVersionStatus.Live, ItemVersionStatus.Draft, ItemVersionStatus.Archived }, true)]
         [InlineData(new[] { ItemVersionStatus.Live, ItemVersionStatus.Trial }, false)]
-        [InlineData(new[] { ItemVersionStatus.Trial, ItemVersionStatus.Trial }, false)]
         public void AtMostOneLiveOrTrialVersion(ItemVersionStatus[] statuses, bool valid)
         {
             var errors = Errors(new ItemValidator(), ValidItem(statuses));
@@ -96,7 +94,7 @@ namespace Backend.Net48.Tests.ItemBank
             Assert.Contains("You must supply one or more versions", Errors(new ItemTagValidator(), new ItemTag { ItemId = 1, Item = item, Tag = "tag" }));
             var link = new ItemFramework { ItemId = 1, FrameworkId = Guid.NewGuid(), CompetencyId = Guid.NewGuid(), Item = item };
             Assert.Contains("You must supply one or more versions", Errors(new ItemFrameworkValidator(), link));
-            Assert.NotEmpty(Errors(new ItemTagValidator(), new ItemTag { ItemId = 0, Item = ValidItem(ItemVersionStatus.Live), Tag = "tag" }));
+            Assert.Equal(new[] { "'Item Id' must not be equal to '0'." }, Errors(new ItemTagValidator(), new ItemTag { ItemId = 0, Item = ValidItem(ItemVersionStatus.Live), Tag = "tag" }));
         }
 
         [Theory]

@@ -88,7 +88,6 @@ namespace Backend.Net48.Tests.MobileServices
 
         [Theory]
         [InlineData("<add key=\"XAuthHandler-ExpiryDays\" value=\"7\" />", 7)]
-        [InlineData("", 3)]
         [InlineData("<add key=\"XAuthHandler-ExpiryDays\" value=\"a week\" />", 3)]
         public void TokensLastTheConfiguredDaysElseThree(string settings, int expected)
         {

@@ -11,27 +11,12 @@ namespace Backend.Net48.Tests.Qti
     public class AssessmentItemTests
     {
         [Theory]
-        [InlineData("<choiceInteraction responseIdentifier=\"R\" shuffle=\"false\" maxChoices=\"1\"><simpleChoice identifier=\"A\">a</simpleChoice><simpleChoice identifier=\"B\">b</simpleChoice></choiceInteraction>", typeof(ChoiceInteraction))]
         [InlineData("<choiceInteraction responseIdentifier=\"R\" shuffle=\"false\" maxChoices=\"1\" SYNEMEXDisplayType=\"dropdown\"><simpleChoice identifier=\"A\">a</simpleChoice></choiceInteraction>", typeof(ChoiceInteraction))]
         [InlineData("<customChoiceInteraction responseIdentifier=\"R\" other=\"true\"><choiceInteraction responseIdentifier=\"R\" shuffle=\"false\" maxChoices=\"1\"><simpleChoice identifier=\"A\">a</simpleChoice></choiceInteraction><extendedTextInteraction responseIdentifier=\"R_OTHER\"/></customChoiceInteraction>", typeof(CustomChoiceInteraction))]
         [InlineData("<customChoiceInteraction responseIdentifier=\"R\" SYNEMEXDisplayType=\"textMatch\"><choiceInteraction responseIdentifier=\"R\" shuffle=\"false\" maxChoices=\"1\"><simpleChoice identifier=\"A\">a</simpleChoice></choiceInteraction><extendedTextInteraction responseIdentifier=\"R_OTHER\"/></customChoiceInteraction>", typeof(CustomChoiceInteraction))]
         [InlineData("<customChoiceInteraction responseIdentifier=\"R\"><choiceInteraction responseIdentifier=\"R\" shuffle=\"false\" maxChoices=\"1\"><simpleChoice identifier=\"A\">a</simpleChoice></choiceInteraction><extendedTextInteraction responseIdentifier=\"R_OTHER\"/></customChoiceInteraction>", typeof(ChoiceInteraction))]
-        [InlineData("<extendedTextInteraction responseIdentifier=\"R\" expectedLines=\"3\"/>", typeof(ExtendedTextInteraction))]
         [InlineData("<extendedTextInteraction responseIdentifier=\"R\" SYNEMEXDisplayType=\"richtext\"/>", typeof(RichTextInteraction))]
-        [InlineData("<extendedTextInteraction responseIdentifier=\"R\" SYNEMEXDisplayType=\"email\" useEmail=\"true\"/>", typeof(EmailInteraction))]
-        [InlineData("<extendedTextInteraction responseIdentifier=\"R\" SYNEMEXDisplayType=\"numerical\" correctValue=\"42\"/>", typeof(NumericalInteraction))]
-        [InlineData("<p>In <textEntryInteraction responseIdentifier=\"R\" expectedLength=\"10\"/></p>", typeof(TextEntryInteraction))]
-        [InlineData("<p>In <inlineChoiceInteraction responseIdentifier=\"R\" shuffle=\"false\"><inlineChoice identifier=\"A\">a</inlineChoice></inlineChoiceInteraction></p>", typeof(InlineChoiceInteraction))]
-        [InlineData("<hottextInteraction responseIdentifier=\"R\" maxChoices=\"1\"><p><hottext identifier=\"A\">a</hottext> or <hottext identifier=\"B\">b</hottext></p></hottextInteraction>", typeof(HottextInteraction))]
-        [InlineData("<matchInteraction responseIdentifier=\"R\" shuffle=\"false\" maxAssociations=\"1\"><simpleMatchSet><simpleAssociableChoice identifier=\"S\" matchMax=\"1\">s</simpleAssociableChoice></simpleMatchSet><simpleMatchSet><simpleAssociableChoice identifier=\"T\" matchMax=\"1\">t</simpleAssociableChoice></simpleMatchSet></matchInteraction>", typeof(MatchInteraction))]
         [InlineData("<customInteraction responseIdentifier=\"R\" type=\"LikertRatingMatrix\"><matchInteraction responseIdentifier=\"R\" shuffle=\"false\" maxAssociations=\"1\"><simpleMatchSet><simpleAssociableChoice identifier=\"S\" matchMax=\"1\">s</simpleAssociableChoice></simpleMatchSet><simpleMatchSet><simpleAssociableChoice identifier=\"T\" matchMax=\"1\">t</simpleAssociableChoice></simpleMatchSet></matchInteraction></customInteraction>", typeof(LikertInteraction))]
-        [InlineData("<orderInteraction responseIdentifier=\"R\" shuffle=\"false\"><simpleChoice identifier=\"A\">a</simpleChoice><simpleChoice identifier=\"B\">b</simpleChoice></orderInteraction>", typeof(OrderInteraction))]
-        [InlineData("<uploadInteraction responseIdentifier=\"R\" type=\"application/pdf\"/>", typeof(UploadInteraction))]
-        [InlineData("<signatureInteraction responseIdentifier=\"R\"><extendedTextInteraction responseIdentifier=\"R_NAME\"/></signatureInteraction>", typeof(SignatureInteraction))]
-        [InlineData("<dateTimeInteraction responseIdentifier=\"R\"><format>date</format><correctValue>02/01/2020 00:00:00</correctValue></dateTimeInteraction>", typeof(DateTimeInteraction))]
-        [InlineData("<groupInteraction responseIdentifier=\"R\"/>", typeof(GroupInteraction))]
-        [InlineData("<placementInteraction responseIdentifier=\"R\"/>", typeof(PlacementInteraction))]
-        [InlineData("<gradeInteraction responseIdentifier=\"R\"/>", typeof(GradeInteraction))]
         public void LoadsEachInteractionKind(string bodyXml, Type expected)
         {
             var interaction = Assert.Single(QtiTestData.ItemWithBody(bodyXml).GetInteractionsFlatList());

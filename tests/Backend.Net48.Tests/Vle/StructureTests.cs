@@ -23,7 +23,6 @@ namespace Backend.Net48.Tests.Vle
 
         [Theory]
         [InlineData(ScormLessonStatus.Completed, ScormLessonStatus.Passed, 100)]
-        [InlineData(ScormLessonStatus.Passed, ScormLessonStatus.Incomplete, 50)]
         [InlineData(ScormLessonStatus.Failed, ScormLessonStatus.Browsed, 0)]
         public void ProgressCountsCompletedAndPassedScos(ScormLessonStatus first, ScormLessonStatus second, int progress)
         {

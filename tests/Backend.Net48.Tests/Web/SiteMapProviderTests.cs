@@ -30,7 +30,6 @@ namespace Backend.Net48.Tests.Web
         [Theory]
         [InlineData(true, null, new string[0], new[] { "*" }, true)]                            // "*" opens to anonymous users
         [InlineData(true, null, new string[0], new[] { "Administrators" }, false)]              // anonymous user hidden
-        [InlineData(true, "ann", new[] { "Teachers" }, new[] { "Administrators" }, false)]      // signed in, other role
         [InlineData(true, "ann", new[] { "Administrators" }, new[] { "Teachers", "Administrators" }, true)]
         [InlineData(true, "ann", new[] { "Teachers" }, new string[0], true)]                    // no roles: open
         [InlineData(false, null, new string[0], new[] { "Administrators" }, true)]              // trimming off

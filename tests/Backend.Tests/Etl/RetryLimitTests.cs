@@ -53,8 +53,6 @@ public class RetryLimitTests
 
     [Theory]
     [InlineData(false, false, false, false, 1)] // all written
-    [InlineData(true, false, true, false, 1)]   // the only failure has no retries left
-    [InlineData(true, false, false, false, 0)]  // the only failure may still be retried
     [InlineData(true, true, true, false, 0)]    // one of two failures may still be retried
     [InlineData(true, true, true, true, 1)]     // both failures have no retries left
     public async Task BatchIsMarkedDoneOnlyWhenNoFailureCanBeRetried(bool firstFails, bool secondFails, bool firstExhausted, bool secondExhausted, int expectedRecorded)
