@@ -204,8 +204,8 @@ namespace SYNEMEX.Database.DAO.Migrations
             // Framework builds the constraint name from these as FK_dependent_principal_column, so
             // a constraint that a script created under another name will not be found.
             DropForeignKey("dbo.aspnet_Membership", "UserId", "dbo.aspnet_Users");
-            DropForeignKey("dbo.aspnet_Rolesaspnet_Users", "aspnet_Users_UserId", "dbo.aspnet_Users");
-            DropForeignKey("dbo.aspnet_Rolesaspnet_Users", "aspnet_Roles_RoleId", "dbo.aspnet_Roles");
+            DropForeignKey("dbo.aspnet_UsersInRoles", "UserId", "dbo.aspnet_Users");
+            DropForeignKey("dbo.aspnet_UsersInRoles", "RoleId", "dbo.aspnet_Roles");
             DropForeignKey("dbo.aspnet_Roles", "ApplicationId", "dbo.aspnet_Applications");
             DropForeignKey("dbo.aspnet_Profile", "UserId", "dbo.aspnet_Users");
             DropForeignKey("dbo.aspnet_PersonalizationPerUser", "UserId", "dbo.aspnet_Users");
@@ -215,9 +215,9 @@ namespace SYNEMEX.Database.DAO.Migrations
             DropForeignKey("dbo.aspnet_Users", "ApplicationId", "dbo.aspnet_Applications");
             DropForeignKey("dbo.aspnet_Membership", "ApplicationId", "dbo.aspnet_Applications");
             // Index names are derived the same way, as IX_ plus the column names. The first index
-            // here is IX_aspnet_Users_UserId.
-            DropIndex("dbo.aspnet_Rolesaspnet_Users", new[] { "aspnet_Users_UserId" });
-            DropIndex("dbo.aspnet_Rolesaspnet_Users", new[] { "aspnet_Roles_RoleId" });
+            // here is IX_UserId.
+            DropIndex("dbo.aspnet_UsersInRoles", new[] { "UserId" });
+            DropIndex("dbo.aspnet_UsersInRoles", new[] { "RoleId" });
             DropIndex("dbo.aspnet_Roles", new[] { "ApplicationId" });
             DropIndex("dbo.aspnet_Profile", new[] { "UserId" });
             DropIndex("dbo.aspnet_PersonalizationAllUsers", new[] { "PathId" });
@@ -229,7 +229,7 @@ namespace SYNEMEX.Database.DAO.Migrations
             DropIndex("dbo.aspnet_Membership", new[] { "UserId" });
             // Tables are dropped only after every foreign key above is gone. aspnet_Applications
             // goes last, since the ApplicationId keys dropped above pointed at it.
-            DropTable("dbo.aspnet_Rolesaspnet_Users");
+            DropTable("dbo.aspnet_UsersInRoles");
             DropTable("dbo.aspnet_WebEvent_Events");
             DropTable("dbo.aspnet_SchemaVersions");
             DropTable("dbo.aspnet_Roles");
