@@ -15,7 +15,7 @@ namespace SYNEMEX.Database.DAO.Migrations
                     {
                         Id = c.Guid(nullable: false, identity: true),
                         Guid = c.Guid(nullable: false),
-                        CategoryId = c.Int(nullable: false),
+                        CategoryId = c.Guid(nullable: false),
                     })
                 .PrimaryKey(t => t.Id)
                 .ForeignKey("dbo.ef_Category", t => t.CategoryId)
