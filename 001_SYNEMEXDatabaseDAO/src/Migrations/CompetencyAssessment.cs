@@ -22,9 +22,9 @@ namespace SYNEMEX.Database.DAO.Migrations
                         ApprovingTrainerId = c.Guid(),
                         TypeId = c.Int(nullable: false),
                         DateCreated = c.DateTime(),
-                        DateCompleted = c.Guid(),
+                        DateCompleted = c.DateTime(),
                         DateSubmitted = c.DateTime(),
-                        DateApproved = c.Guid(),
+                        DateApproved = c.DateTime(),
                     })
                 .PrimaryKey(t => t.Id);
             
