@@ -193,7 +193,7 @@ SELECT distinct u.Id
       ,oac.[SignInPath]  
   FROM [dbo].[ApplicationObjects] as au
   inner join ef_Organisation as u on u.Id = au.ObjectId
-  left outer join dbo.OrganisationApplicationConfigurations as oac on u.Id = oac.OrganisationId
+  left outer join dbo.OrganisationApplicationConfigurations as oac on u.Id = oac.OrganisationId and oac.[ApplicationId] = au.[ApplicationId]
 
 DROP TABLE [dbo].[UserLicences]
 DROP TABLE [dbo].[OrganisationLicences]
