@@ -134,6 +134,14 @@ namespace SYNEMEX.Database.DAO.Migrations
             AlterColumn("dbo.ef_Organisation", "Name", c => c.String());
             DropColumn("dbo.ef_Invitation", "DeletedBy");
             DropColumn("dbo.ef_Invitation", "DeletedOn");
+            Sql(@"INSERT INTO ef_aspnet_UsersInOrganisations (UserId, Id)
+                SELECT UserId, OrganisationId
+                FROM ef_OrganisationUser
+                ");
+            Sql(@"INSERT INTO ef_OrganisationAdministrators (Organisation_Id, aspnet_Users_UserId)
+                SELECT OrganisationId, UserId
+                FROM ef_OrganisationAdministrator
+                ");
             DropTable("dbo.ef_OrganisationUser");
             DropTable("dbo.ef_OrganisationAdministrator");
             // The rename back must precede the CreateIndex on CreatedById below.
