@@ -62,7 +62,7 @@ namespace SYNEMEX.Database.DAO.Migrations
                 .Index(t => t.GroupUserId)
                 .Index(t => t.GroupId);
             
-            AddColumn("dbo.ef_Organisation", "GroupTypeId", c => c.Guid(nullable: false));
+            AddColumn("dbo.ef_Organisation", "GroupTypeId", c => c.Guid());
             AddColumn("dbo.ef_Organisation", "StartDate", c => c.DateTime());
             AddColumn("dbo.ef_Organisation", "EndDate", c => c.DateTime());
             CreateIndex("dbo.ef_Organisation", "GroupTypeId");
