@@ -114,6 +114,14 @@ END;
             DropIndex("dbo.ef_dw_Item", new[] { "DeployedAssessmentId" });
             DropIndex("dbo.ef_dw_AllocatedAssessmentResponseItemResult", new[] { "DeployedAssessmentId" });
             DropIndex("dbo.ef_Tracking", new[] { "StructureId" });
+            CreateIndex("dbo.ef_Tracking", "StructureId");
+            CreateIndex("dbo.ef_dw_AllocatedAssessmentResponseItemResult", "DeployedAssessmentId");
+            CreateIndex("dbo.ef_dw_Item", "DeployedAssessmentId");
+            CreateIndex("dbo.ef_dw_Interaction", "DeployedAssessmentId");
+            CreateIndex("dbo.ef_dw_InteractionChoice", "DeployedAssessmentId");
+            CreateIndex("dbo.ef_dw_InteractionMapping", "DeployedAssessmentId");
+            CreateIndex("dbo.ef_dw_AllocatedAssessmentResponseInteractionResult", "DeployedAssessmentId");
+            CreateIndex("dbo.ef_dw_Section", "DeployedAssessmentId");
             // Down ends with the two single-column indexes under the composite names, mirroring
             // the temporary step in Up.
             CreateIndex("dbo.ef_dw_Section", "ParentSectionId", name: "IX_DeployedAssessmentId_ParentSectionId");
