@@ -18,7 +18,7 @@ namespace SYNEMEX.Database.DAO.Migrations
                     {
                         Id = c.Guid(nullable: false, identity: true),
                         UserProfileId = c.Guid(nullable: false),
-                        RemovedBy = c.Guid(nullable: false),
+                        RemovedBy = c.Guid(),
                         RemovedOn = c.DateTime(),
                         AddedBy = c.Guid(),
                         AddedOn = c.DateTime(),
