@@ -14,7 +14,7 @@ namespace SYNEMEX.Database.DAO.Migrations
                 c => new
                     {
                         Id = c.Guid(nullable: false, identity: true),
-                        UserProfileId = c.Int(nullable: false),
+                        UserProfileId = c.Guid(nullable: false),
                         Link = c.String(nullable: false, maxLength: 500),
                         SiteId = c.Guid(nullable: false),
                         CreatedDate = c.DateTime(),

@@ -9,7 +9,7 @@ namespace SYNEMEX.Database.DAO.Models.MyUsers
     public class SocialMedia
     {
         public Guid Id { get; set; }
-        public int UserProfileId { get; set; }
+        public Guid UserProfileId { get; set; }
         public string Link { get; set; }
         public Guid SiteId { get; set; }
         public DateTime? CreatedDate { get; set; }
