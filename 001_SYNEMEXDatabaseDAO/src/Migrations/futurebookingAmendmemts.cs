@@ -22,7 +22,8 @@ namespace SYNEMEX.Database.DAO.Migrations
         public override void Down()
         {
             DropPrimaryKey("dbo.ef_CourseFutureBooking");
-            AlterColumn("dbo.ef_CourseFutureBooking", "CreatedOn", c => c.Guid());
+            DropColumn("dbo.ef_CourseFutureBooking", "CreatedOn");
+            AddColumn("dbo.ef_CourseFutureBooking", "CreatedOn", c => c.Guid());
             AlterColumn("dbo.ef_CourseFutureBooking", "Id", c => c.Guid(nullable: false));
             DropColumn("dbo.ef_CourseFutureBooking", "Comment");
             AddPrimaryKey("dbo.ef_CourseFutureBooking", "Id");
