@@ -45,6 +45,7 @@ namespace SYNEMEX.Database.DAO.Migrations
                         CreatedDate = c.DateTime(),
                         ModifiedDate = c.DateTime(),
                         CreatedById = c.Guid(),
+                        AutomatedReport_Id = c.Guid(),
                     })
                 .PrimaryKey(t => t.Id);
             
