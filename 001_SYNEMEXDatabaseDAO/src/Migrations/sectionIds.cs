@@ -25,7 +25,7 @@ namespace SYNEMEX.Database.DAO.Migrations
         public override void Down()
         {
             DropForeignKey("dbo.ef_dw_Section", new[] { "DeployedAssessmentId", "ParentSectionId" }, "dbo.ef_dw_Section", new[] { "DeployedAssessmentId", "Id" });
-            DropIndex("dbo.ef_dw_Section", "ParentSectionId");
+            DropIndex("dbo.ef_dw_Section", "IX_DeployedAssessmentId_ParentSectionId");
             RenameColumn(table: "dbo.ef_dw_Section", name: "ParentSectionId", newName: "ParentSection_Id");
             // The column is restored as nullable, so top-level sections with no parent can be
             // rolled back. Its values are not refilled.
