@@ -227,6 +227,8 @@ namespace SYNEMEX.Database.DAO
                 // pass. This keeps them ahead of the response rows they sit alongside.
                 deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[dw_AllocatedAssessmentResponseComment]", "1=1"));
                 deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[dw_AllocatedAssessmentResponse]", "1=1"));
+                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[dw_BlogPostComment]", "1=1"));
+                deleteCount += await Database.ExecuteSqlCommandAsync(string.Format(sql, "[dw_BlogPost]", "1=1"));
             }
 
             // The second loop starts only after every response, item, interaction and structure

@@ -38,7 +38,7 @@ namespace Backend.Net48.Tests.Database
         }
 
         /// <summary>
-        /// DatawarehouseWipeAsync deletes from the sixteen data warehouse tables by name, the
+        /// DatawarehouseWipeAsync deletes from the eighteen data warehouse tables by name, the
         /// responses' rows first and the organisations last.
         /// </summary>
         [Fact]
@@ -50,7 +50,7 @@ namespace Backend.Net48.Tests.Database
                 Assert.True(context.DatawarehouseWipeAsync(10).GetAwaiter().GetResult());
 
                 var wiped = server.Commands.Select(c => Regex.Match(c, @"^DELETE TOP \(10\) FROM \[dw_(\w+)\]").Groups[1].Value).ToList();
-                Assert.Equal(new[] { "AllocatedAssessmentResponseInteractionResult", "AllocatedAssessmentResponseItemResult", "InteractionChoiceInteractionMapping", "InteractionMapping", "InteractionChoice", "Item", "Section", "Part", "Interaction", "AllocatedAssessmentResponseComment", "AllocatedAssessmentResponse", "AllocatedAssessment", "RunLog", "User", "Cohort", "Organisation" }, wiped);
+                Assert.Equal(new[] { "AllocatedAssessmentResponseInteractionResult", "AllocatedAssessmentResponseItemResult", "InteractionChoiceInteractionMapping", "InteractionMapping", "InteractionChoice", "Item", "Section", "Part", "Interaction", "AllocatedAssessmentResponseComment", "AllocatedAssessmentResponse", "BlogPostComment", "BlogPost", "AllocatedAssessment", "RunLog", "User", "Cohort", "Organisation" }, wiped);
             }
         }
     }
