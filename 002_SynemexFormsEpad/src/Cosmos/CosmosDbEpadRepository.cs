@@ -160,7 +160,7 @@ public class CosmosDbEpadRepository : IEpadMetadataRepository
 
     /// <summary>
     /// Summaries are upserted. A missing or soft-deleted summary reads back as null, so saving one
-    /// again under a deleted id creates it, and that create conflicts with the existing stored
+    /// again under a deleted id writes it over the existing stored
     /// item.
     /// </summary>
     public async Task CreateOrUpdateInstanceSummaryAsync(EpadInstanceSummary summary)
@@ -170,7 +170,7 @@ public class CosmosDbEpadRepository : IEpadMetadataRepository
         {
             // create
             summary.PartitionKey = SummaryPartitionKey;
-            await _container.CreateItemAsync(summary, new PartitionKey(SummaryPartitionKey));
+            await _container.UpsertItemAsync(summary, new PartitionKey(SummaryPartitionKey));
         }
         else
         {

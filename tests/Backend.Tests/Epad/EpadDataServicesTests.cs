@@ -171,6 +171,19 @@ public class EpadDataServicesTests : IAsyncLifetime
         Assert.Equal("user-2", (await _formTemplates.GetByIdAsync(form.Id)).UpdatedBy);
     }
 
+    [Fact]
+    public async Task ASummaryIsSavedAgainOverADeletedOne()
+    {
+        var template = Template();
+        await _templates.CreateTemplateAsync(template);
+        var instance = InstanceOf(template, EpadInstance.LIVE);
+        await _instances.CreateInstanceAsync(instance, "user-1", "tenant", "org");
+        await _instances.DeleteInstanceAsync(instance.Id);
+
+        Assert.True(await _instances.CreateInstanceSummaryAsync(instance));
+        Assert.NotNull(await _metadata.GetEpadInstanceSummaryByIdAsync(instance.Id));
+    }
+
     private class MemoryStorage : IEpadStorageService
     {
         private readonly Dictionary<string, string> _files = new();
