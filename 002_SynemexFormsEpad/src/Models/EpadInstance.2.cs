@@ -128,14 +128,14 @@ namespace Synemex.Forms.Epad.Models
         /// </summary>
         public SimpleSection ToSimpleDashboardSection()
         {
-            // Tab filtering reads t.Items without a null check, so a tab with null Items throws
-            // here; Items on the section itself is guarded.
+            // Tabs with null Items are left out; null Items on the section itself gives an
+            // empty list.
             return new SimpleSection()
             {
                 Hidden = this.Hidden,
                 Id = this.Id,
                 Name = this.Name,
-                Tabs = this.Tabs != null && this.Tabs.Any() ? this.Tabs.Where(t => t.Hidden == false && t.Items.Any(i => i.Hidden == false && (i.HasProgress || i.IsActionPlan || i.IsProficiency))).Select(t => t.ToSimpleDashboardTab()).ToList() : new List<SimpleTab>(),
+                Tabs = this.Tabs != null && this.Tabs.Any() ? this.Tabs.Where(t => t.Hidden == false && t.Items != null && t.Items.Any(i => i.Hidden == false && (i.HasProgress || i.IsActionPlan || i.IsProficiency))).Select(t => t.ToSimpleDashboardTab()).ToList() : new List<SimpleTab>(),
                 Items = this.Items != null && this.Items.Any() ? this.Items.Where(i => i.Hidden == false && (i.HasProgress || i.IsActionPlan || i.IsProficiency)).Select(i => i.ToSimpleItem()).ToList() : new List<SimpleItem>(),
                 Type = this.Type,
                 StartDate = this.StartDate,
@@ -152,13 +152,12 @@ namespace Synemex.Forms.Epad.Models
         /// </summary>
         public bool HasFormsForCurrentDate()
         {
-            // Tab items are read without a null check, so a tab with null Items throws here;
-            // section Items is guarded.
-            if (this.StartDate != null && this.EndDate != null && ((this.Items != null && this.Items.Any(i => string.IsNullOrWhiteSpace(i.FormTemplateId) == false && i.Type == "form")) || (this.Tabs != null && this.Tabs.Any(t => t.Items.Any(i => string.IsNullOrWhiteSpace(i.FormTemplateId) == false && i.Type == "form")))))
+            // Tabs with null Items and null section Items are treated as holding no forms.
+            if (this.StartDate != null && this.EndDate != null && ((this.Items != null && this.Items.Any(i => string.IsNullOrWhiteSpace(i.FormTemplateId) == false && i.Type == "form")) || (this.Tabs != null && this.Tabs.Any(t => t.Items != null && t.Items.Any(i => string.IsNullOrWhiteSpace(i.FormTemplateId) == false && i.Type == "form")))))
             {
                 // Compared with UtcNow, so stored dates are taken as UTC. Example: EndDate of the
                 // 10th with GracePeriod 3 keeps forms open until the 13th at the same time.
-                if (this.StartDate <= DateTime.UtcNow && this.EndDate.Value.AddDays(this.GracePeriod) >= DateTime.UtcNow)
+                if (this.StartDate <= DateTime.UtcNow && this.EndDate.Value >= DateTime.UtcNow.AddDays(-this.GracePeriod))
                 {
                     return true;
                 }
@@ -175,8 +174,7 @@ namespace Synemex.Forms.Epad.Models
             // With no date anywhere the start becomes DateTime.MinValue, leaving the start
             // unbounded.
             this.StartDate = this.StartDate ?? partStartDate ?? epadStartDate ?? DateTime.MinValue;
-            // Falls back to DateTime.MaxValue, so a positive GracePeriod in HasFormsForCurrentDate
-            // would overflow AddDays and throw.
+            // Falls back to DateTime.MaxValue, leaving the end unbounded.
             this.EndDate = this.EndDate ?? partEndDate ?? epadEndDate ?? DateTime.MaxValue;
 
             return this;

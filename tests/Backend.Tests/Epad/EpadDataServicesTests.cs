@@ -184,6 +184,18 @@ public class EpadDataServicesTests : IAsyncLifetime
         Assert.NotNull(await _metadata.GetEpadInstanceSummaryByIdAsync(instance.Id));
     }
 
+    [Fact]
+    public void ASectionWithNoEndDateAnywhereOffersTheFormsOfItsTabs()
+    {
+        var section = new InstanceSection
+        {
+            GracePeriod = 3,
+            Tabs = new() { new InstanceTab(), new InstanceTab { Items = new() { new InstanceItem { Type = "form", FormTemplateId = FormTemplateId } } } }
+        }.SetFallbackDates(null, null, DateTime.UtcNow.AddDays(-1), null);
+
+        Assert.True(section.HasFormsForCurrentDate());
+    }
+
     private class MemoryStorage : IEpadStorageService
     {
         private readonly Dictionary<string, string> _files = new();
