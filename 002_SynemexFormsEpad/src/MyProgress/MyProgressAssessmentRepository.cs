@@ -120,22 +120,15 @@ namespace Synemex.Forms.Epad.MyProgress
 					var flaggedAssessments =
 						(await connection.QueryAsync<AllocatedAssesmentModel>(sql, new { whoForId, tvp = dt.AsTableValuedParameter("StringList") })).ToList();
 
-					// The current offset is read once, before the projection, so every row in the
-					// result is compared against the same value.
-					var currentOffset = DateTimeOffset.Now.Offset;
 					flaggedAssessments = flaggedAssessments.Select(p =>
 					{
 						var localTimeZone = TimeZoneInfo.Local;
 						var offset = localTimeZone.GetUtcOffset(p.DateSubmitted);
 
-						// The submission time is shifted only when the zone offset at that moment
-						// equals the offset in force now. Example: in a zone at +01:00 today, a
-						// 10:00 value from a +01:00 date becomes 11:00, while one from a +00:00
-						// date is left at 10:00.
-						if (currentOffset == offset)
-						{
-							p.DateSubmitted += currentOffset;
-						}
+						// The submission time is shifted by the zone offset in force at that
+						// moment. Example: a 10:00 value from a +01:00 date becomes 11:00, while
+						// one from a +00:00 date is left at 10:00.
+						p.DateSubmitted += offset;
 						
 						return p;
 					}).ToList();
@@ -526,6 +519,10 @@ WHERE
 				WHERE
 					o.type=0
 				AND
+					ou.userid = @UserId
+				AND
+					ou.DeletedBy IS NULL
+				AND
 					o.orgid IS NOT NULL
 				AND
 					o.deletedby IS NULL
@@ -671,7 +668,7 @@ WHERE
 				LEFT OUTER JOIN
 					[dbo].[ef_OrganisationUser] AS ouuf ON sar.StudentId = ouuf.UserId AND ouuf.OrganisationId IS NULL
 				LEFT OUTER JOIN
-					dbo.tbl_AllocatedAssessmentResponsePrivacyExceptions AS aarpe ON r.id = aarpe.allocatedAssessmentResponseId AND aarpe.UserID = @StudentId --should this be @userid?
+					dbo.tbl_AllocatedAssessmentResponsePrivacyExceptions AS aarpe ON r.id = aarpe.allocatedAssessmentResponseId AND aarpe.UserID = @UserId
 				LEFT OUTER JOIN
 					[dbo].[Archiveds] AS a ON a.ArchivedItem = r.id AND a.ArchivedType = 0
 				JOIN
@@ -813,7 +810,7 @@ WHERE
 					orgpl.PlacementArea AS PlacementArea,
 					orgpl.PlacementProvider AS PlacementProvider, r.flaggedOn, r.flaggedBy,
 					CASE WHEN rd.CurrentStatus IS NULL OR rd.CurrentStatus=0 THEN 1 ELSE 0 END AS IsDraft,
-					CASE WHEN rd.modResponseId IS NOT NULL AND rd.dateReleased IS NULL THEN 1 ELSE 0 END AS IsHeldBack,
+					CASE WHEN rd.modResponseId IS NOT NULL AND (rd.dateReleased IS NULL OR rd.dateReleased > getdate()) THEN 1 ELSE 0 END AS IsHeldBack,
 					60 -- this time zone offset needs to come from a query, just not sure where
 				FROM
 					tbl_allocatedAssessmentsResponses AS R 
@@ -864,20 +861,16 @@ WHERE
 								studentId = whoForId
 							});
 
-					var currentOffset = DateTimeOffset.Now.Offset;
 					return responses.Select(p =>
 					{
 						var localTimeZone = TimeZoneInfo.Local;
 						var offset = localTimeZone.GetUtcOffset(p.DateCompleted.GetValueOrDefault());
 
-						// Only values whose offset matches the offset in force now are shifted;
-						// values falling on the other side of a daylight-saving change keep the
-						// stored time. A null DateCompleted is tested as DateTime.MinValue, and
+						// Each value is shifted by the zone offset in force at its own moment,
+						// so values on either side of a daylight-saving change are converted.
+						// A null DateCompleted looks up the offset of DateTime.MinValue, and
 						// adding the offset to null leaves it null.
-						if (currentOffset == offset)
-						{
-							p.DateCompleted += currentOffset;
-						}
+						p.DateCompleted += offset;
 
 						return p;
 					}).ToList();
