@@ -19,21 +19,21 @@ public class MyProgressClient : IDataClient
 
     public async Task<string> FetchAsync(string systemUrl, string apiUrl, string authToken, string? content = "")
     {
-        // The HttpClient is shared state, so headers are reset per call; concurrent calls on one
-        // instance can see each other's headers.
-        _httpClient.DefaultRequestHeaders.Clear();
-        _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", authToken);
-        // A fresh DeviceId is sent on every request.
-        _httpClient.DefaultRequestHeaders.Add("DeviceId", Guid.NewGuid().ToString());
-        
+        // The HttpClient is shared state, so headers are set on each request message; concurrent
+        // calls on one instance keep their own headers.
         var sw = new Stopwatch();
         sw.Start();
         // systemUrl may arrive URL-encoded, so it is decoded before joining it to the api path
         // with a single slash.
         var url = HttpUtility.UrlDecode(systemUrl) + "/" + apiUrl;
         // Null or empty content sends a GET; any other content is POSTed as UTF-8 JSON.
-        var response = string.IsNullOrEmpty(content) ? await _httpClient.GetAsync(url):
-            await _httpClient.PostAsync(url, new StringContent(content, Encoding.UTF8, "application/json"));
+        using var request = new HttpRequestMessage(string.IsNullOrEmpty(content) ? HttpMethod.Get : HttpMethod.Post, url);
+        request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", authToken);
+        // A fresh DeviceId is sent on every request.
+        request.Headers.Add("DeviceId", Guid.NewGuid().ToString());
+        if (!string.IsNullOrEmpty(content))
+            request.Content = new StringContent(content, Encoding.UTF8, "application/json");
+        var response = await _httpClient.SendAsync(request);
         sw.Stop();
         _logger.LogTrace("Made an API call to {@Url} for system {@SystemUrl} in {Elapsed:000} ms.", url, systemUrl, sw.ElapsedMilliseconds);
         
@@ -44,15 +44,15 @@ public class MyProgressClient : IDataClient
     
     public async Task<string> SendAsync(string systemUrl, string apiUrl, string authToken, string? content = "")
     {
-        _httpClient.DefaultRequestHeaders.Clear();
-        _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", authToken);
-        _httpClient.DefaultRequestHeaders.Add("DeviceId", Guid.NewGuid().ToString());
-        
         var sw = new Stopwatch();
         sw.Start();
         var url = HttpUtility.UrlDecode(systemUrl) + "/" + apiUrl;
-        var response = string.IsNullOrEmpty(content) ? await _httpClient.GetAsync(url):
-            await _httpClient.PostAsync(url, new StringContent(content, Encoding.UTF8, "application/json"));
+        using var request = new HttpRequestMessage(string.IsNullOrEmpty(content) ? HttpMethod.Get : HttpMethod.Post, url);
+        request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", authToken);
+        request.Headers.Add("DeviceId", Guid.NewGuid().ToString());
+        if (!string.IsNullOrEmpty(content))
+            request.Content = new StringContent(content, Encoding.UTF8, "application/json");
+        var response = await _httpClient.SendAsync(request);
         sw.Stop();
         _logger.LogInformation("Made an API call to {@Url} for system {@SystemUrl} in {Elapsed:000} ms.", 
             url, systemUrl, sw.ElapsedMilliseconds);
