@@ -27,8 +27,8 @@ namespace Synemex.Forms
         }
 
         /// <summary>
-        /// An instance built this way has no accessor or settings provider, so calling
-        /// GetConnectionStringAsync on it would fail on the null accessor.
+        /// An instance built this way has no accessor or settings provider, so
+        /// GetConnectionStringAsync returns the given connection string.
         /// </summary>
         public MyProgressConnectionStringProvider(string connectionString)
         {
@@ -37,6 +37,11 @@ namespace Synemex.Forms
 
         public async Task<string> GetConnectionStringAsync()
         {
+            if (_connectionString != null)
+            {
+                return _connectionString;
+            }
+
             string refererServer = null;
             string shortcode = null;
 
