@@ -913,10 +913,9 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                 {
                     result = "<div id='tree'><UL>";
                     Competency rootCompetency = framework.RootCompetency;
-                    // Top-level nodes are those whose ParentId is the root competency's Id. This
-                    // line reads rootCompetency.Id before the null check below, so a framework
-                    // with competencies but no loaded root throws here.
-                    var competencies = competencyList.Where(e => e.ParentId == rootCompetency.Id);
+                    // Top-level nodes are those whose ParentId is the root competency's Id. When
+                    // no root is loaded, no node counts as top-level.
+                    var competencies = competencyList.Where(e => rootCompetency != null && e.ParentId == rootCompetency.Id);
                     var allowcomp = "true";
                     var allowgroup = "true";
                     if (rootCompetency != null)
@@ -960,7 +959,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                         // doubled again. Double quotes become &quot; so they cannot end the
                         // attribute. Line breaks are dropped so the literal stays on one line.
                         // allowDelete is always 'false' on the root node.
-                        var jsonRoot = "data=\"cat:'root', allowComp:'" + allowcomp + "', allowGroup:'" + allowgroup + "', allowDelete:'false',cid:'" + rootCompetency.Id + "',desc:'" + rootCompetency.Description.Replace("\\", "\\\\").Replace("\'", "\\'").Replace("\"", "&quot;").Replace("\n", "").Replace("\r", "").Replace("<", "&#60;").Replace(">", "&#62;") + "',cname:'" + rootCompetency.Name.Replace("\\", "\\\\").Replace("<", "&#60;").Replace(">", "&#62;").Replace("\'", "\\'").Replace("\"", "&quot;").Replace("\n", "").Replace("\r", "") + "'\"";
+                        var jsonRoot = "data=\"cat:'root', allowComp:'" + allowcomp + "', allowGroup:'" + allowgroup + "', allowDelete:'false',cid:'" + rootCompetency.Id + "',desc:'" + rootCompetency.Description.Replace("&", "&amp;").Replace("\\", "\\\\").Replace("\'", "\\'").Replace("\"", "&quot;").Replace("\n", "").Replace("\r", "").Replace("<", "&#60;").Replace(">", "&#62;") + "',cname:'" + rootCompetency.Name.Replace("&", "&amp;").Replace("\\", "\\\\").Replace("<", "&#60;").Replace(">", "&#62;").Replace("\'", "\\'").Replace("\"", "&quot;").Replace("\n", "").Replace("\r", "") + "'\"";
                         var rootname = rootName.Replace("<", "&#60;").Replace(">", "&#62;").Replace("\'", "\\'").Replace("\"", "&quot;");
                         var rootClour = GetCompetencyColour(rootCompetency);
                         if (!string.IsNullOrEmpty(rootClour))
@@ -1048,14 +1047,14 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                             cssClass = "class='folder'";
                             // cat holds the Category Guid. The tree script uses its presence to
                             // tell folders (groups) from plain competencies.
-                            html = "data=\"cat:'" + topcompetency.Category + "', comptype:'" + topcompetency.CompType +"', allowComp:'" + allowComp + "', allowGroup:'" + allowGroup + "', allowDelete:'" + compallowdelete + "', cid:'" + topcompetency.Id + "',desc:'" + topcompetency.Description.Replace("\\", "\\\\").Replace("\'", "\\'").Replace("\n", "").Replace("\r", "").Replace("\"", "&quot;").Replace("<", "&#60;").Replace(">", "&#62;") + "',cname:'" + topcompetency.Name.Replace("\\", "\\\\").Replace("\'", "\\'").Replace("<", "&#60;").Replace(">", "&#62;").Replace("\"", "&quot;") + "'\"";
+                            html = "data=\"cat:'" + topcompetency.Category + "', comptype:'" + topcompetency.CompType +"', allowComp:'" + allowComp + "', allowGroup:'" + allowGroup + "', allowDelete:'" + compallowdelete + "', cid:'" + topcompetency.Id + "',desc:'" + topcompetency.Description.Replace("&", "&amp;").Replace("\\", "\\\\").Replace("\'", "\\'").Replace("\n", "").Replace("\r", "").Replace("\"", "&quot;").Replace("<", "&#60;").Replace(">", "&#62;") + "',cname:'" + topcompetency.Name.Replace("&", "&amp;").Replace("\\", "\\\\").Replace("\'", "\\'").Replace("<", "&#60;").Replace(">", "&#62;").Replace("\"", "&quot;") + "'\"";
                         }
                         else // is not a category
                         {
                             // A plain competency never accepts child competencies or groups, so
                             // both flags are fixed at 'false' no matter what the checks above
                             // found.
-                            html = "data=\"cid:'" + topcompetency.Id + "',comptype:'" + topcompetency.CompType + "',allowComp:'false', allowGroup:'false', allowDelete:'" + compallowdelete + "', desc:'" + topcompetency.Description.Replace("\n", "").Replace("\r", "").Replace("\\", "\\\\").Replace("\'", "\\'").Replace("\"", "&quot;").Replace("<", "&#60;").Replace(">", "&#62;") + "',cname:'" + topcompetency.Name.Replace("\\", "\\\\").Replace("\'", "\\'").Replace("<", "&#60;").Replace(">", "&#62;").Replace("\"", "&quot;") + "'\"";
+                            html = "data=\"cid:'" + topcompetency.Id + "',comptype:'" + topcompetency.CompType + "',allowComp:'false', allowGroup:'false', allowDelete:'" + compallowdelete + "', desc:'" + topcompetency.Description.Replace("&", "&amp;").Replace("\n", "").Replace("\r", "").Replace("\\", "\\\\").Replace("\'", "\\'").Replace("\"", "&quot;").Replace("<", "&#60;").Replace(">", "&#62;") + "',cname:'" + topcompetency.Name.Replace("&", "&amp;").Replace("\\", "\\\\").Replace("\'", "\\'").Replace("<", "&#60;").Replace(">", "&#62;").Replace("\"", "&quot;") + "'\"";
                         }
                         {
                             // The display label replaces a single quote with \' rather than an
@@ -1128,7 +1127,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                                 // children is rendered by the recursive GetChild call, which
                                 // builds its own data attribute. In this loop, and unlike the
                                 // block above, semicolons in the description become " &#59;".
-                                html = "data=\"cat:'" + competency.Category + "',comptype:'" + competency.CompType + "', allowComp:'" + allowComp + "', allowGroup:'" + allowGroup + "', allowDelete:'" + compallowdelete + "', cid:'" + competency.Id + "',desc:'" + competency.Description.Replace("\\", "\\\\").Replace("\'", "\\'").Replace("\n", "").Replace("\r", "").Replace("\"", "&quot;").Replace(";", " &#59;").Replace("<", "&#60;").Replace(">", "&#62;") + "',cname:'" + competency.Name.Replace("\\", "\\\\").Replace("\'", "\\'").Replace("<", "&#60;").Replace(">", "&#62;").Replace("\"", "&quot;") + "'\"";
+                                html = "data=\"cat:'" + competency.Category + "',comptype:'" + competency.CompType + "', allowComp:'" + allowComp + "', allowGroup:'" + allowGroup + "', allowDelete:'" + compallowdelete + "', cid:'" + competency.Id + "',desc:'" + competency.Description.Replace("&", "&amp;").Replace("\\", "\\\\").Replace("\'", "\\'").Replace("\n", "").Replace("\r", "").Replace("\"", "&quot;").Replace(";", " &#59;").Replace("<", "&#60;").Replace(">", "&#62;") + "',cname:'" + competency.Name.Replace("&", "&amp;").Replace("\\", "\\\\").Replace("\'", "\\'").Replace("<", "&#60;").Replace(">", "&#62;").Replace("\"", "&quot;") + "'\"";
                             }
                             else // is not category
                             {
@@ -1136,7 +1135,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                                 // checks above found. compallowdelete keeps the last value set
                                 // earlier in this loop, or the value from the parent block if no
                                 // folder has come before it.
-                                html = "data=\"cid:'" + competency.Id + "',comptype:'" + competency.CompType + "',allowComp:'false', allowGroup:'false', allowDelete:'" + compallowdelete + "',desc:'" + competency.Description.Replace("\\", "\\\\").Replace("\'", "\\'").Replace("\"", "&quot;").Replace("\n", "").Replace("\r", "").Replace(";", " &#59;").Replace("<", "&#60;").Replace(">", "&#62;") + "',cname:'" + competency.Name.Replace("\\", "\\\\").Replace("\'", "\\'").Replace("<", "&#60;").Replace(">", "&#62;").Replace("\"", "&quot;") + "'\"";
+                                html = "data=\"cid:'" + competency.Id + "',comptype:'" + competency.CompType + "',allowComp:'false', allowGroup:'false', allowDelete:'" + compallowdelete + "',desc:'" + competency.Description.Replace("&", "&amp;").Replace("\\", "\\\\").Replace("\'", "\\'").Replace("\"", "&quot;").Replace("\n", "").Replace("\r", "").Replace(";", " &#59;").Replace("<", "&#60;").Replace(">", "&#62;") + "',cname:'" + competency.Name.Replace("&", "&amp;").Replace("\\", "\\\\").Replace("\'", "\\'").Replace("<", "&#60;").Replace(">", "&#62;").Replace("\"", "&quot;") + "'\"";
                             }
 
                             if (competencyChild.Any())
@@ -1343,9 +1342,9 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
         public void DeleteAllTargetCriterias()
         {
             var targetCriterias = GetAllTargetCriteria();
-            // This enumerates the live query and calls SaveChanges on every row while the reader
-            // is still open. Callers should expect one commit per row.
-            foreach (var targetCriteria in targetCriterias)
+            // This materialises the query first, then calls SaveChanges on every row. Callers
+            // should expect one commit per row.
+            foreach (var targetCriteria in targetCriterias.ToList())
             {
                 TargetCriteria.Remove(targetCriteria);
                 SaveChanges();
@@ -1486,7 +1485,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
         public void DeleteAllAssessmentCriterias()
         {
             var assessmentCriterias = GetAllAssessmentCriteria();
-            foreach (var assessmentCriteria in assessmentCriterias)
+            foreach (var assessmentCriteria in assessmentCriterias.ToList())
             {
                 AssessmentCriteria.Remove(assessmentCriteria);
                 SaveChanges();
@@ -1574,7 +1573,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
         public void DeleteAllDefaultLevelColour()
         {
             var defaultLevelColours = GetAllDefaultLevelColours();
-            foreach (var defaultLevelColour in defaultLevelColours)
+            foreach (var defaultLevelColour in defaultLevelColours.ToList())
             {
                 DefaultLevelColour.Remove(defaultLevelColour);
                 SaveChanges();
@@ -1658,7 +1657,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
         public void DeleteAllThresholdCriterias()
         {
             var thresholds = GetAllThresholds();
-            foreach (var threshold in thresholds)
+            foreach (var threshold in thresholds.ToList())
             {
                 Threshold.Remove(threshold);
                 SaveChanges();
