@@ -50,9 +50,10 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
 
                 }
 
-                // Runs for existing templates too, so calling this on an already saved template
-                // adds another root competency.
-                if (frameworkTemplate.Id != null)
+                // Runs for existing templates too, but only adds a root competency when the
+                // template does not have one yet.
+                if (frameworkTemplate.Id != null &&
+                    !ctx.Competencies.Any(c => c.Framework == frameworkTemplate.Id && c.ParentId == frameworkTemplate.Id))
                 {
                     comp = new Competency
                     {
@@ -65,9 +66,12 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                         ctx.SaveChanges();
 
                     }
-                    // The template was attached to ctx only when it was added here; for an
-                    // existing template this assignment is not saved by ctx.
+                    // The link is also set on ctx's own copy of the template, so it is saved for
+                    // existing templates as well.
                     frameworkTemplate.RootCompetency = comp;
+                    var stored = ctx.FrameworkTemplates.Find(frameworkTemplate.Id);
+                    if (stored != null)
+                        stored.RootCompetency = comp;
                     ctx.SaveChanges();
                 }
                 
@@ -91,8 +95,8 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                     // criterion is left pointing at a deleted competency.
                     var assessmentCriteria = Context.AssessmentCriterias.Where(criteria => criteria.CompetencyId == competency.Id).ToList();
 
-                    // Each failure is swallowed per competency, so one failing competency does not
-                    // stop the rest or the template delete.
+                    // A failure here is swallowed; the pending removals surface at the competency
+                    // save below, which reports it.
                     try
                     {
                         foreach (AssessmentCriteria criteria in assessmentCriteria)
@@ -108,6 +112,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                     {
                     }
 
+                    FrameworkTemplate frameW = null;
                     try
                     {
                         // A root competency has ParentId equal to its Framework; the template's
@@ -115,7 +120,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                         // removed while the template still exists.
                         if (competency.Framework == competency.ParentId)
                         {
-                            var frameW = GetFrameworkTemplateById(competency.Framework);
+                            frameW = GetFrameworkTemplateById(competency.Framework);
                             frameW.RootCompetencyGuid = null;
                             Context.Entry(frameW).State = System.Data.Entity.EntityState.Modified;
                             Context.SaveChanges();
@@ -125,6 +130,11 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                     }
                     catch (Exception e)
                     {
+                        assessmentCriteria.ForEach(ReloadIfTracked);
+                        ReloadIfTracked(competency);
+                        if (frameW != null)
+                            ReloadIfTracked(frameW);
+                        throw;
                         
                     }
                 }
@@ -132,9 +142,10 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
 
             // Runs even when Id is null; Find on a null key throws inside the try, so the template
             // row is left untouched in that case.
+            FrameworkTemplate frame = null;
             try
             {
-                var frame = Context.FrameworkTemplates.Find(frameworkTemplate.Id);
+                frame = Context.FrameworkTemplates.Find(frameworkTemplate.Id);
                 // OriginalFramework is cleared and saved before Remove so the row no longer refers
                 // to another template when it is deleted.
                 frame.OriginalFramework = null;
@@ -147,7 +158,18 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
             }
             catch (Exception e)
             {
+                if (frame == null)
+                    return;
+                ReloadIfTracked(frame);
+                throw;
             }
+        }
+
+        private void ReloadIfTracked(object entity)
+        {
+            var entry = Context.Entry(entity);
+            if (entry.State != System.Data.Entity.EntityState.Detached)
+                entry.Reload();
         }
 
         public void DeleteAllFrameworkTemplates()
