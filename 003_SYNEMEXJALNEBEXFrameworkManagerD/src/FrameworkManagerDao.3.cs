@@ -351,13 +351,13 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
 
             try
             {
-                // If this SaveChanges throws, the exception is caught and the method returns
-                // normally, so the caller gets no sign that the delete failed.
+                // If this SaveChanges throws, the exception is passed on to the caller, so the
+                // caller sees that the delete failed.
                 Context.Competencies.Attach(competency);
                 Context.Competencies.Remove(competency);
                 Context.SaveChanges();
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
         }
 
         /// <summary>
@@ -370,7 +370,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
             // root check inside DeleteCompetency never matches on this path.
             Context.Competencies.ToList().ForEach(competency => competency.ParentId = null);
             Context.SaveChanges();
-            foreach (var competency in Context.Competencies)
+            foreach (var competency in Context.Competencies.ToList())
             {
                 DeleteCompetency(competency);
             }
@@ -491,11 +491,12 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                         }
 
                         // The description and name go inside single-quoted values within a
-                        // double-quoted attribute. Single quotes are backslash-escaped, double
-                        // quotes become &quot;, line breaks are dropped, and angle brackets become
-                        // numeric entities, so the attribute and the quoted values stay closed.
+                        // double-quoted attribute. & becomes &amp;, backslashes and single quotes
+                        // are backslash-escaped, double quotes become &quot;, line breaks are
+                        // dropped, and angle brackets become numeric entities, so the attribute
+                        // and the quoted values stay closed.
                         // allowDelete is always false for the root.
-                        string rootData = "data=\"cat:'root', allowComp:'" + allowComp + "', allowGroup:'" + allowGroup + "', allowDelete:'false',cid:'" + rootCompetency.Id + "',desc:'" + rootCompetency.Description.Replace("'", "\\'").Replace("\"", "&quot;").Replace("\n", "").Replace("\r", "").Replace("<", "&#60;").Replace(">", "&#62;") + "',cname:'" + rootCompetency.Name.Replace("<", "&#60;").Replace(">", "&#62;").Replace("'", "\\'").Replace("\"", "&quot;").Replace("\n", "").Replace("\r", "") + "'\"";
+                        string rootData = "data=\"cat:'root', allowComp:'" + allowComp + "', allowGroup:'" + allowGroup + "', allowDelete:'false',cid:'" + rootCompetency.Id + "',desc:'" + rootCompetency.Description.Replace("&", "&amp;").Replace("\\", "\\\\").Replace("'", "\\'").Replace("\"", "&quot;").Replace("\n", "").Replace("\r", "").Replace("<", "&#60;").Replace(">", "&#62;") + "',cname:'" + rootCompetency.Name.Replace("&", "&amp;").Replace("\\", "\\\\").Replace("<", "&#60;").Replace(">", "&#62;").Replace("'", "\\'").Replace("\"", "&quot;").Replace("\n", "").Replace("\r", "") + "'\"";
                         string rootDataValue = rootcname.Replace("<", "&#60;").Replace(">", "&#62;").Replace("'", "\\'").Replace("\"", "&quot;");
                         string rootColour = GetCompetencyColour(rootCompetency);
 
