@@ -14,7 +14,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao.Migrations
         
         public override void Down()
         {
-            DropForeignKey("dbo.Competencies", "ParentId" ,"dbo.Competencies");
+            DropForeignKey("dbo.Competencies", "FK_Competencies_Competencies");
         }
     }
 }
