@@ -85,8 +85,8 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao.Providers
         /// </summary>
         private FrameworkTemplate MapFrameworkToFramework(FrameworkTemplate framework, Guid userId, int version, Guid? organisationId = null, Guid? typeId = null)
         {
-            // A copy always starts as a Draft at Version 1. It is authored by the copying user and
-            // points back through OriginalFramework. The version argument is not used here.
+            // A copy always starts as a Draft, one version above the version argument. It is
+            // authored by the copying user and points back through OriginalFramework.
             return new FrameworkTemplate
                        {
                            Created = DateTime.Now,
@@ -99,7 +99,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao.Providers
                            Status = FrameworkTemplate.FrameworkStatus.Draft,
                            Availability = framework.Availability,
                            Updated = DateTime.UtcNow,
-                           Version = 1,
+                           Version = version + 1,
                            MetaLabel1 = framework.MetaLabel1,
                            MetaValue1 = framework.MetaValue1,
                            MetaLabel2 = framework.MetaLabel2,
@@ -143,7 +143,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao.Providers
                         version = ver.Version;
                     }
 
-                    var newFrameworkTemplate = MapFrameworkToFramework(originalFrameworkTemplate, userId, version, newOrganisationid, typeId);
+                    var newFrameworkTemplate = MapFrameworkToFramework(originalFrameworkTemplate, userId, makeNewVersion ? version : 0, newOrganisationid, typeId);
 
                     // The saved copy must have an id before criteria, evidence and competencies
                     // can be attached to it. When the save gives no id, only the competency lookup
@@ -262,14 +262,19 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao.Providers
                     var compLevelWise = FrameworkManagerContext.GetCompetenciesByParentIdAsList(framework.Id.Value);
                     foreach (var comp1 in compLevelWise)
                     {
+                        var newComp = competencies.ElementAtOrDefault(compLevelWise.IndexOf(comp1));
+                        if (newComp == null)
+                        {
+                            continue;
+                        }
                         var AssessmentCritOld = FrameworkManagerContext.GetAssessmentCriteriaByCompetencyAsList(comp1);
-                        // The copies are attached to the original competency's id, not to a
-                        // competency of the new framework.
-                        AssignAssessmentCriterias(AssessmentCritOld, comp1.Id.GetValueOrDefault());
+                        // The copies are attached to the new framework's top-level competency at
+                        // the same position.
+                        AssignAssessmentCriterias(AssessmentCritOld, newComp.Id.GetValueOrDefault());
                         var TargetCrit = FrameworkManagerContext.GetTargetCriteriaByCompetencyAndObjectAsList(comp1, framework.Id.Value);
-                        // The target criteria copies keep the original framework id as their
+                        // The target criteria copies take the new framework id as their
                         // ObjectId.
-                        AssignTargetCriterias(TargetCrit, comp1.Id.GetValueOrDefault(), framework.Id.GetValueOrDefault());
+                        AssignTargetCriterias(TargetCrit, newComp.Id.GetValueOrDefault(), newFrameworkTemplate.Id.GetValueOrDefault());
                     }
                 }
             }
@@ -481,7 +486,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao.Providers
         public List<EvidenceItem> CopyEvidenceItemsToNewCompetency(List<EvidenceItem> evidenceItems, Competency newCompetency, Guid newFrameworkId)
         {
             // Returns null for a null or empty input list. SaveCompetencyForNewFrameworkTemplate
-            // uses that null to skip the parent-evidence step.
+            // uses that null to run the parent-evidence step.
             if (evidenceItems != null && evidenceItems.Any())
             {
                 // ToList forces the lazy Select, so every copy is saved before the method returns.
@@ -539,7 +544,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao.Providers
         public List<TargetCriteria> CopyTargetCriteriaFromExistingCompetency(Competency competency, Competency newCompetency, Guid newFrameworkId)
         {
             // Only target criteria stored against the competency's own framework id are copied. No
-            // criteria gives null rather than an empty list, and that skips the parent-target
+            // criteria gives null rather than an empty list, and that runs the parent-target
             // step.
             var targetCtriteria = FrameworkManagerContext.GetTargetCriteriaByCompetencyAndObjectAsList(competency, competency.Framework);
             if (targetCtriteria.Any())
@@ -609,10 +614,10 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao.Providers
             var existingEvs = EvidenceManagerContext.GetAllEvidenceItemsByPrimaryObjectIdandBySecondaryObjectId(existingCompetency.Id.GetValueOrDefault(), existingCompetency.Framework, true).ToList();
             var newEvs = CopyEvidenceItemsToNewCompetency(existingEvs, newCompetency, new Guid(newFrameworkId));
             // check parent evidence
-            if (newEvs != null)
+            if (newEvs == null)
             {
                 // Parent evidence is looked at only when the existing competency's own evidence
-                // copy returned a list. An empty or missing source list gives null, which skips
+                // copy returned null. An empty or missing source list gives null, which runs
                 // this step. The walk goes up from the existing competency's parent in the source
                 // framework, and the copies are attached to the new competency.
                 if (existingCompetency.ParentId != null)
@@ -630,10 +635,10 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao.Providers
 
             //Create target Criteria
             var copyTargetCriteria = CopyTargetCriteriaFromExistingCompetency(existingCompetency, newCompetency, new Guid(newFrameworkId));
-            // The nearest ancestor's targets are added only when the competency's own targets were
-            // copied.
+            // The nearest ancestor's targets are added only when the competency had no own targets
+            // to copy.
             var parentTarget = false;
-            if (copyTargetCriteria != null)
+            if (copyTargetCriteria == null)
             {
                 if (existingCompetency.ParentId != null)
                 {
