@@ -30,7 +30,7 @@ namespace SYNEMEX.Web
 			{
 				while (xmlTextReader.Read() && !xmlTextReader.EOF)
 				{
-					if (xmlTextReader.Name == "feature")
+					if (xmlTextReader.NodeType == XmlNodeType.Element && xmlTextReader.Name == "feature")
 					{
 						// Every "feature" element found counts as enabled; a missing name
 						// attribute throws from the constructor.
