@@ -5,6 +5,7 @@ using System.Configuration.Provider;
 using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Security.Cryptography;
 using System.Text;
 using System.Web;
@@ -95,7 +96,7 @@ WHERE
 				case MembershipPasswordFormat.Encrypted:
 					// The stored value is base64 of the encrypted UTF-16 bytes, so the order is
 					// base64 decode, decrypt, then Unicode decode.
-					decodedSecurityAnswer = Encoding.Unicode.GetString(this.DecryptPassword(Convert.FromBase64String(encryptedSecurityAnswer)));
+					decodedSecurityAnswer = DecodeSaltedValue(this.DecryptPassword(Convert.FromBase64String(encryptedSecurityAnswer)), passwordSalt);
 					break;
 			}
 			return decodedSecurityAnswer;
@@ -120,8 +121,8 @@ WHERE
 			// password without any check.
 			if (string.IsNullOrEmpty(passwordAnswer) == false) {
 				var encodedAnswer = GetSecurityAnswer(username);
-				// The comparison is exact and case-sensitive against the decoded answer.
-				if (passwordAnswer != encodedAnswer) {
+				// Stored answers are trimmed and lowercased, so the given answer is normalised the same way.
+				if (passwordAnswer.Trim().ToLower(CultureInfo.InvariantCulture) != encodedAnswer) {
 					throw new System.ArgumentException("Password answer does not match the user's password answer");
 				}
 			}
@@ -143,7 +144,7 @@ WHERE
 					throw new ProviderException("Hashed password cannot be decrypted");
 
 				case MembershipPasswordFormat.Encrypted:
-					decodedPassword = Encoding.Unicode.GetString(DecryptPassword(Convert.FromBase64String(encryptedPassword)));
+					decodedPassword = DecodeSaltedValue(DecryptPassword(Convert.FromBase64String(encryptedPassword)), passwordSalt);
 					break;
 			}
 			return decodedPassword;
@@ -239,6 +240,11 @@ AND
 		}
 
         
+		private static string DecodeSaltedValue(byte[] decrypted, string passwordSalt) {
+			int saltLength = Convert.FromBase64String(passwordSalt).Length;
+			return Encoding.Unicode.GetString(decrypted, saltLength, decrypted.Length - saltLength);
+		}
+
 		/// <summary>
 		/// Decrypt the password using the custom algorithm
 		/// </summary>
