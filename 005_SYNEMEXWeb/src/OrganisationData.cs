@@ -363,8 +363,7 @@ ORDER BY fnc_orgGroupAncestry.id");
             if (allOrgs.Count == 0)
                 throw new SYNEMEX.Data.DataException(string.Format(CultureInfo.InvariantCulture, "Organisation not found with Id of '{0}'", organisationId));
 
-            // If the name filter excludes the subject organisation, Find returns null and setting
-            // Depth on it throws a NullReferenceException even though other rows were returned.
+            // The unfiltered query always returns the subject organisation as its anchor row.
             Organisation subjectOrg = allOrgs.Find(delegate(Organisation organisation) { return organisation.Id == organisationId; });
             allOrgs.Remove(subjectOrg);
 
@@ -449,6 +448,8 @@ ORDER BY fnc_orgGroupAncestry.id");
                 throw new SYNEMEX.Data.DataException(string.Format(CultureInfo.InvariantCulture, "Organisation not found with Id of '{0}'", organisationId));
 
             Organisation subjectOrg = allOrgs.Find(delegate(Organisation organisation) { return organisation.Id == organisationId; });
+            if (subjectOrg == null)
+                subjectOrg = GetOrganisation(organisationId);
             allOrgs.Remove(subjectOrg);
 
             subjectOrg.Depth = 0;
@@ -1181,8 +1182,8 @@ where id = @id";
 				// pass in the profile guid
 				command.Parameters.Add(new SqlParameter("@ID", SqlDbType.UniqueIdentifier) { Value = item });
 
-				// The reader is opened without CloseConnection, and the CloseConnection call after
-				// the loop is passed command01's connection rather than this command's.
+				// The reader is opened without CloseConnection, so this command's connection is
+				// closed after the loop.
 				using (IDataReader reader = DB.ExecuteReader(command))
 				{
 					// acts as a flag
@@ -1224,7 +1225,7 @@ where id = @id";
 					reader.Close();
 				}
 				// next guid...
-				DB.CloseConnection(command01.Connection);
+				DB.CloseConnection(command.Connection);
 			}
 			// press on
 			return relevantSupport;
