@@ -351,11 +351,11 @@ END
 			//
 			switch (value.Property.SerializeAs) {
 				case SettingsSerializeAs.String:
-					// When the string column is NULL, the value comes from the binary column.
-					// ToString on a byte array yields the type name, not the contents.
+					// When the string column is NULL, the value comes from the binary column,
+					// decoded as UTF-16 text.
 					if (reader.IsDBNull(reader.GetOrdinal("PropertyValueString"))) {
 						var binarray = (byte[])reader["PropertyValueBinary"];
-						value.SerializedValue = binarray.ToString();
+						value.SerializedValue = System.Text.Encoding.Unicode.GetString(binarray);
 					} else {
 						value.SerializedValue = reader.GetString(reader.GetOrdinal("PropertyValueString"));
 					}
@@ -378,7 +378,7 @@ END
 				case SettingsSerializeAs.Xml:
 					if (reader.IsDBNull(reader.GetOrdinal("PropertyValueString"))) {
 						var binarray2 = (byte[])reader["PropertyValueBinary"];
-						value.SerializedValue = binarray2.ToString();
+						value.SerializedValue = System.Text.Encoding.Unicode.GetString(binarray2);
 					} else {
 						value.SerializedValue = reader.GetString(reader.GetOrdinal("PropertyValueString"));
 					}
@@ -430,7 +430,7 @@ END
 			//
 			else {
 				cmd.Parameters["@PropertyValueString"].Value = DBNull.Value;
-				cmd.Parameters["@PropertyValueBinary"].Value = value.SerializedValue;
+				cmd.Parameters["@PropertyValueBinary"].Value = (value.SerializedValue is string) ? System.Text.Encoding.Unicode.GetBytes((string)value.SerializedValue) : value.SerializedValue;
 			}
 		}
 		/// <summary>
@@ -461,10 +461,9 @@ END
 						return rawValue;
 					}
 					if (rawValue is IConvertible) {
-						// Formatting uses the current culture here, while reading uses the
-						// invariant culture, so culture-sensitive values such as decimals may not
-						// round-trip.
-						return ((IConvertible)rawValue).ToString();
+						// Formatting uses the invariant culture here, matching the invariant
+						// culture used when reading.
+						return ((IConvertible)rawValue).ToString(System.Globalization.CultureInfo.InvariantCulture);
 					}
 					throw new InvalidOperationException("Cannot convert to string.  SerializeAs property must be to a convertible type");
 
