@@ -522,7 +522,7 @@ where id = @id";
 		{
 			DbCommand command = DB.GetFactory().CreateCommand();
 			command.Parameters.Add(new SqlParameter("@Name", SqlDbType.NVarChar, 256) { Value = name });
-			command.Parameters.Add(new SqlParameter("@Description", SqlDbType.NText) { Value = description });
+			command.Parameters.Add(new SqlParameter("@Description", SqlDbType.NText) { Value = (object)description ?? DBNull.Value });
 
 			// Without a parent the parentId column is left out, so the row takes its column
 			// default.
@@ -543,7 +543,7 @@ where id = @id";
 		{
 			DbCommand command = DB.GetFactory().CreateCommand();
 			command.Parameters.Add(new SqlParameter("@Name", SqlDbType.NVarChar, 256) { Value = name });
-			command.Parameters.Add(new SqlParameter("@Description", SqlDbType.NText) { Value = description });
+			command.Parameters.Add(new SqlParameter("@Description", SqlDbType.NText) { Value = (object)description ?? DBNull.Value });
 			command.Parameters.Add(new SqlParameter("@Code", SqlDbType.NVarChar) { Value = code });
 
 			if (!parentId.HasValue)
@@ -590,7 +590,7 @@ where id = @id";
             command.CommandText = updateCmd;
             command.Parameters.Add(new SqlParameter("@Id", SqlDbType.Int) { Value = id });
             command.Parameters.Add(new SqlParameter("@Name", SqlDbType.NVarChar, 256) { Value = name });
-            command.Parameters.Add(new SqlParameter("@Description", SqlDbType.NText) { Value = description });
+            command.Parameters.Add(new SqlParameter("@Description", SqlDbType.NText) { Value = (object)description ?? DBNull.Value });
 
             DB.ExecuteNonQuery(command);
 
@@ -607,7 +607,7 @@ where id = @id";
 			{
 				command.Parameters.Add(new SqlParameter("@Id", SqlDbType.Int) { Value = id });
 				command.Parameters.Add(new SqlParameter("@Name", SqlDbType.NVarChar, 256) { Value = name });
-				command.Parameters.Add(new SqlParameter("@Description", SqlDbType.NText) { Value = description });
+				command.Parameters.Add(new SqlParameter("@Description", SqlDbType.NText) { Value = (object)description ?? DBNull.Value });
 				command.Parameters.Add(new SqlParameter("@Code", SqlDbType.NVarChar) { Value = code });
 
 				DB.ExecuteNonQuery(command);

@@ -154,7 +154,7 @@ VALUES
             {
                 dbCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Name", System.Data.SqlDbType.NVarChar, 256) { Value = name });
                 dbCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Url", System.Data.SqlDbType.NVarChar, 256) { Value = url });
-                dbCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Description", System.Data.SqlDbType.NText) { Value = description });
+                dbCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Description", System.Data.SqlDbType.NText) { Value = (object)description ?? System.DBNull.Value });
                 dbCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CostA", System.Data.SqlDbType.Money) { Value = costA });
                 dbCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CostB", System.Data.SqlDbType.Money) { Value = costB });
                 dbCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CostC", System.Data.SqlDbType.Money) { Value = costC });
@@ -179,7 +179,7 @@ WHERE
                 dbCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Id", System.Data.SqlDbType.Int) { Value = id });
                 dbCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Name", System.Data.SqlDbType.NVarChar, 256) { Value = name });
                 dbCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Url", System.Data.SqlDbType.NVarChar, 256) { Value = url });
-                dbCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Description", System.Data.SqlDbType.NText) { Value = description });
+                dbCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Description", System.Data.SqlDbType.NText) { Value = (object)description ?? System.DBNull.Value });
                 dbCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CostA", System.Data.SqlDbType.Money) { Value = costA });
                 dbCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CostB", System.Data.SqlDbType.Money) { Value = costB });
                 dbCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CostC", System.Data.SqlDbType.Money) { Value = costC });
@@ -291,7 +291,7 @@ VALUES
             using (System.Data.Common.DbCommand dbCommand = SYNEMEX.Data.DB.CreateCommand(query))
             {
                 dbCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Name", System.Data.SqlDbType.NVarChar, 256) { Value = name });
-                dbCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Description", System.Data.SqlDbType.NText) { Value = description });
+                dbCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Description", System.Data.SqlDbType.NText) { Value = (object)description ?? System.DBNull.Value });
                 dbCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Cost", System.Data.SqlDbType.Money) { Value = cost });
                 dbCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@OrgId", System.Data.SqlDbType.Int) { Value = orgId });
                 id = SYNEMEX.Data.SqlDB.ExecuteSQLInsertCommand(dbCommand);
@@ -314,7 +314,7 @@ WHERE
             {
                 dbCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Id", System.Data.SqlDbType.Int) { Value = id });
                 dbCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Name", System.Data.SqlDbType.NVarChar, 256) { Value = name });
-                dbCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Description", System.Data.SqlDbType.NText) { Value = description });
+                dbCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Description", System.Data.SqlDbType.NText) { Value = (object)description ?? System.DBNull.Value });
                 dbCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Cost", System.Data.SqlDbType.Money) { Value = cost });
                 SYNEMEX.Data.DB.ExecuteNonQuery(dbCommand);
             }
