@@ -407,7 +407,7 @@ namespace SYNEMEX.Web.UI.WebControls.Adapters
                         writer.RenderBeginTag(HtmlTextWriterTag.Input);
                         break;
                     case ButtonType.Link:
-                        writer.AddAttribute(HtmlTextWriterAttribute.Onclick, Page.Server.HtmlEncode("javascript:" + postBackReference));
+                        writer.AddAttribute(HtmlTextWriterAttribute.Href, "javascript:" + postBackReference);
                         writer.RenderBeginTag(HtmlTextWriterTag.A);
                         writer.Write(login.LoginButtonText);
                         break;
