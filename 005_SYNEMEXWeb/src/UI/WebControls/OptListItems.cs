@@ -134,9 +134,9 @@ namespace SYNEMEX.Web.UI.WebControls {
             if (value.IndexOf( "#" , StringComparison.Ordinal) == -1) return new OptListItem(text, value);
 
             // Splits "value#group", for example "12#north", into value "12" and group value
-            // "north". Empty parts are dropped, so "#north" or "12#" leave fewer than two parts
-            // and indexing the second one throws.
-            string[] valParts = value.Split(new string[] { "#" }, StringSplitOptions.RemoveEmptyEntries);
+            // "north". Empty parts are kept, so "#north" gives an empty value and "12#" an empty
+            // group value.
+            string[] valParts = value.Split(new string[] { "#" }, StringSplitOptions.None);
             OptListItem item = new OptListItem(text, valParts[0]) { GroupValue = valParts[1] };
             return item;
 
@@ -152,7 +152,7 @@ namespace SYNEMEX.Web.UI.WebControls {
 
             if (listItem.Value.IndexOf("#", StringComparison.Ordinal) == -1) return new OptListItem(listItem.Text, listItem.Value);
 
-            string[] valParts = listItem.Value.Split(new string[] { "#" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] valParts = listItem.Value.Split(new string[] { "#" }, StringSplitOptions.None);
             OptListItem item = new OptListItem(listItem.Text, valParts[0]) { GroupValue = valParts[1] };
             return item;
         }
