@@ -368,7 +368,7 @@ AND
 							!idr.IsDBNull(2) ? (string)idr["LastName"] : null,
 							!idr.IsDBNull(3) ? (string)idr["Email"] : null,
 							(string)idr["UserName"],
-							!idr.IsDBNull(5) ? (int)idr["PrimaryOrganisationId"] : 0
+							!idr.IsDBNull(5) ? Convert.ToInt32(idr["PrimaryOrganisationId"]) : 0
 						));
 				}
 			}
