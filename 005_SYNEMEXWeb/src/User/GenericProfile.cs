@@ -305,9 +305,8 @@ namespace SYNEMEX.Web.User
 
 		public string SaveFile(Stream stream, string fileName, bool overwrite)
 		{
-			// Uses the _userId field rather than UserId, so for a signed-in profile the id can
-			// differ from the store value.
-			return Utility.SaveFile(_userId, stream, fileName, overwrite);
+			// Uses UserId, so for a signed-in profile the id comes from the store value.
+			return Utility.SaveFile(UserId, stream, fileName, overwrite);
 		}
 
 		public void SaveProfileImage(Stream stream)
