@@ -360,8 +360,9 @@ Multi-Port team";
                         }
                     }
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
+                    throw;
                 }
             }
 
@@ -436,7 +437,7 @@ Multi-Port team";
                     string uniqueId = currentRow["UniqueId"].ToString();
                     int organisationId = (int)currentRow["OrgGroupId"];
                     string[] roles = (string[])currentRow["Roles"];
-                    string[] groups = (string[])currentRow["Group"];
+                    string[] groups = currentRow["Group"] as string[] ?? Convert.ToString(currentRow["Group"]).Split(';');
 
                     if (roles.Length == 0 || string.IsNullOrEmpty(roles[0]))
                         roles = defaultRoles;
