@@ -62,7 +62,7 @@ WHERE
 				using (IDataReader idr = DB.ExecuteReader(userGroupUsersCommand, CommandBehavior.CloseConnection))
 				{
 					while (idr.Read())
-						userGroup.Users.Add(new GenericProfile((Guid)idr["userId"], (string)idr["FirstName"], (string)idr["LastName"], (string)idr["Email"]));
+						userGroup.Users.Add(new GenericProfile((Guid)idr["userId"], idr["FirstName"] as string, idr["LastName"] as string, idr["Email"] as string));
 				}
 
 				DB.CloseConnection(userGroupUsersCommand.Connection);
@@ -130,7 +130,8 @@ VALUES
 			
 			userGroupCommand = new SqlCommand(userGroupUsersCommandText.ToString());
 			userGroupCommand.Parameters.Add(new SqlParameter("@UserGroupId", SqlDbType.Int) { Value = userGroupId });
-			DB.ExecuteNonQuery(userGroupCommand);
+			if (userIds.Length > 0)
+				DB.ExecuteNonQuery(userGroupCommand);
 
 			return new UserGroup(userGroupId);
 		}

@@ -282,7 +282,7 @@ WHERE "
 				using (IDataReader idr = DB.ExecuteReader(command, CommandBehavior.CloseConnection))
 				{
 					while (idr.Read())
-						profiles.Add(new GenericProfile((Guid)idr["UserId"], (string)idr["FirstName"], (string)idr["LastName"], (string)idr["Email"]));
+						profiles.Add(new GenericProfile((Guid)idr["UserId"], idr["FirstName"] as string, idr["LastName"] as string, idr["Email"] as string));
 				}
 
 				DB.CloseConnection(command.Connection);
@@ -318,7 +318,7 @@ OR
 				using (IDataReader idr = DB.ExecuteReader(command, CommandBehavior.CloseConnection))
 				{
 					while (idr.Read())
-						profiles.Add(new GenericProfile((Guid)idr["UserId"], (string)idr["FirstName"], (string)idr["LastName"], (string)idr["Email"]));
+						profiles.Add(new GenericProfile((Guid)idr["UserId"], idr["FirstName"] as string, idr["LastName"] as string, idr["Email"] as string));
 				}
 
 				DB.CloseConnection(command.Connection);
