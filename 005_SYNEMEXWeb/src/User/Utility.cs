@@ -200,6 +200,12 @@ namespace SYNEMEX.Web.User
         public static GenericProfile Create(string firstName, string lastName, string email, string[] roles, Hashtable profileData, out MembershipCreateStatus status, out string password)
         {
             string userName = CreateSeedUserName(firstName, lastName);
+            if (userName == null)
+            {
+                status = MembershipCreateStatus.InvalidUserName;
+                password = null;
+                return null;
+            }
             userName = CreateUserName(userName);
             return Create(userName, firstName, lastName, email, roles, profileData, out status, out password);
         }
