@@ -81,6 +81,10 @@ namespace SYNEMEX.Web
                 {
                     //leaver return the value as it was originaly provided.
                 }
+                catch (System.OverflowException)
+                {
+                    //leaver return the value as it was originaly provided.
+                }
             }
             return value;
         }
@@ -142,7 +146,7 @@ namespace SYNEMEX.Web
             if (urlComponents.Length > 1)
             {
                 string newQueryString = name + "=" + value;
-                string oldQueryStringRegEx = "(" + name + ")=(.*)$";
+                string oldQueryStringRegEx = "(" + name + ")=([^&]*)";
                 querySection = urlComponents[1];
                 if (querySection.Contains(name + "="))
                 {
@@ -165,7 +169,7 @@ namespace SYNEMEX.Web
 
         public static string ClearQueryStringParameter(string url, string name)
         {
-            string oldQueryStringRegEx = "(" + name.ToLowerInvariant() + ")=(.*)$";
+            string oldQueryStringRegEx = "(" + name + ")=([^&]*)";
             url = Regex.Replace(url, oldQueryStringRegEx, "");
             url = url.Replace("&&", "&");
             if (url.EndsWith("?", StringComparison.Ordinal) || url.EndsWith("&", StringComparison.Ordinal))

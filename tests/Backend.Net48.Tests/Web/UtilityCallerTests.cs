@@ -24,5 +24,12 @@ namespace Backend.Net48.Tests.Web
                 HttpContext.Current = null;
             }
         }
+
+        [Fact]
+        public void Setting_or_clearing_a_parameter_keeps_the_others()
+        {
+            Assert.Equal("/list.aspx?page=3&sort=name", SYNEMEX.Web.Utility.SetQueryStringParameter("/list.aspx?page=2&sort=name", "page", "3"));
+            Assert.Equal("/list.aspx?sort=name", SYNEMEX.Web.Utility.ClearQueryStringParameter("/list.aspx?sort=name&pageId=2", "pageId"));
+        }
     }
 }
