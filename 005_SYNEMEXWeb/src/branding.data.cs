@@ -109,6 +109,7 @@ namespace SYNEMEX.Web
 			}
 			catch (SqlException)
 			{
+				throw;
 			}
 
 			// The returned object carries only id and organisation; Save uses just its id.
