@@ -18,7 +18,7 @@ namespace Synemex.Etl.Data {
                     var propType = prop.PropertyType;
                     // Nullable DateTime, Guid and bool map to their plain types, because
                     // DataColumn cannot take Nullable<T>. Other nullable types such as int? are
-                    // not mapped and would fail here.
+                    // mapped to their underlying type when the column is added.
                     if (prop.PropertyType == typeof(DateTime?)) {
                         propType = typeof(DateTime);
                     }
@@ -28,7 +28,7 @@ namespace Synemex.Etl.Data {
                     if (propType == typeof(bool?)) {
                         propType = typeof(bool);
                     }
-                    tb.Columns.Add(prop.Name, propType);
+                    tb.Columns.Add(prop.Name, Nullable.GetUnderlyingType(propType) ?? propType);
                 }
                 foreach (var item in items) {
                     var values = new object[props.Length];
