@@ -77,8 +77,7 @@ public class ApprenticeshipTrainingRecordsDataService : BaseDataService,
         // This copy runs synchronously and is outside any try block, so a bulk copy failure
         // propagates to the caller and the insert step is never reached.
         BulkCopy(trainingRecords);
-        // Failures in this step are only logged, so the caller cannot tell whether any rows
-        // reached the real table.
+        // Errors from this step are logged and then propagate to the caller.
         await HandleTrainingRecordsAsync();
     }
 
@@ -150,8 +149,12 @@ public class ApprenticeshipTrainingRecordsDataService : BaseDataService,
             bulkCopy.ColumnMappings.Add("Comment", "Comment");
             bulkCopy.ColumnMappings.Add("CreatedOn", "DateCreated");
             bulkCopy.ColumnMappings.Add("LastModified", "DateUpdated");
-            // Nothing here clears ApprenticeshipTrainingRecordsRaw, so rows from earlier loads
-            // stay in it and are read again by the next insert.
+            // Rows from earlier loads are cleared from ApprenticeshipTrainingRecordsRaw first, so
+            // the next insert reads only this batch.
+            using (var connection = new SqlConnection(ConnectionString))
+            {
+                connection.Execute("DELETE FROM [dbo].[ApprenticeshipTrainingRecordsRaw]");
+            }
             bulkCopy.WriteToServer(trainingRecords.ToDataTable());
         }
     }
@@ -214,6 +217,7 @@ public class ApprenticeshipTrainingRecordsDataService : BaseDataService,
             // The exception is folded into the message text instead of being passed as the
             // exception argument.
             Logger.LogError($"Problem loading ApprenticeshipTrainingRecords - {ex}");
+            throw;
         }
    }
 }
