@@ -141,8 +141,7 @@ namespace Synemex.Etl.Data.Services
             // Runs synchronously and is not wrapped in a try, so a bulk copy error propagates to
             // the caller and the move step is skipped.
             BulkCopy(apprenticeships);
-            // Errors from the move step are only logged, so the caller cannot tell whether rows
-            // reached Apprenticeships.
+            // Errors from the move step are logged and then propagate to the caller.
             await HandleApprenticeshipsAsync();
 
         }
@@ -351,7 +350,9 @@ namespace Synemex.Etl.Data.Services
                            FROM 
 	                           [dbo].[ApprenticeshipsRaw] ar
 						   JOIN
-							[dbo].[User] u ON UserId=u.id";
+							[dbo].[User] u ON UserId=u.id
+                           WHERE
+                            NOT EXISTS (SELECT a.Id FROM [dbo].[Apprenticeships] a WHERE a.Id = ar.[Id])";
 
             try
             {
@@ -362,9 +363,9 @@ namespace Synemex.Etl.Data.Services
             }
             catch (Exception ex)
             {
-                // Only the message text is logged; the exception is swallowed and the method still
-                // completes normally.
+                // Only the message text is logged; the exception is then rethrown to the caller.
                 Logger.LogError($"Problem loading ApprenticeshipTrainingRecords - {ex}");
+                throw;
             }
         }
 

@@ -167,8 +167,8 @@ namespace Synemex.Etl.Data.Services
             try
             {
                 // Bulk copy runs synchronously and must finish before the merge reads
-                // PlacementsRaw. If it throws, the merge is skipped and the catch below only logs
-                // the error.
+                // PlacementsRaw. If it throws, the merge is skipped and the catch below logs and
+                // rethrows the error.
                 this.BulkCopyPlacements(placements);
 
                 // Only inserts placements whose Id and TenantId pair is not already in Placement,
@@ -200,6 +200,7 @@ namespace Synemex.Etl.Data.Services
             catch (Exception ex)
             {
                 this.Logger.LogError($"Problem creating placements - Exception {ex}");
+                throw;
             }
         }
 
@@ -235,6 +236,7 @@ namespace Synemex.Etl.Data.Services
             catch (Exception ex)
             {
                 this.Logger.LogError($"Problem creating user placements - Exception {ex}");
+                throw;
             }
         }
 

@@ -66,7 +66,7 @@ public class TrainingRecordDataService : BaseDataService, ICreateData<TrainingRe
     /// <summary>
     /// Bulk path: stage the whole list, then merge it into TrainingRecords for a single tenant. The
     /// tenant comes from the first record, so the list must be non-empty and belong to one tenant.
-    /// Errors are only logged.
+    /// Errors are logged and rethrown to the caller.
     /// </summary>
     public async Task CreateAsync(List<TrainingRecord> trainingRecords)
     {
@@ -220,6 +220,7 @@ INNER JOIN [dbo].[User] as u on tr.UserId = u.Id and u.TenantId = @TenantId and 
         catch (Exception e)
         {
             Logger.LogError($"Problem creating placements - Exception {e}");
+            throw;
         }
     }
     /// <summary>
