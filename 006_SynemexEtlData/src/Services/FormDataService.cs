@@ -45,6 +45,8 @@ public class FormDataService : BaseDataService, IHandleForms
             // The tenant to clear is taken from the first entry only, so the list is expected to
             // hold a single tenant. An empty list makes First() throw, which the catch below logs.
             parameters.Add("@tenantId", formChoices.First().TenantId);
+            await connection.OpenAsync();
+            using var transaction = connection.BeginTransaction();
             var rows = await connection.ExecuteAsync(@"
 
 DELETE FROM [dbo].[FormChoicesForReporting]
@@ -53,7 +55,8 @@ Where TenantId = @tenantId
 INSERT INTO [dbo].[FormChoicesForReporting](TenantId, Item, Choice, Ordinal)
 select TenantId, Item, Choice, Ordinal
 from @tvp as tvp
-", parameters, commandTimeout: 3000);
+", parameters, transaction: transaction, commandTimeout: 3000);
+            transaction.Commit();
             // The affected count covers both statements, so it includes the deleted rows as well
             // as those inserted.
             Logger.LogInformation($"{rows} form choices to report on inserted");
