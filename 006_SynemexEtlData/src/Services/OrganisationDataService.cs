@@ -49,8 +49,8 @@ public class OrganisationDataService(EtlConfiguration config, ILogger<Organisati
 
     /// <summary>
     /// Staging comes first because the set-based procedure called by HandleUserOrgsAsync reads
-    /// OrganisationUsersRaw. If the bulk copy throws, the exception propagates to the caller,
-    /// whereas failures in the second step are only logged.
+    /// OrganisationUsersRaw. If either step throws, the exception propagates to the caller;
+    /// failures in the second step are also logged.
     /// </summary>
     public async Task HandleUsersAddedToOrganisationAsync(List<UserOrg> userOrgs, bool children=true)
     {
@@ -100,9 +100,10 @@ public class OrganisationDataService(EtlConfiguration config, ILogger<Organisati
         }
         catch (Exception ex)
         {
-            // The batch methods return no result, so this log entry is the only trace of a
-            // failure.
+            // The batch methods return no result, so the failure is logged and then rethrown
+            // to the caller.
             Logger.LogError($"Problem creating orgs - Exception {ex}");
+            throw;
         }
     }
     public async Task<OperationResult> CreateAsync(OrganisationGroup orgGroup)
@@ -169,9 +170,10 @@ public class OrganisationDataService(EtlConfiguration config, ILogger<Organisati
         }
         catch (Exception ex)
         {
-            // Failures are swallowed here, so the caller of HandleUsersAddedToOrganisationAsync
-            // cannot tell that the association step failed.
+            // Failures are logged here and rethrown, so the caller of
+            // HandleUsersAddedToOrganisationAsync sees that the association step failed.
             Logger.LogError($"Problem associating users and orgs - {ex}");
+            throw;
         }
     }
 
