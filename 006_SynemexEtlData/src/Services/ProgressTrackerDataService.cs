@@ -366,7 +366,7 @@ namespace Synemex.Etl.Data.Services
 			                    )
 		                    )
 
-		                    GROUP BY assg.AssignmentKey, assg.ContentStartDate, assg.ContentEndDate, ev.FrameworkBranchKey, ev.UserForKey, ev.UserByKey
+		                    GROUP BY assg.AssignmentKey, assg.ContentStartDate, assg.ContentEndDate, ev.FrameworkBranchKey, ev.UserForKey
 		                    --order by numEvidence desc
 	                    )
 	                    sourceTable ON sourceTable.FrameworkBranchKey = adu.FrameworkBranchKey and sourceTable.UserForKey = adu.UserKey and sourceTable.AssignmentKey = adu.AssignmentKey", commandTimeout: 9000);
@@ -375,6 +375,7 @@ namespace Synemex.Etl.Data.Services
             catch (Exception e)
             {
                 Logger.LogError($"Problem creating marks - Exception {e}");
+                throw;
             }
 
         }
@@ -426,8 +427,8 @@ namespace Synemex.Etl.Data.Services
         }
 
         /// <summary>
-        /// The outcome of each cursor call is not returned. The only report is the logged exception
-        /// if the whole batch throws.
+        /// The outcome of each cursor call is not returned. The only report is the exception, logged
+        /// and rethrown, if the whole batch throws.
         /// </summary>
         public async Task CreateAsync(List<Rubric> rubrics)
         {
@@ -462,7 +463,8 @@ namespace Synemex.Etl.Data.Services
                 END
 
                 CLOSE CUR_Rubrics
-                DEALLOCATE CUR_Rubrics";
+                DEALLOCATE CUR_Rubrics
+                TRUNCATE TABLE RubricRaw";
 
                 using (var connection = new SqlConnection(ConnectionString))
                 {
@@ -472,6 +474,7 @@ namespace Synemex.Etl.Data.Services
             catch (Exception e)
             {
                 Logger.LogError($"Problem creating rubrics - Exception {e}");
+                throw;
             }
         }
 
@@ -543,6 +546,7 @@ namespace Synemex.Etl.Data.Services
             catch (Exception e)
             {
                 Logger.LogError($"Problem creating marks - Exception {e}");
+                throw;
             }
         }
 
@@ -552,7 +556,7 @@ namespace Synemex.Etl.Data.Services
             {
                 var parameters = new DynamicParameters();
                 parameters.Add("@Id", comment.Id);
-                parameters.Add("@UserForId", comment.CreatedBy);
+                parameters.Add("@UserForId", comment.WhoForId);
                 parameters.Add("@UserById", comment.CreatedBy);
                 parameters.Add("@FrameworkBranchId", comment.WhatForDetailId);
                 parameters.Add("@Text", comment.Text);
@@ -654,7 +658,7 @@ namespace Synemex.Etl.Data.Services
                 var existingItem = commentChannelRoles.FirstOrDefault(r => r.RoleId == role);
                 if (existingItem == null)
                 {
-                    commentChannelRoles.Add(new CommentChannelRole() { CanAdd = true, RoleId = role, CommentChannelId = commentChannel.Id });
+                    commentChannelRoles.Add(new CommentChannelRole() { CanAdd = true, RoleId = role, CommentChannelId = commentChannel.Id, TenantId = commentChannel.TenantId?.ToString() });
                 }
                 else
                 {
@@ -668,7 +672,7 @@ namespace Synemex.Etl.Data.Services
                 var existingItem = commentChannelRoles.FirstOrDefault(r => r.RoleId == role);
                 if (existingItem == null)
                 {
-                    commentChannelRoles.Add(new CommentChannelRole() { CanView = true, RoleId = role, CommentChannelId = commentChannel.Id});
+                    commentChannelRoles.Add(new CommentChannelRole() { CanView = true, RoleId = role, CommentChannelId = commentChannel.Id, TenantId = commentChannel.TenantId?.ToString() });
                 }
                 else
                 {
@@ -682,7 +686,7 @@ namespace Synemex.Etl.Data.Services
                 var existingItem = commentChannelRoles.FirstOrDefault(r => r.RoleId == role);
                 if (existingItem == null)
                 {
-                    commentChannelRoles.Add(new CommentChannelRole() { CanAcknowledge = true, RoleId = role, CommentChannelId = commentChannel.Id });
+                    commentChannelRoles.Add(new CommentChannelRole() { CanAcknowledge = true, RoleId = role, CommentChannelId = commentChannel.Id, TenantId = commentChannel.TenantId?.ToString() });
                 }
                 else
                 {
@@ -879,6 +883,7 @@ WHEN NOT MATCHED BY SOURCE THEN DELETE;
             catch (Exception e)
             {
                 Logger.LogError($"Problem creating comment channels - Exception {e}");
+                throw;
             }
 
         }
@@ -1034,6 +1039,7 @@ INSERT (
             catch (Exception e)
             {
                 Logger.LogError($"Problem creating comments - Exception {e}");
+                throw;
             }
         }
 
@@ -1178,8 +1184,8 @@ INSERT (
         }
 
         /// <summary>
-        /// Exceptions thrown while staging are caught here and not logged. The merge in the caller
-        /// then runs on whatever rows CommentsRaw holds.
+        /// Exceptions thrown while staging are passed on to the caller, which logs them and skips
+        /// the merge.
         /// </summary>
         private void BulkCopyComments(List<Comment> comments)
         {
@@ -1208,7 +1214,7 @@ INSERT (
                 }
                 catch (Exception)
                 {
-                    return;
+                    throw;
                 }
             }
         }
