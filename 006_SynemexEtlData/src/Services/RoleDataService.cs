@@ -73,7 +73,7 @@ namespace Synemex.Etl.Data.Services
 
         /// <summary>
         /// Bulk path: rows are staged in RolesRaw first, then copied into Role in one batch. Errors
-        /// are only logged, and nothing is returned to the caller.
+        /// are logged and rethrown to the caller.
         /// </summary>
         public async Task CreateAsync(List<Role> roles)
         {
@@ -112,6 +112,7 @@ namespace Synemex.Etl.Data.Services
             catch (Exception e)
             {
                 Logger.LogError(e, "Problem creating userRoles");
+                throw;
             }
         }        
         public async Task<OperationResult> DeleteAsync(Role role)
@@ -168,6 +169,7 @@ namespace Synemex.Etl.Data.Services
             catch (Exception e)
             {
                 Logger.LogError(e, "Problem creating userRoles");
+                throw;
             }
         }
 
