@@ -76,6 +76,11 @@ namespace Synemex.Etl.Data.Services
                     await connection.ExecuteScalarAsync<int>("DeleteTimesheet", parameters, commandTimeout: 3000, commandType: CommandType.StoredProcedure);
 
                     var result = parameters.Get<string>("@Result");
+
+                    if (result != "Success")
+                    {
+                        Logger.LogError($"Problem deleting timesheet {id}: {result}");
+                    }
                 }
             }
             catch (Exception e)
