@@ -111,8 +111,9 @@ namespace Synemex.Events.Raise;
           , TokenCredential tokenCredential = null
       )
       {
-          // If no configuration is passed, the topic names come from a default-constructed
-          // ServiceBusConfiguration.
+          // If no configuration is passed, the topic names come from the events section bound
+          // onto a new ServiceBusConfiguration.
+          var bindEventsConfig = serviceBusConfiguration == null;
           if (serviceBusConfiguration == null) serviceBusConfiguration = new ServiceBusConfiguration();
 
           // Throws before any publisher is registered if the section is missing or has no
@@ -121,9 +122,9 @@ namespace Synemex.Events.Raise;
 
           services.AddFeatureManagement();
 
-          // The bound instance is not kept. Topic names below come from the
-          // serviceBusConfiguration parameter.
-          eventsConfig.Bind(new ServiceBusConfiguration());
+          // When no configuration was passed, the section is bound onto the instance whose topic
+          // names are used below.
+          if (bindEventsConfig) eventsConfig.Bind(serviceBusConfiguration);
 
           // Each publisher is built on first resolve and shares the one ServiceBusClient
           // registered by AddServiceBus. The feature name is passed to the publisher together with

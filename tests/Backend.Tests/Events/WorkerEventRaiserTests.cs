@@ -1,9 +1,11 @@
 using System.Text.Json;
+using Azure.Messaging.ServiceBus;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Stubs.ServiceBus;
 using Synemex.Events.Core;
+using Synemex.Events.Raise;
 using Synemex.Events.Raise.Contracts;
 using Synemex.Worker;
 using Xunit;
@@ -63,4 +65,25 @@ public class WorkerEventRaiserTests
 
         Assert.Equal(expectedMessages, host.Services.GetRequiredService<InMemoryServiceBus>().Messages("user-topic").Count);
     }
+
+    [Fact]
+    public async Task TopicNamesComeFromTheEventsSectionWhenNoneArePassed()
+    {
+        var builder = Host.CreateApplicationBuilder();
+        builder.Configuration.AddInMemoryCollection(new Dictionary<string, string>
+        {
+            ["ServiceBus:FullyQualifiedNamespace"] = "bus.example.org",
+            ["ServiceBus:RoleTopic"] = "roles",
+            ["FeatureManagement:RoleEventFeature"] = "true"
+        });
+        builder.Services.AddSingleton<InMemoryServiceBus>();
+        builder.Services.AddSingleton<ServiceBusClient>(serviceProvider => new InMemoryServiceBusClient(serviceProvider.GetRequiredService<InMemoryServiceBus>()));
+        builder.Services.AddEventRaiserAll(builder.Configuration.GetSection("ServiceBus"), "MyShowcase", "Dataloader");
+        using var host = builder.Build();
+
+        await host.Services.GetRequiredService<IRaiseChange<RoleEvent>>().RaiseAsync(new RoleEvent { Id = "role-1" });
+
+        Assert.Single(host.Services.GetRequiredService<InMemoryServiceBus>().Messages("roles"));
+    }
+
 }
