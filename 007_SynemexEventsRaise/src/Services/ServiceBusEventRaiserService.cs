@@ -178,9 +178,12 @@ namespace Synemex.Events.Raise.Services
                         eventBatch = await _sender.CreateMessageBatchAsync();
                         batches.Add(eventBatch);
 
-                        // The result of a second TryAddMessage on a fresh batch is not checked, so
-                        // a single message larger than an empty batch is dropped without error.
-                        eventBatch.TryAddMessage(message);
+                        // A single message larger than an empty batch cannot be sent at all, so the
+                        // call fails instead of dropping it.
+                        if (!eventBatch.TryAddMessage(message))
+                        {
+                            throw new InvalidOperationException($"A {theEvents.First().EventName} event is too large to fit in a message batch");
+                        }
                     }
                 }
 

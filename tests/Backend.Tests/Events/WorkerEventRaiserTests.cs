@@ -5,6 +5,8 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Stubs.ServiceBus;
 using Synemex.Events.Core;
+using Synemex.Events.Core.Epad;
+using Synemex.Events.Core.Models;
 using Synemex.Events.Raise;
 using Synemex.Events.Raise.Contracts;
 using Synemex.Worker;
@@ -86,4 +88,13 @@ public class WorkerEventRaiserTests
         Assert.Single(host.Services.GetRequiredService<InMemoryServiceBus>().Messages("roles"));
     }
 
+    [Fact]
+    public async Task AnEventTooLargeForABatchFailsTheCall()
+    {
+        using var host = BuildWorker();
+        var epad = new Synemex.Events.Core.Models.Epad { Parts = { new EpadPart { Description = new TranslatedText { ["en"] = new string('x', 300 * 1024) } } } };
+
+        await Assert.ThrowsAsync<InvalidOperationException>(() =>
+            host.Services.GetRequiredService<IRaiseChange<EpadInstanceEvent>>().RaiseAsync(new[] { new EpadInstanceEvent("epad-1", "user-1") { Epad = epad } }));
+    }
 }
