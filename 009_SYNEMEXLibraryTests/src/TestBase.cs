@@ -108,7 +108,6 @@ namespace SYNEMEX.Library.Tests
 				w.WriteEndDocument();
 				w.Flush();
 
-				doc.Save(s);
 				s.Flush();
 
 				s.Position = 0;
