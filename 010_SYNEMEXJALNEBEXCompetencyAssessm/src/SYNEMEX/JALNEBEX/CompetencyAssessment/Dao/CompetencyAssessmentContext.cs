@@ -766,11 +766,11 @@ namespace SYNEMEX.JALNEBEX.CompetencyAssessment.Dao
 
                 if (!double.IsNaN(total))
                 {
-                    // An empty framework makes the integer division throw DivideByZeroException.
+                    // An empty framework makes the decimal division throw DivideByZeroException.
                     // This is caught here and gives 0.
                     try
                     {
-                        calc = total / criteriaList.Count * 100;
+                        calc = (double)((decimal)total / criteriaList.Count * 100);
                     }
                     catch (Exception)
                     {
