@@ -9,12 +9,13 @@ namespace SYNEMEX.JALNEBEX.ItemBank.Dao.Migrations
             // The old ItemId link is dropped here and not recreated; versions point back through
             // Item_Id instead.
             DropForeignKey("dbo.ItemVersion", "ItemId", "dbo.Item");
-            // Non-nullable with no default, so existing items get zero, which matches no version
-            // until set.
+            // Non-nullable with no default, so existing items get zero until set below from their
+            // latest version.
             AddColumn("dbo.Item", "CurrentVersionId", c => c.Long(nullable: false));
             AddColumn("dbo.ItemVersion", "Item_Id", c => c.Int());
             CreateIndex("dbo.Item", "CurrentVersionId");
             CreateIndex("dbo.ItemVersion", "Item_Id");
+            Sql("UPDATE i SET CurrentVersionId = v.MaxId FROM dbo.Item i INNER JOIN (SELECT ItemId, MAX(Id) AS MaxId FROM dbo.ItemVersion GROUP BY ItemId) v ON v.ItemId = i.Id");
             // Cascade delete: removing a version deletes items whose current version it is.
             AddForeignKey("dbo.Item", "CurrentVersionId", "dbo.ItemVersion", "Id", cascadeDelete: true);
             AddForeignKey("dbo.ItemVersion", "Item_Id", "dbo.Item", "Id");
