@@ -15,8 +15,8 @@ namespace SYNEMEX.JALNEBEX.ItemBank.Dao.Migrations
         public override void Down()
         {
             // Reverses Up in the opposite column order.
-            AlterColumn("dbo.Attribute", "DeletorOrgId", c => c.Int());
-            AlterColumn("dbo.Attribute", "DeletorId", c => c.Int());
+            AlterColumn("dbo.Attribute", "DeletorOrgId", c => c.Guid());
+            AlterColumn("dbo.Attribute", "DeletorId", c => c.Guid());
         }
     }
 }
