@@ -26,13 +26,19 @@ namespace SYNEMEX.JALNEBEX.ItemBank.Dao.Migrations
         
         public override void Down()
         {
-            // Down converts the current GUID columns to int in place.
-            AlterColumn("dbo.ItemVersion", "CreatorOrgId", c => c.Int(nullable: false, identity: false));
-            AlterColumn("dbo.ItemVersion", "CreatorId", c => c.Int(nullable: false, identity: false));
-            AlterColumn("dbo.Item", "DeletorOrgId", c => c.Int());
-            AlterColumn("dbo.Item", "DeletorId", c => c.Int());
-            AlterColumn("dbo.Item", "UpdatorOrgId", c => c.Int());
-            AlterColumn("dbo.Item", "UpdatorId", c => c.Int());
+            // Down drops the current GUID columns and re-adds them as int, so existing user references are lost.
+            DropColumn("dbo.ItemVersion", "CreatorOrgId");
+            DropColumn("dbo.ItemVersion", "CreatorId");
+            DropColumn("dbo.Item", "DeletorOrgId");
+            DropColumn("dbo.Item", "DeletorId");
+            DropColumn("dbo.Item", "UpdatorOrgId");
+            DropColumn("dbo.Item", "UpdatorId");
+            AddColumn("dbo.ItemVersion", "CreatorOrgId", c => c.Int(nullable: false, identity: false));
+            AddColumn("dbo.ItemVersion", "CreatorId", c => c.Int(nullable: false, identity: false));
+            AddColumn("dbo.Item", "DeletorOrgId", c => c.Int());
+            AddColumn("dbo.Item", "DeletorId", c => c.Int());
+            AddColumn("dbo.Item", "UpdatorOrgId", c => c.Int());
+            AddColumn("dbo.Item", "UpdatorId", c => c.Int());
         }
     }
 }
