@@ -18,9 +18,9 @@ namespace SYNEMEX.JALNEBEX.ItemBank.Dao.Migrations
         
         public override void Down()
         {
-            // Non-nullable with no default, so this fails on a non-empty ItemType table; existing
-            // item types would also fail the new key.
-            AddColumn("dbo.ItemType", "ItemTypeOverlayMappingId", c => c.Int(nullable: false));
+            // Nullable, as in the earlier schema, so existing item types need no value and
+            // pass the new key.
+            AddColumn("dbo.ItemType", "ItemTypeOverlayMappingId", c => c.Int(nullable: true));
             DropForeignKey("dbo.ItemTypeOverlayMapping", "ItemTypeId", "dbo.ItemType");
             DropIndex("dbo.ItemTypeOverlayMapping", new[] { "ItemTypeId" });
             DropColumn("dbo.ItemTypeOverlayMapping", "ItemTypeId");
