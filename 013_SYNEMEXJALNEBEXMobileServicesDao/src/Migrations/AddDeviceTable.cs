@@ -28,6 +28,8 @@ namespace SYNEMEX.JALNEBEX.MobileServices.Dao.Migrations
             AddColumn("dbo.OAuthTokens", "DeviceId", c => c.String(nullable: false, maxLength: 128));
             AddColumn("dbo.OAuthTokens", "LastModified", c => c.DateTime(nullable: false));
             AddColumn("dbo.OAuthTokens", "CreatedOn", c => c.DateTime(nullable: false));
+            Sql("UPDATE dbo.OAuthTokens SET DeviceId = DeviceToken");
+            Sql("INSERT INTO dbo.Devices (UserId, DeviceId, LastModified, CreatedOn) SELECT UserId, DeviceId, CreatedDate, CreatedDate FROM dbo.OAuthTokens");
             // The old key must be dropped before the new one is added, since a table holds only
             // one primary key.
             DropPrimaryKey("dbo.OAuthTokens");
