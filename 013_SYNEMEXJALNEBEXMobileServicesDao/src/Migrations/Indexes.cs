@@ -30,10 +30,10 @@ namespace SYNEMEX.JALNEBEX.MobileServices.Dao.Migrations
         {
             try
             {
-                DropIndex("dbo.OAuthTokens", new[] { "UserId", "DeviceId" });
-                DropIndex("dbo.Products", new[] { "Branding_Id" });
-                DropIndex("dbo.ItemResponses", new[] { "ResponseId" });
-                DropIndex("dbo.Brandings", new[] { "Logo_Id" });
+                Sql("IF EXISTS (SELECT 1 FROM sys.indexes WHERE name = 'IX_UserId_DeviceId' AND object_id = OBJECT_ID('dbo.OAuthTokens')) DROP INDEX [IX_UserId_DeviceId] ON [dbo].[OAuthTokens]");
+                Sql("IF EXISTS (SELECT 1 FROM sys.indexes WHERE name = 'IX_Branding_Id' AND object_id = OBJECT_ID('dbo.Products')) DROP INDEX [IX_Branding_Id] ON [dbo].[Products]");
+                Sql("IF EXISTS (SELECT 1 FROM sys.indexes WHERE name = 'IX_ResponseId' AND object_id = OBJECT_ID('dbo.ItemResponses')) DROP INDEX [IX_ResponseId] ON [dbo].[ItemResponses]");
+                Sql("IF EXISTS (SELECT 1 FROM sys.indexes WHERE name = 'IX_Logo_Id' AND object_id = OBJECT_ID('dbo.Brandings')) DROP INDEX [IX_Logo_Id] ON [dbo].[Brandings]");
             }
             catch (Exception)
             {
