@@ -44,8 +44,8 @@ namespace SYNEMEX.JALNEBEX.Organisations.DAO.MsSQL
         {
             var parent = this.GetById(id);
             var resultList = new List<Organisation>();
-            // Terminated descendants are not filtered here, unlike Children and GetByParentId.
-            resultList.AddRange(parent.GetAllDescendantsOfTopLevelParent<Organisation>());
+            // Terminated descendants are filtered here, as in Children and GetByParentId.
+            resultList.AddRange(FilterDeleted(parent.GetAllDescendantsOfTopLevelParent<Organisation>().ToList()));
             return resultList;
         }
         public override bool Delete(Guid id, bool deleteChildren)
