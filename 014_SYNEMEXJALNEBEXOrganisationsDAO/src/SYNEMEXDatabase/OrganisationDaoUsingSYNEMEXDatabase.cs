@@ -70,6 +70,9 @@ namespace SYNEMEX.JALNEBEX.Organisations.DAO.SYNEMEXDatabase
                             // ExecuteNonQuery.
                             connection.Open();
 
+                            var transaction = connection.BeginTransaction();
+                            command.Transaction = transaction;
+
                             // first copy 
                             command.CommandText = @"
 WITH TopOrgs (id)
@@ -147,9 +150,9 @@ INSERT INTO [ef_OrganisationUser]
                             }
 
                             // The legacy link rows, groups and organisations are deleted only
-                            // after both copies, because the membership insert reads them. None of
-                            // these steps runs inside a transaction, so a failure part way leaves
-                            // some rows copied and the legacy data partly deleted.
+                            // after both copies, because the membership insert reads them. All of
+                            // these steps run inside one transaction, so a failure part way rolls
+                            // back the copies and leaves the legacy data in place.
                             command.CommandText = @"DELETE FROM [tbl_relationshipLinks] WHERE linkName = 'User'";
 
                             command.ExecuteNonQuery();
@@ -180,6 +183,8 @@ INSERT INTO [ef_OrganisationUser]
                             command.CommandText = @"DELETE FROM [tbl_organisations]";
 
                             command.ExecuteNonQuery();
+
+                            transaction.Commit();
 
                         }
                     }
@@ -522,8 +527,8 @@ INSERT INTO [ef_OrganisationUser]
                     if (o != null)
                     {
                         // The child is updated through an attached stub instead of being loaded.
-                        // RootId is copied from the parent, but only for this child; its own
-                        // descendants keep their old RootId.
+                        // RootId is copied from the parent to this child and to all of its
+                        // descendants.
                         var link = new SYNEMEX.Database.DAO.Models.Organisations.Organisation {Id = child.Id.Value, CreatedBy = Guid.Empty, CreatedOn = DateTime.UtcNow };
 
                         db.Organisations.Attach(link);
@@ -531,6 +536,14 @@ INSERT INTO [ef_OrganisationUser]
                         link.ParentId = parent.Id.Value;
                         link.RootId = o.RootId;
                         link.Type = Type;
+
+                        var ids = new List<Guid> { child.Id.Value };
+                        while (ids.Any())
+                        {
+                            var descendants = db.Organisations.Where(d => d.ParentId.HasValue && ids.Contains(d.ParentId.Value)).ToList();
+                            descendants.ForEach(d => d.RootId = o.RootId);
+                            ids = descendants.Select(d => d.Id).ToList();
+                        }
 
                         db.SaveChanges();
                     }
@@ -572,7 +585,13 @@ INSERT INTO [ef_OrganisationUser]
                             param1.Value = indentString;
                             param1.DbType = System.Data.DbType.String;
                             command.Parameters.Add(param1);
-                            // The SQL matches Type = 0 literally instead of the static Type, and
+
+                            var param2 = command.CreateParameter();
+                            param2.ParameterName = "orgType";
+                            param2.Value = Type;
+                            param2.DbType = System.Data.DbType.Byte;
+                            command.Parameters.Add(param2);
+                            // The SQL matches the static Type, and
                             // skips soft-deleted descendants but not a soft-deleted root. Sorting
                             // by the concatenated name path puts each organisation right after its
                             // parent.
@@ -582,11 +601,11 @@ AS
 (
 	SELECT o.Id as Id, o.name, o.description, o.logopath, o.email,o.enabled, cast(null as uniqueidentifier) as Parent, 0 AS LEVEL, CAST(o.name as nvarchar(max)) as path FROM
 	ef_Organisation as o
-	WHERE o.id = @rootId and o.Type = 0
+	WHERE o.id = @rootId and o.Type = @orgType
 	UNION ALL
 	SELECT o.id, o.name, o.description, o.logopath, o.email, o.enabled, o.ParentId, Level + 1, CAST(o2.path as nvarchar(max)) + CAST(o.name as nvarchar(max)) as path
 	FROM ef_Organisation as o
-	INNER JOIN organisations as o2 on o.ParentId = o2.id and o.DeletedOn is null and o.Type = 0
+	INNER JOIN organisations as o2 on o.ParentId = o2.id and o.DeletedOn is null and o.Type = @orgType
 )
 SELECT id, REPLICATE(@indentString, level*2) + name as name, description, logopath, email,enabled from organisations
 order by path
@@ -938,6 +957,12 @@ WHERE um.metaValue is null and o.Id = @orgId and o.Type = @type
                         param.DbType = System.Data.DbType.Guid;
                         command.Parameters.Add(param);
 
+                        var typeParam = command.CreateParameter();
+                        typeParam.ParameterName = "orgType";
+                        typeParam.Value = Type;
+                        typeParam.DbType = System.Data.DbType.Byte;
+                        command.Parameters.Add(typeParam);
+
                         // The table name is put into the text from the EF mapping, so the SQL
                         // follows the mapped table. rootId stays a real parameter.
                         command.CommandText =
@@ -948,11 +973,11 @@ WHERE um.metaValue is null and o.Id = @orgId and o.Type = @type
             (
 	            SELECT o.Id as Id, o.name, o.description, o.logopath, o.email ,o.enabled, cast(null as uniqueidentifier) as Parent, 0 AS LEVEL, CAST(o.name as nvarchar(max)) as path FROM
 	            {0} as o
-	            WHERE o.id = @rootId and o.Type = 0
+	            WHERE o.id = @rootId and o.Type = @orgType
 	            UNION ALL
 	            SELECT o.Id as Id, o.name, o.description, o.logopath, o.email, o.enabled, ParentId, Level + 1, CAST(o.name as nvarchar(max)) as path FROM
 	            {0} as o            	            
-	            INNER JOIN organisations as o2 on o.ParentId = o2.id and o.DeletedOn is null and o.Type = 0        
+	            INNER JOIN organisations as o2 on o.ParentId = o2.id and o.DeletedOn is null and o.Type = @orgType        
             )
             INSERT INTO @orgTable
             SELECT 
@@ -978,11 +1003,11 @@ WHERE um.metaValue is null and o.Id = @orgId and o.Type = @type
             (
 	            SELECT o.Id as Id, cast(null as uniqueidentifier) as Parent, 0 AS LEVEL FROM
 	            {0} as o
-	            WHERE o.id = @orgID and o.Type=0
+	            WHERE o.id = @orgID and o.Type=@orgType
 	            UNION ALL	           
 	            SELECT o.Id as Id, ParentId, Level + 1 FROM
 	            {0} as o            	            
-	            INNER JOIN organisations as o2 on o.ParentId = o2.id and o.DeletedOn is null and o.Type = 0
+	            INNER JOIN organisations as o2 on o.ParentId = o2.id and o.DeletedOn is null and o.Type = @orgType
             )
             UPDATE @orgTable  SET activeUsers =(	SELECT COUNT(u.UserName) from organisations as o
 											INNER JOIN ef_OrganisationUser as ou on o.id = ou.OrganisationId
