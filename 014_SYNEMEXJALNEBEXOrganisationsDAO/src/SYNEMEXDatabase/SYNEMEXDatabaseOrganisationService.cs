@@ -73,7 +73,13 @@ namespace SYNEMEX.JALNEBEX.Organisations.DAO.SYNEMEXDatabase
             if (org == null || userIds == null)
                 return;
 
-            // Users is not loaded here, so it must already be populated by the caller. Both
+            if (!Context.Entry(org).Collection(x => x.Users).IsLoaded)
+                Context.Entry(org).Collection(x => x.Users).Load();
+
+            if (org.Users == null)
+                org.Users = new List<OrganisationUser>();
+
+            // Users is loaded here if needed. Both
             // queries are deferred and are evaluated during the loop.
             var currentUserIds = org.Users.Select(u => u.UserId);
 
@@ -97,6 +103,12 @@ namespace SYNEMEX.JALNEBEX.Organisations.DAO.SYNEMEXDatabase
             if (org == null || userId == Guid.Empty)
                 return;
 
+            if (!Context.Entry(org).Collection(x => x.Users).IsLoaded)
+                Context.Entry(org).Collection(x => x.Users).Load();
+
+            if (org.Users == null)
+                return;
+
             var user = org.Users.FirstOrDefault(u => u.UserId == userId);
             if (user == null)
                 return;
@@ -110,6 +122,12 @@ namespace SYNEMEX.JALNEBEX.Organisations.DAO.SYNEMEXDatabase
         public void RemoveUsersFromOrganisation(Organisation org, IEnumerable<Guid> userIds)
         {
             if (org == null || userIds == null)
+                return;
+
+            if (!Context.Entry(org).Collection(x => x.Users).IsLoaded)
+                Context.Entry(org).Collection(x => x.Users).Load();
+
+            if (org.Users == null)
                 return;
 
             var foundUsers = org.Users.Where(u => userIds.Contains(u.UserId)).ToList();
@@ -159,10 +177,14 @@ namespace SYNEMEX.JALNEBEX.Organisations.DAO.SYNEMEXDatabase
                 //work around to speed up adding users to the orgAdmin
                 //role. Don't attach them to the org so they don't get
                 //loaded with all the other children configurations etc.
-                var user = new aspnet_Users {UserId = newUserId};
-                // A stub user holding only its key is attached, so the role link can be made
-                // without loading the user row.
-                Context.aspnet_Users.Attach(user);
+                var user = Context.aspnet_Users.Local.FirstOrDefault(u => u.UserId == newUserId);
+                // If the user is not already tracked, a stub user holding only its key is attached,
+                // so the role link can be made without loading the user row.
+                if (user == null)
+                {
+                    user = new aspnet_Users {UserId = newUserId};
+                    Context.aspnet_Users.Attach(user);
+                }
 
                 org.Administrators.Add(oa);
                 // The role link is skipped when no OrgAdmin role exists. The organisation
@@ -389,6 +411,15 @@ ELSE CAST(0 AS BIT) END
             if (org.Id == newParent.Id)
                 throw new System.InvalidOperationException("cannot set an org to be it's own parent");
 
+            for (var ancestor = newParent; ancestor != null; ancestor = ancestor.Parent)
+            {
+                if (ancestor.Id == org.Id)
+                    throw new System.InvalidOperationException("cannot set an org to be a child of its own descendant");
+
+                if (Context.Entry(ancestor).State != EntityState.Added && !Context.Entry(ancestor).Reference(x => x.Parent).IsLoaded)
+                    Context.Entry(ancestor).Reference(x => x.Parent).Load();
+            }
+
             //we need to set this since otherwise we will get a null ref
             //exception on the org.Parent since we access it later, so
             //access it now definitely so it's loaded
@@ -419,10 +450,26 @@ ELSE CAST(0 AS BIT) END
             //update the sort order
             siblings.ForEach(a => a.Order = siblings.IndexOf(a));
 
-            // Only this org's ParentId and RootId are set here. Its descendants' values are not
-            // touched by this method.
+            // This org's ParentId and RootId are set here, and its descendants' RootId is
+            // updated to match.
             org.ParentId = newParent.Id;
             org.RootId = newParent.RootId;
+            UpdateDescendantRootIds(org);
+        }
+
+        private void UpdateDescendantRootIds(Organisation org)
+        {
+            if (Context.Entry(org).State != EntityState.Added && !Context.Entry(org).Collection(x => x.Children).IsLoaded)
+                Context.Entry(org).Collection(x => x.Children).Load();
+
+            if (org.Children == null)
+                return;
+
+            foreach (var child in org.Children)
+            {
+                child.RootId = org.RootId;
+                UpdateDescendantRootIds(child);
+            }
         }
 
         public void AddNewOrganisationToParent(Organisation org, Organisation parent)
