@@ -302,12 +302,12 @@ namespace SYNEMEX.JALNEBEX.VLE.WebControls
         ValidationExpression = TitleValidationRegex,
         ControlToValidate = "txtName",
         CssClass = "error",
-        ID = "revTitleAdd",
+        ID = "revTitle" + action,
         Display = ValidatorDisplay.Dynamic,
         Text = TitleValidationError
       };
-      // This searches for "revTitle" while the validator added here is "revTitleAdd", so the check
-      // does not stop one being added per group.
+      // Each group adds its own validator, named "revTitle" plus the group's action, so the IDs
+      // differ within this naming container; the check for "revTitle" never finds one.
       if (p.FindControl("revTitle") == null) { p.Controls.Add(revTitle); }
     }
 
