@@ -143,9 +143,9 @@ namespace SYNEMEX.JALNEBEX.VLE.WebControls
                 {
                     // Relies on CreateItem having set the checkbox ID to the same Guid string; a
                     // structure with an Id but no matching checkbox makes this cast yield null and
-                    // the Checked read fail.
+                    // is skipped.
                     var checkbox = (CheckBox)this.FindControl(structure.Id.Value.ToString());
-                    if (checkbox.Checked)
+                    if (checkbox != null && checkbox.Checked)
                     {
                         checkedStructures.Add(structure.Id.Value);
                         // Every ancestor of a ticked item is saved too, so ticking one deep item

@@ -1,6 +1,11 @@
+using System;
 using System.IO;
+using System.Linq;
 using System.Web.UI;
+using System.Web.UI.WebControls;
 using System.Xml;
+using SYNEMEX.JALNEBEX.Users.Domain;
+using SYNEMEX.JALNEBEX.VLE.Domain;
 using SYNEMEX.JALNEBEX.VLE.WebControls;
 using Xunit;
 
@@ -73,6 +78,27 @@ namespace Backend.Net48.Tests.Vle
             Assert.Equal(listsFailure, html.Contains("<div id=\"failtext\" class=\"error\">"));
             Assert.Equal(listsFailure, html.Contains("<li>ITEM-2 (RES-2)</li>"));
             Assert.Contains("Extinguishers</a>", html);
+        }
+
+        private class ClickableAdminAssignUserGroup : AdminAssignUserGroup
+        {
+            public void Click(string command) { ButtonClicked(this, new CommandEventArgs(command, null)); }
+        }
+
+        [Fact]
+        public void AssigningAGroupPassesOverTheChildrenOfLearning()
+        {
+            new Structure { Name = "Fire drill", Parent = Course.Id, HasManifest = true }.Save();
+            var group = new UserGroup { Id = Guid.NewGuid(), Name = "Wardens" };
+            InMemoryUserGroupDao.Groups.Add(group);
+            var assign = new ClickableAdminAssignUserGroup { UserGroupId = group.Id.Value };
+            new Page { EnableEventValidation = false }.Controls.Add(assign);
+            Render(assign);
+            ((CheckBox)assign.FindControl(Course.Id.ToString())).Checked = true;
+
+            assign.Click("Assign");
+
+            Assert.Equal(new[] { Course.Id.Value, Container.Id.Value }, Dao.Assignments.Select(a => a.Item1));
         }
 
         private static int CountOf(string text, string part)
