@@ -450,7 +450,7 @@ namespace SYNEMEX.JALNEBEX.VLE.WebControls
                     rblSelectCertificateImage.DataBind();
 
                     // use the first item if the config option hasn't been set 
-                    if (String.IsNullOrEmpty(pathSelected))
+                    if (String.IsNullOrEmpty(pathSelected) || rblSelectCertificateImage.Items.FindByValue(pathSelected) == null)
                         pathSelected = CertificateBackgroundItems[0];
 
                     rblSelectCertificateImage.SelectedValue = pathSelected;
@@ -1398,7 +1398,7 @@ namespace SYNEMEX.JALNEBEX.VLE.WebControls
                     CurrentStructure.ThumbnailStream = null; // remove thumbnail
 
                 // check if we need to add/update accreditation logo
-                if (ShowAccreditationControls)
+                if (ShowAccreditationControls || ShowCertificateControls)
                 {
                     FileUpload uplAccreditationLogo = (FileUpload) FindControl("uplAccreditationLogo");
                     CheckBox chkRemoveAccreditationLogo = (CheckBox) FindControl("chkRemoveAccreditationLogo");

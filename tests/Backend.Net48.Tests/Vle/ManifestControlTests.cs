@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Web.UI;
@@ -99,6 +100,18 @@ namespace Backend.Net48.Tests.Vle
             assign.Click("Assign");
 
             Assert.Equal(new[] { Course.Id.Value, Container.Id.Value }, Dao.Assignments.Select(a => a.Item1));
+        }
+
+        [Fact]
+        public void AdminEditSelectsTheFirstBackgroundWhenTheStoredOneIsNotListed()
+        {
+            Course.CertificateBackgroundPath = "/images/retired.jpg";
+            var edit = new AdminEdit { StructureId = Course.Id, CertificateBackgroundItems = new List<string> { "/images/plain.jpg", "/images/gold.jpg" } };
+            new Page { EnableEventValidation = false }.Controls.Add(edit);
+
+            Render(edit);
+
+            Assert.Equal("/images/plain.jpg", ((RadioButtonList)edit.FindControl("rblCertificateBackground")).SelectedValue);
         }
 
         private static int CountOf(string text, string part)
