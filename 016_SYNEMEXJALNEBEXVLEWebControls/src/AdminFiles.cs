@@ -462,7 +462,7 @@ namespace SYNEMEX.JALNEBEX.VLE.WebControls
                     break;
                 case "FolderAdd":
                     txtFolder = (TextBox)FindControl("txtFolder");
-                    bool folderFilled = ((txtFolder.Text.Length > 0) && txtFolder.Text.Length <= 30);
+                    bool folderFilled = ((txtFolder.Text.Length > 0) && txtFolder.Text.Length <= 30 && Regex.IsMatch(txtFolder.Text, @"^\w+\z"));
                     if (folderFilled)
                     {
                         try
