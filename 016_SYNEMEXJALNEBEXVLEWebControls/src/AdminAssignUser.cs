@@ -119,7 +119,7 @@ namespace SYNEMEX.JALNEBEX.VLE.WebControls
       // Ticked only for direct assignment, so assignment reached through a parent does not tick
       // the box.
       check.Checked = structure.UserIsDirectlyAssigned(user);
-      check.Text = structure.Name;
+      check.Text = HttpUtility.HtmlEncode(structure.Name);
       // Structures without an Id get a checkbox with no set ID, which GetCheckedItems cannot find.
       if (structure.Id != null)
         check.ID = CheckBoxIdPrefix + structure.Id.Value.ToString();

@@ -106,7 +106,7 @@ namespace SYNEMEX.JALNEBEX.VLE.WebControls
             var checkBox = new CheckBox();
             controls.Add(checkBox);
             checkBox.Checked = structure.UserGroupIsDirectlyAssigned(userGroup);
-            checkBox.Text = structure.Name;
+            checkBox.Text = HttpUtility.HtmlEncode(structure.Name);
             // The Guid string doubles as the control ID so the posted value can be found by
             // structure id; items without an Id get a generated ID and are never read back.
             if (structure.Id.HasValue) checkBox.ID = structure.Id.Value.ToString();

@@ -339,7 +339,7 @@ ul.key li.ready {{
 					
 					HyperLink editLink = new HyperLink()
 					{
-						Text = structure.Name,
+						Text = HttpUtility.HtmlEncode(structure.Name),
 						NavigateUrl = string.Format("{0}{1}id={2}", EditLink, EditLink.Contains("?") ? "&" : "?", structure.Id),
 					};
 					li.Controls.Add(editLink);
@@ -360,7 +360,7 @@ ul.key li.ready {{
 		{
 			HyperLink editLink = new HyperLink()
 			{
-				Text = structure.Name,
+				Text = HttpUtility.HtmlEncode(structure.Name),
 				NavigateUrl = string.Format("{0}{1}id={2}", EditLink, EditLink.Contains("?") ? "&" : "?", structure.Id),
 			};
 			controls.Add(editLink);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
@@ -411,11 +412,11 @@ namespace SYNEMEX.JALNEBEX.VLE.WebControls
                     tr.Cells.Add(td);
 
                     if (String.IsNullOrEmpty(NameHyperlinkFormatString))
-                        td.Text = parentName + learning.Name;
+                        td.Text = HttpUtility.HtmlEncode(parentName + learning.Name);
                     else
                         td.Controls.Add(new HyperLink
                                               {
-                                                  Text = parentName + learning.Name,
+                                                  Text = HttpUtility.HtmlEncode(parentName + learning.Name),
                                                   NavigateUrl = string.Format(NameHyperlinkFormatString,
                                                                               learning.Id, dtpFrom, dtpTo, (int)reqComplete)
                                               });

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing.Design;
+using System.Web;
 using System.Web.UI;
 using System.Web.UI.Design;
 using System.Web.UI.HtmlControls;
@@ -275,7 +276,7 @@ namespace SYNEMEX.JALNEBEX.VLE.WebControls
 								= new HyperLink()
 								{
 									NavigateUrl = link,
-									Text = structure.Name
+									Text = HttpUtility.HtmlEncode( structure.Name )
 								};
 			heading.Controls.Add( current );
 		}

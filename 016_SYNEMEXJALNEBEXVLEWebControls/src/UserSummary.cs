@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Web;
 using System.Web.UI;
 using System.ComponentModel;
 using System.Web.UI.WebControls;
@@ -183,7 +184,7 @@ namespace SYNEMEX.JALNEBEX.VLE.WebControls
 			if (structure.Id.HasValue)
 				sURL = string.Format("{0}{1}structureId={2}",this.ManifestLink, (this.ManifestLink.Contains("?") ? "&" : "?"), structure.Id.Value);
 			
-			HyperLink anchor = new HyperLink() { NavigateUrl = sURL, Text = structure.Name };
+			HyperLink anchor = new HyperLink() { NavigateUrl = sURL, Text = HttpUtility.HtmlEncode(structure.Name) };
 			headContainer.Controls.Add(anchor);
 		}
 

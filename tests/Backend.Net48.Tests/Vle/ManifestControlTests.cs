@@ -114,6 +114,16 @@ namespace Backend.Net48.Tests.Vle
             Assert.Equal("/images/plain.jpg", ((RadioButtonList)edit.FindControl("rblCertificateBackground")).SelectedValue);
         }
 
+        [Fact]
+        public void AdminListEncodesStructureNames()
+        {
+            Course.Name = "Fire & smoke";
+            var list = new AdminList();
+            new Page { EnableEventValidation = false }.Controls.Add(list);
+
+            Assert.Contains(">Fire &amp; smoke</a>", Render(list));
+        }
+
         private static int CountOf(string text, string part)
         {
             return (text.Length - text.Replace(part, string.Empty).Length) / part.Length;
