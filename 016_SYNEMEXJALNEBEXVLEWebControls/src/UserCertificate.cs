@@ -49,7 +49,7 @@ namespace SYNEMEX.JALNEBEX.VLE.WebControls
                         CertificateHandlerUrl = "certificateResource.ashx";
                 }
                 string userName = HttpContext.Current.User.Identity.Name;
-                User u = User.GetByUserName(userName);
+                User u = User ?? User.GetByUserName(userName);
                 string link = string.Format("{0}?structure={1}", CertificateHandlerUrl, CurrentStructure.Id);
 
                 if (u != null && u.Id.HasValue)
