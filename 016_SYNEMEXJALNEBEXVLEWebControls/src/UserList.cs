@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing.Design;
+using System.Web;
 using System.Web.UI;
 using System.Web.UI.Design;
 using System.Web.UI.HtmlControls;
@@ -53,8 +54,8 @@ namespace SYNEMEX.JALNEBEX.VLE.WebControls
 			set
 			{
 				_user = value;
-				// Setting null throws here, because value.Id is read before any null check.
-				this.UserId = value.Id != null ? value.Id.Value : (Guid?)null;
+				// Setting null, or a user without an id, clears the stored id.
+				this.UserId = value != null && value.Id != null ? value.Id.Value : (Guid?)null;
 			}
 		}
 
@@ -244,7 +245,7 @@ namespace SYNEMEX.JALNEBEX.VLE.WebControls
 				Literal notCurrent
 									= new Literal()
 									{
-										Text = structure.Name,
+										Text = HttpUtility.HtmlEncode( structure.Name ),
 									};
 				li.Controls.Add( notCurrent );
 			}
@@ -262,7 +263,7 @@ namespace SYNEMEX.JALNEBEX.VLE.WebControls
 				HyperLink current
 									= new HyperLink()
 									{
-										Text = structure.Name,
+										Text = HttpUtility.HtmlEncode( structure.Name ),
 										NavigateUrl = link
 									};
 				li.Controls.Add( current );
