@@ -77,8 +77,8 @@ namespace SYNEMEX.JALNEBEX.VLE.WebControls
 								};
 			this.Controls.Add( text );
 
-			// Unlike UserList, a null User throws here instead of skipping the output.
-			if ( this.User.Id.HasValue )
+			// Like UserList, a null User skips the output.
+			if ( this.User != null && this.User.Id.HasValue )
 			{
 				List<Structure> topLevels
 									= Structure.GetTopLevelByUser( this.User );

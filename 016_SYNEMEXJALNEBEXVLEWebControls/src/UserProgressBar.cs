@@ -55,8 +55,8 @@ namespace SYNEMEX.JALNEBEX.VLE.WebControls
 		{
 			this.Controls.Clear();
 
-			// A null User throws; a missing structure leaves the control empty.
-			if ( this.User.Id.HasValue && this.CurrentStructure != null )
+			// A null User or a missing structure leaves the control empty.
+			if ( this.User != null && this.User.Id.HasValue && this.CurrentStructure != null )
 			{
 				HtmlGenericControl progressBar
 													= new HtmlGenericControl( "div" );

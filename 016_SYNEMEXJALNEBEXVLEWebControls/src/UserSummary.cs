@@ -87,9 +87,8 @@ namespace SYNEMEX.JALNEBEX.VLE.WebControls
 			// remove existing controls
 			this.Controls.Clear();
 
-			// Dereferences User, so a null User throws here; the control needs User set or an Id
-			// in ViewState.
-			if (this.User.Id != null)
+			// Without a user with an Id (set, or reloaded from ViewState), nothing is rendered.
+			if (this.User != null && this.User.Id != null)
 			{
 				List<Structure> leaves = Structure.GetLeavesByUser(this.User);
 				// The header shows when any leaf exists, even if none of them is ready and the

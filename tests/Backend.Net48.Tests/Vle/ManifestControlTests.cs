@@ -124,6 +124,12 @@ namespace Backend.Net48.Tests.Vle
             Assert.Contains(">Fire &amp; smoke</a>", Render(list));
         }
 
+        [Fact]
+        public void UserListSummaryWithoutAUserShowsOnlyItsText()
+        {
+            Assert.Equal("Your learning", Render(new UserListSummary { Text = "Your learning" }));
+        }
+
         private static int CountOf(string text, string part)
         {
             return (text.Length - text.Replace(part, string.Empty).Length) / part.Length;
