@@ -450,16 +450,13 @@ namespace SYNEMEX.JALNEBEX.VLE.WebControls
             // added so the row keeps its column count.
             if (certificate != null && certificate.Id != null)
             {
-                // The user id in the link comes from the signed-in request identity, not from the
-                // User property, so it can point at a different person than the learner whose row
-                // this is.
-                var userName = HttpContext.Current.User.Identity.Name;
-
-                var webUser = User.GetByUserName(userName);
+                // The user id in the link comes from the User property, so it points at the
+                // learner whose row this is.
+                var webUser = User;
 
                 // For example, the default handler with structure 12 gives
-                // "resource.ashx?structure=12", and "&userId=..." is added only when the signed-in
-                // user is found.
+                // "resource.ashx?structure=12", and "&userId=..." is added only when the learner
+                // has an Id.
                 var navUrl = string.Format("{0}?structure={1}", CertificateHandlerUrl, structure.Id);
 
                 if (webUser != null && webUser.Id != null)
