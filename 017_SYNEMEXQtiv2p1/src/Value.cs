@@ -92,7 +92,7 @@ namespace SYNEMEX.Qtiv2p1
 			}
 			if (BaseType != null)
 			{
-				writer.WriteAttributeString("baseType", BaseType.ToString().ToLowerInvariant());
+				writer.WriteAttributeString("baseType", BaseType.ToString());
 			}
 
 		    // Embedded result markup is written as CDATA so it round-trips as text rather than

@@ -47,9 +47,9 @@ namespace SYNEMEX.Qtiv2p1.Abstract {
         protected void WriteBaseAttributesXml(XmlWriter writer) {
             writer.WriteAttributeString("identifier", Identifier);
             writer.WriteAttributeString("cardinality", Cardinality.ToString().ToLowerInvariant());
-            // BaseType is written in lower case, matching how cardinality is written.
+            // BaseType is written using the enum member name, keeping its camel case.
             if (BaseType.HasValue)
-                writer.WriteAttributeString("baseType", BaseType.ToString().ToLowerInvariant());
+                writer.WriteAttributeString("baseType", BaseType.Value.ToString());
         }
     }
 }
