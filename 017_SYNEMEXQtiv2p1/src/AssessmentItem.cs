@@ -759,8 +759,10 @@ namespace SYNEMEX.Qtiv2p1
 				XmlDocument xmlDoc = new XmlDocument();
 				// The option id and score are put into the XML by string formatting, so quotes or
 				// angle brackets in the id break parsing. The score uses the current culture's
-				// number format.
-				xmlDoc.LoadXml(string.Format("<responseDeclaration><mapping defaultValue=\"0\"><mapEntry mapKey=\"{0}\" mappedValue=\"{1}\"></mapEntry></mapping></responseDeclaration>", selectedOptionId, newScore));
+				// number format. A choice interaction that allows more than one choice gets a
+				// multiple response.
+				xmlDoc.LoadXml(string.Format("<responseDeclaration identifier=\"{2}\" cardinality=\"{3}\" baseType=\"identifier\"><mapping defaultValue=\"0\"><mapEntry mapKey=\"{0}\" mappedValue=\"{1}\"></mapEntry></mapping></responseDeclaration>", selectedOptionId, newScore, interaction.ResponseIdentifier,
+					interaction is ChoiceInteraction && ((ChoiceInteraction)interaction).MaxChoices != 1 ? Cardinality.multiple : Cardinality.single));
 				scoreDeclaration = new ResponseDeclaration(xmlDoc.DocumentElement);
 				ResponseDeclarations.Add(scoreDeclaration);
 			}
@@ -915,8 +917,6 @@ namespace SYNEMEX.Qtiv2p1
 			// Only identifier, title, adaptive and timeDependent are written as attributes, and
 			// template declarations, stylesheets and modal feedback are not written at all, so
 			// reading and then writing drops them.
-			this.ItemBody.WriteXml(writer);
-
 			if (ResponseDeclarations != null)
 			{
 				foreach (var rd in ResponseDeclarations)
@@ -932,6 +932,8 @@ namespace SYNEMEX.Qtiv2p1
 					rd.WriteXml(writer);
 				}
 			}
+
+			this.ItemBody.WriteXml(writer);
 
 			if(ResponseProcessing != null)
 			{

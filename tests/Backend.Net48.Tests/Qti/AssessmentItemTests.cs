@@ -85,5 +85,18 @@ namespace Backend.Net48.Tests.Qti
             result.AddSubmittedItemResponse(copy, "RESPONSE", "PARIS", DateTime.UtcNow);
             Assert.Equal(2f, result.CalculateTotalCandidateScore());
         }
+
+        [Fact]
+        public void ChangingAChoiceScoreAddsOneDeclarationForTheInteraction()
+        {
+            var item = QtiTestData.ItemWithBody("<choiceInteraction responseIdentifier=\"Q\" shuffle=\"false\" maxChoices=\"1\"><simpleChoice identifier=\"A\">a</simpleChoice></choiceInteraction>");
+            var interaction = item.GetInteractionsFlatList().Single();
+
+            item.ChangeScoreForInteractionChoice(interaction, "A", 3);
+            item.ChangeScoreForInteractionChoice(interaction, "A", 4);
+
+            Assert.Single(item.ResponseDeclarations, d => d.Identifier == "Q");
+            Assert.Equal(4, item.GetScoreForInteractionChoice(interaction, "A"));
+        }
     }
 }
