@@ -104,8 +104,13 @@ namespace SYNEMEX.Qtiv2p1
 		{
 			get
 			{
-				// With no package, AssessmentItem is null and reading Identifier throws.
-				return new List<string>() { AssessmentItem.Identifier };
+				// With no package, AssessmentItem is null and no identifier is returned.
+				AssessmentItem item = AssessmentItem;
+				if (item == null)
+				{
+					return new List<string>();
+				}
+				return new List<string>() { item.Identifier };
 			}
 		}
 
