@@ -441,11 +441,11 @@ namespace SYNEMEX.Qtiv2p1
                             // Each submitted value is scored separately against the same branch.
                             // For single-valued outcomes, later values accumulate onto the score
                             // only when the declaration has multiple cardinality.
-                            foreach (var submittedValue in submittedValues)
+                            foreach (var submittedValue in (submittedValues != null && submittedValues.Count > 0 ? submittedValues : new List<string> { null }))
                             {
                                 if (foundChoice)
                                 {
-                                    FollowRulesInResponseCondition(item, itemResult, responseCondition.ResponseIf.ResponseRules, submittedValue, responseVariable.Cardinality == Cardinality.multiple);
+                                    FollowRulesInResponseCondition(item, itemResult, responseCondition.ResponseIf.ResponseRules, submittedValue, false);
                                 }
                                 else
                                 {
@@ -614,9 +614,8 @@ namespace SYNEMEX.Qtiv2p1
                     }
                     else if (t == typeof(ResponseVariable))
                     {
-                        // This assumes a non-null candidate response holds at least one value; an
-                        // empty one throws here.
-                        return ((ResponseVariable)itemVar).CandidateResponse == null ? null : ((ResponseVariable)itemVar).CandidateResponse.Values[0].Text;
+                        // A missing or empty candidate response gives null.
+                        return ((ResponseVariable)itemVar).CandidateResponse == null || ((ResponseVariable)itemVar).CandidateResponse.Values.Count == 0 ? null : ((ResponseVariable)itemVar).CandidateResponse.Values[0].Text;
                     }
                 }
             }
@@ -1130,7 +1129,7 @@ namespace SYNEMEX.Qtiv2p1
 
         public static bool IsNullOrHtmlWhiteSpace(string htmlString)
         {
-            return string.IsNullOrWhiteSpace(HttpUtility.HtmlDecode(StripHTML(htmlString)));
+            return htmlString == null || string.IsNullOrWhiteSpace(HttpUtility.HtmlDecode(StripHTML(htmlString)));
         }
 
         public static string StripHTML(string inputString)

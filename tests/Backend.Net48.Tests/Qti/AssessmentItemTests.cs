@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using SYNEMEX.Qtiv2p1;
@@ -97,6 +98,18 @@ namespace Backend.Net48.Tests.Qti
 
             Assert.Single(item.ResponseDeclarations, d => d.Identifier == "Q");
             Assert.Equal(4, item.GetScoreForInteractionChoice(interaction, "A"));
+        }
+
+        [Fact]
+        public void ClearingAMultipleResponseScoresZero()
+        {
+            var item = new AssessmentItem(QtiTestData.Document("RiversItem.xml").DocumentElement);
+            var result = new AssessmentResult();
+            result.AddSubmittedItemResponse(item, "RESPONSE", new List<string> { "LOIRE", "SEINE" }, DateTime.UtcNow);
+
+            result.AddSubmittedItemResponse(item, "RESPONSE", new List<string>(), DateTime.UtcNow);
+
+            Assert.Equal(0f, InteractionResultFinder.GetCandidateScoreFromAssessmentResult(result, item.Identifier));
         }
     }
 }
