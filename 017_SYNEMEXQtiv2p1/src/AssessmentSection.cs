@@ -43,8 +43,9 @@ namespace SYNEMEX.Qtiv2p1
 
             Title = element.GetAttribute("title");
             // Convert.ToBoolean accepts only "true" or "false" in any case; the XML boolean forms
-            // "1" and "0" throw a FormatException here.
-            Visible = Convert.ToBoolean(element.GetAttribute("visible"));
+            // "1" and "0" are handled before it is called.
+            var visibleValue = element.GetAttribute("visible").Trim();
+            Visible = visibleValue == "1" || (visibleValue != "0" && Convert.ToBoolean(visibleValue));
 
             KeepTogether = Qti.AttributeGetBoolean(element, "keepTogether", true);
 
@@ -152,9 +153,8 @@ namespace SYNEMEX.Qtiv2p1
 
         public bool IsLastAssessmentItem(AssessmentItem item)
         {
-            // With no items, the index becomes -1; the list count is then at least -1, so null is
-            // returned instead of an exception.
-            var lastItem = GetNthAssessmentItem(AssessmentItemCount - 1);
+            // With no items there is no last item, so null is used and false is returned.
+            var lastItem = AssessmentItemCount == 0 ? null : GetNthAssessmentItem(AssessmentItemCount - 1);
             return lastItem == null ? false : lastItem.Identifier == item.Identifier;
         }
 

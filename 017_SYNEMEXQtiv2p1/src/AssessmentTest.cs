@@ -143,9 +143,8 @@ namespace SYNEMEX.Qtiv2p1
 
         public bool IsLastAssessmentItem(AssessmentItem item)
         {
-            // For an empty test the index is -1, which GetNthAssessmentItem turns into null, so
-            // false is returned.
-            var lastItem = GetNthAssessmentItem(AssessmentItemCount - 1);
+            // With no items there is no last item, so null is used and false is returned.
+            var lastItem = AssessmentItemCount == 0 ? null : GetNthAssessmentItem(AssessmentItemCount - 1);
             return lastItem == null ? false : lastItem.Identifier == item.Identifier;
         }
 

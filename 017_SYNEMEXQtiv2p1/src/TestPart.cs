@@ -192,9 +192,8 @@ namespace SYNEMEX.Qtiv2p1
 
         public bool IsLastAssessmentItem(AssessmentItem item)
         {
-            // With zero items this asks for index -1, which GetNthAssessmentItem returns for an
-            // empty list only because Count <= -1 is false; index -1 then throws.
-            var testPart = GetNthAssessmentItem(AssessmentItemCount - 1);            
+            // With no items there is no last item, so null is used and false is returned.
+            var testPart = AssessmentItemCount == 0 ? null : GetNthAssessmentItem(AssessmentItemCount - 1);
             return testPart != null && testPart.Identifier == item.Identifier;
         }
 
