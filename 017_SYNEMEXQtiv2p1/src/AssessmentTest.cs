@@ -169,7 +169,7 @@ namespace SYNEMEX.Qtiv2p1
 
 	    public List<PlacementInteraction> GetPlacementInteractions()
 	    {
-		    return GetInteractionsFlatList().Where(assessmentItem => assessmentItem is PlacementInteraction && ((EmailInteraction)assessmentItem).UsingEmail).Select(assessmentItem => (PlacementInteraction)assessmentItem).ToList();
+		    return GetInteractionsFlatList().Where(assessmentItem => assessmentItem is PlacementInteraction).Select(assessmentItem => (PlacementInteraction)assessmentItem).ToList();
 
 	    }
 
