@@ -24,9 +24,9 @@ namespace SYNEMEX.Qtiv2p1
             }
 
             Values = new List<Value>();
-            // The XPath has no namespace prefix, so it matches value children only when they are
-            // in no namespace.
-            XmlNodeList valueElements = element.SelectNodes("value", NamespaceManager);
+            // The XPath matches value children by local name, so they are found whether or not
+            // they are in a namespace.
+            XmlNodeList valueElements = element.SelectNodes("*[local-name()='value']", NamespaceManager);
             if (valueElements != null)
             {
                 foreach (var node in valueElements)
