@@ -45,10 +45,10 @@ namespace SYNEMEX.Qtiv2p1.Choices
             writer.WriteStartElement("simpleChoice");
             writer.WriteAttributeString("identifier", Identifier);
             if (Fixed)
-                writer.WriteAttributeString("fixed", Fixed.ToString());
-            // WriteValue escapes Text, so markup captured by the constructor is written as literal
-            // text rather than elements.
-            writer.WriteValue(Text);
+                writer.WriteAttributeString("fixed", Fixed.ToString().ToLower());
+            // WriteRaw emits Text unescaped, so markup captured by the constructor is written back
+            // as elements.
+            writer.WriteRaw(Text);
             writer.WriteEndElement();
         }
 

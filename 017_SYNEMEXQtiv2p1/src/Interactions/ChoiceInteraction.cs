@@ -166,7 +166,7 @@ namespace SYNEMEX.Qtiv2p1.Interactions
             // the choices are not written back, and a null Prompt throws.
             writer.WriteStartElement("choiceInteraction");
             writer.WriteAttributeString("responseIdentifier", ResponseIdentifier);
-            writer.WriteAttributeString("shuffle", Shuffle.ToString());
+            writer.WriteAttributeString("shuffle", Shuffle.ToString().ToLower());
             if (DropDown)
                 writer.WriteAttributeString("SYNEMEXDisplayType", "dropdown");
             Prompt.WriteXml(writer);
