@@ -94,17 +94,17 @@ namespace SYNEMEX.Qtiv2p1.Declarations
             }
             if (NormalMaximum.HasValue)
             {
-                // double.ToString uses the current culture, so a comma decimal separator can end
-                // up in the XML.
-                writer.WriteAttributeString("normalMaximum", NormalMaximum.Value.ToString());
+                // XmlConvert writes the value culture-independently, so the decimal separator is
+                // always a point in the XML.
+                writer.WriteAttributeString("normalMaximum", XmlConvert.ToString(NormalMaximum.Value));
             }
             if (NormalMinimum.HasValue)
             {
-                writer.WriteAttributeString("normalMinimum", NormalMinimum.Value.ToString());
+                writer.WriteAttributeString("normalMinimum", XmlConvert.ToString(NormalMinimum.Value));
             }
             if (MasteryValue.HasValue)
             {
-                writer.WriteAttributeString("masteryValue", MasteryValue.Value.ToString());
+                writer.WriteAttributeString("masteryValue", XmlConvert.ToString(MasteryValue.Value));
             }
             writer.WriteEndElement();
         }
