@@ -231,8 +231,8 @@ namespace SYNEMEX.Qtiv2p1.Interactions
             if (mapEntryScores.Count == 0)
                 return null;
             mapEntryScores.Sort();
-            // MaxChoices 0 gives an empty range and a score of 0.
-            int numItemsToUse = mapEntryScores.Count > MaxChoices ? MaxChoices : mapEntryScores.Count;
+            // MaxChoices 0 means unlimited, so every entry is used.
+            int numItemsToUse = MaxChoices != 0 && mapEntryScores.Count > MaxChoices ? MaxChoices : mapEntryScores.Count;
             return mapEntryScores.GetRange(mapEntryScores.Count - numItemsToUse, numItemsToUse).Sum();
         }
 

@@ -111,5 +111,14 @@ namespace Backend.Net48.Tests.Qti
 
             Assert.Equal(0f, InteractionResultFinder.GetCandidateScoreFromAssessmentResult(result, item.Identifier));
         }
+
+        [Fact]
+        public void AChoiceWithUnlimitedChoicesScoresEveryEntry()
+        {
+            var document = QtiTestData.Document("ChoiceItem.xml");
+            ((XmlElement)document.GetElementsByTagName("choiceInteraction")[0]).SetAttribute("maxChoices", "0");
+
+            Assert.Equal(2, new AssessmentItem(document.DocumentElement).GetTotalScore());
+        }
     }
 }
