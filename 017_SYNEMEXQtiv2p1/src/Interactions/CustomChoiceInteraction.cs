@@ -166,7 +166,7 @@ namespace SYNEMEX.Qtiv2p1.Interactions
             {
                 mapEntryScores.Sort();
 
-                var numItemsToUse = mapEntryScores.Count > MaxChoices ? MaxChoices : mapEntryScores.Count;
+                var numItemsToUse = MaxChoices > 0 && mapEntryScores.Count > MaxChoices ? MaxChoices : mapEntryScores.Count;
                 score = mapEntryScores.GetRange(mapEntryScores.Count - numItemsToUse, numItemsToUse).Sum();
             }
 
@@ -211,7 +211,7 @@ namespace SYNEMEX.Qtiv2p1.Interactions
             {
                 mapEntryScores.Sort();
 
-                var numItemsToUse = mapEntryScores.Count > MaxChoices ? MaxChoices : mapEntryScores.Count;
+                var numItemsToUse = MaxChoices > 0 && mapEntryScores.Count > MaxChoices ? MaxChoices : mapEntryScores.Count;
                 score = mapEntryScores.GetRange(mapEntryScores.Count - numItemsToUse, numItemsToUse).Sum();
             }
 
