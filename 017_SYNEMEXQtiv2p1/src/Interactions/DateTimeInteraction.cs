@@ -144,8 +144,8 @@ namespace SYNEMEX.Qtiv2p1.Interactions
             writer.WriteStartElement("correctValue");
             if (CorrectValue.HasValue)
                 writer.WriteString(Format == DateTimeFormat.time
-                    ? CorrectValue.Value.ToString("HH:mm:ss")
-                    : CorrectValue.Value.ToString("dd/MM/yyyy HH:mm:ss"));
+                    ? CorrectValue.Value.ToString("HH:mm:ss", CultureInfo.InvariantCulture)
+                    : CorrectValue.Value.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture));
             writer.WriteEndElement();
             writer.WriteEndElement();
         }
