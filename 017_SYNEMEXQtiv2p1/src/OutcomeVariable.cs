@@ -192,15 +192,15 @@ namespace SYNEMEX.Qtiv2p1
             if (this.LongInterpretation != null)
                 writer.WriteAttributeString("longInterpretation", this.LongInterpretation);
 
-            // Doubles are written with the current culture's format.
+            // Doubles are written in the culture-independent XML format.
             if (this.NormalMaximum.HasValue)
-                writer.WriteAttributeString("normalMaximum", this.NormalMaximum.Value.ToString());
+                writer.WriteAttributeString("normalMaximum", XmlConvert.ToString(this.NormalMaximum.Value));
 
             if (this.NormalMinimum.HasValue)
-                writer.WriteAttributeString("normalMinimum", this.NormalMinimum.Value.ToString());
+                writer.WriteAttributeString("normalMinimum", XmlConvert.ToString(this.NormalMinimum.Value));
 
             if (this.MasteryValue.HasValue)
-                writer.WriteAttributeString("masteryValue", this.MasteryValue.Value.ToString());
+                writer.WriteAttributeString("masteryValue", XmlConvert.ToString(this.MasteryValue.Value));
         }
     }
 }
