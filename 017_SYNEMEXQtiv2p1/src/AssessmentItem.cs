@@ -7,6 +7,7 @@ using SYNEMEX.Qtiv2p1.Interactions;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Text;
@@ -758,10 +759,9 @@ namespace SYNEMEX.Qtiv2p1
 			{
 				XmlDocument xmlDoc = new XmlDocument();
 				// The option id and score are put into the XML by string formatting, so quotes or
-				// angle brackets in the id break parsing. The score uses the current culture's
-				// number format. A choice interaction that allows more than one choice gets a
-				// multiple response.
-				xmlDoc.LoadXml(string.Format("<responseDeclaration identifier=\"{2}\" cardinality=\"{3}\" baseType=\"identifier\"><mapping defaultValue=\"0\"><mapEntry mapKey=\"{0}\" mappedValue=\"{1}\"></mapEntry></mapping></responseDeclaration>", selectedOptionId, newScore, interaction.ResponseIdentifier,
+				// angle brackets in the id break parsing. A choice interaction that allows more
+				// than one choice gets a multiple response.
+				xmlDoc.LoadXml(string.Format(CultureInfo.InvariantCulture, "<responseDeclaration identifier=\"{2}\" cardinality=\"{3}\" baseType=\"identifier\"><mapping defaultValue=\"0\"><mapEntry mapKey=\"{0}\" mappedValue=\"{1}\"></mapEntry></mapping></responseDeclaration>", selectedOptionId, newScore, interaction.ResponseIdentifier,
 					interaction is ChoiceInteraction && ((ChoiceInteraction)interaction).MaxChoices != 1 ? Cardinality.multiple : Cardinality.single));
 				scoreDeclaration = new ResponseDeclaration(xmlDoc.DocumentElement);
 				ResponseDeclarations.Add(scoreDeclaration);
@@ -772,7 +772,7 @@ namespace SYNEMEX.Qtiv2p1
 				XmlDocument xmlDoc = new XmlDocument();
 				// A newly built mapping already has the entry for this option, so the lookup below
 				// finds it and sets the same score again.
-				xmlDoc.LoadXml(string.Format("<mapping defaultValue=\"0\"><mapEntry mapKey=\"{0}\" mappedValue=\"{1}\"></mapEntry></mapping>", selectedOptionId, newScore));
+				xmlDoc.LoadXml(string.Format(CultureInfo.InvariantCulture, "<mapping defaultValue=\"0\"><mapEntry mapKey=\"{0}\" mappedValue=\"{1}\"></mapEntry></mapping>", selectedOptionId, newScore));
 				XmlElement mapping = xmlDoc.DocumentElement;
 				scoreDeclaration.Mapping = new Mapping(mapping);
 			}
@@ -782,7 +782,7 @@ namespace SYNEMEX.Qtiv2p1
 			if(score == null)
 			{
 				XmlDocument xmlDoc = new XmlDocument();
-				xmlDoc.LoadXml(string.Format("<mapEntry mapKey=\"{0}\" mappedValue=\"{1}\"></mapEntry>", selectedOptionId, newScore));
+				xmlDoc.LoadXml(string.Format(CultureInfo.InvariantCulture, "<mapEntry mapKey=\"{0}\" mappedValue=\"{1}\"></mapEntry>", selectedOptionId, newScore));
 				score = new MapEntry(xmlDoc.DocumentElement);
 				scoreDeclaration.Mapping.MapEntries.Add(score);
 			}

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Xml;
@@ -283,7 +284,7 @@ namespace SYNEMEX.Qtiv2p1
                 // of "5".
                 if (!string.IsNullOrEmpty(numInt.CorrectValue) && submittedValue == numInt.CorrectValue)
                 {
-                    return maxScoreForInteraction.ToString();
+                    return maxScoreForInteraction.Value.ToString(CultureInfo.InvariantCulture);
                 }
             }
             return "NULL";
@@ -311,7 +312,7 @@ namespace SYNEMEX.Qtiv2p1
                             // same way.
                             if (submittedDateTime.Date.ToShortDateString() == dateTimeInteraction.CorrectValue.Value.Date.ToShortDateString())
                             {
-                                return maxScoreForInteraction.ToString();
+                                return maxScoreForInteraction.Value.ToString(CultureInfo.InvariantCulture);
                             }
                         }
                         else if (dateTimeInteraction.Format == Enums.DateTimeFormat.time)
@@ -320,7 +321,7 @@ namespace SYNEMEX.Qtiv2p1
                             // example, 09:30:59 equals 09:30:00.
                             if (submittedDateTime.TimeOfDay.ToString("hh\\:mm") == dateTimeInteraction.CorrectValue.Value.TimeOfDay.ToString("hh\\:mm"))
                             {
-                                return maxScoreForInteraction.ToString();
+                                return maxScoreForInteraction.Value.ToString(CultureInfo.InvariantCulture);
                             }
                         }
                         else if (dateTimeInteraction.Format == Enums.DateTimeFormat.datetime)
@@ -329,7 +330,7 @@ namespace SYNEMEX.Qtiv2p1
                             // 9am and 9pm are told apart.
                             if (submittedDateTime.ToString("dd/MM/yyyy HH:mm") == dateTimeInteraction.CorrectValue.Value.ToString("dd/MM/yyyy HH:mm"))
                             {
-                                return maxScoreForInteraction.ToString();
+                                return maxScoreForInteraction.Value.ToString(CultureInfo.InvariantCulture);
                             }
                         }
                     }
@@ -517,7 +518,7 @@ namespace SYNEMEX.Qtiv2p1
                                 if (weightingPercentage != null && weightingPercentage.Value > 0)
                                 {
                                     var scoreFloat = 0f;
-                                    var scoreParsed = float.TryParse(score, out scoreFloat);
+                                    var scoreParsed = float.TryParse(score, NumberStyles.Float, CultureInfo.InvariantCulture, out scoreFloat);
 
                                     if (scoreParsed)
                                     {
@@ -544,7 +545,7 @@ namespace SYNEMEX.Qtiv2p1
                                 if (weightingPercentage != null && weightingPercentage.Value > 0)
                                 {
                                     var scoreFloat = 0f;
-                                    var scoreParsed = float.TryParse(score, out scoreFloat);
+                                    var scoreParsed = float.TryParse(score, NumberStyles.Float, CultureInfo.InvariantCulture, out scoreFloat);
 
                                     if (scoreParsed)
                                     {
@@ -657,7 +658,7 @@ namespace SYNEMEX.Qtiv2p1
                     expEvaluated = "0.00";
                 }
 
-                sum += float.Parse(expEvaluated);
+                sum += float.Parse(expEvaluated, CultureInfo.InvariantCulture);
             }
             if (sumNull)
             {
@@ -665,7 +666,7 @@ namespace SYNEMEX.Qtiv2p1
             }
             else
             {
-                score = sum.ToString();
+                score = sum.ToString(CultureInfo.InvariantCulture);
             }
             return score;
         }
@@ -687,12 +688,12 @@ namespace SYNEMEX.Qtiv2p1
                     {
                         if (mapEntry2.MapKey == submittedValue)
                         {
-                            score = mapEntry2.MappedValue.ToString();
+                            score = mapEntry2.MappedValue.ToString(CultureInfo.InvariantCulture);
                             break;
                         }
                         else
                         {
-                            score = responseDec.Mapping.DefaultValue.ToString();
+                            score = responseDec.Mapping.DefaultValue.ToString(CultureInfo.InvariantCulture);
                         }
                     }
                 }

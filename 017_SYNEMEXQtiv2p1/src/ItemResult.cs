@@ -218,7 +218,7 @@ namespace SYNEMEX.Qtiv2p1
 
         public void SetWeightedScore(AssessmentItem item, float weightedScore)
         {
-            GetOrAddOutcomeVariable(item, WEIGHTED_SCORE_IDENTIFIER).UpdateSingularValue(weightedScore.ToString(), false);
+            GetOrAddOutcomeVariable(item, WEIGHTED_SCORE_IDENTIFIER).UpdateSingularValue(weightedScore.ToString(CultureInfo.InvariantCulture), false);
         }
 
         /// <summary>
@@ -293,7 +293,7 @@ namespace SYNEMEX.Qtiv2p1
         {
             float score;
             if (outcomeVariable != null && outcomeVariable.Values.Count > 0 &&
-                float.TryParse(outcomeVariable.Values[0].Text, out score))
+                float.TryParse(outcomeVariable.Values[0].Text, NumberStyles.Float, CultureInfo.InvariantCulture, out score))
             {
                 return score;
             }

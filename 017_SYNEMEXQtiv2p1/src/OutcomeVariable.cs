@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using System.Xml;
 using SYNEMEX.Qtiv2p1.Enums;
@@ -128,11 +129,9 @@ namespace SYNEMEX.Qtiv2p1
 
                     if (BaseType.Value == Enums.BaseType.@float)
                     {
-                        if (float.TryParse(Values[0].Text, out var temp1) &&
-                            float.TryParse(value, out var tempValue1))
-                            Values[0].Text = (temp1 + tempValue1).ToString();
-                        // Parsing and ToString use the current culture, so the decimal separator
-                        // follows it.
+                        if (float.TryParse(Values[0].Text, NumberStyles.Float, CultureInfo.InvariantCulture, out var temp1) &&
+                            float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out var tempValue1))
+                            Values[0].Text = (temp1 + tempValue1).ToString(CultureInfo.InvariantCulture);
                         return;
                     }
                 }

@@ -2,6 +2,7 @@
 
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -54,7 +55,7 @@ namespace SYNEMEX.Qtiv2p1.ResultFinder
                 if (itemResult != null)
                 {
                     // An empty value or the literal text "NULL" counts as zero; any other text
-                    // goes through float.Parse under the current culture and throws if it is not a
+                    // goes through float.Parse under the invariant culture and throws if it is not a
                     // number.
                     var outcome = itemResult.GetOutcomeVariable("SCORE");
                     if (outcome != null)
@@ -67,7 +68,7 @@ namespace SYNEMEX.Qtiv2p1.ResultFinder
                         else if (includeWeighting && itemResult.GetOutcomeVariable("SCORE_WEIGHT_") != null)
                             candidateScore = itemResult.GetWeightedScoreAfterResponseProcessing().GetValueOrDefault();
                         else
-                            candidateScore = float.Parse(sOutcome);
+                            candidateScore = float.Parse(sOutcome, CultureInfo.InvariantCulture);
                     }
                 }
             }
@@ -90,7 +91,7 @@ namespace SYNEMEX.Qtiv2p1.ResultFinder
         {
             // Tags are stripped before decoding so that encoded brackets such as "&lt;p&gt;" stay
             // as text; "<p>&nbsp;</p>" counts as blank.
-            return string.IsNullOrWhiteSpace(HttpUtility.HtmlDecode(StripHTML(htmlString)));
+            return htmlString == null || string.IsNullOrWhiteSpace(HttpUtility.HtmlDecode(StripHTML(htmlString)));
         }
 
         public static string SafeFilenameFromBase64Result(string responseValue)
