@@ -60,12 +60,11 @@ namespace SYNEMEX.Qtiv2p1
 
         /// <summary>
         /// Removes randomly chosen non-required parts until select remain, so the survivors keep
-        /// their order. If more parts are required than select, no part can be removed and the loop
-        /// never ends.
+        /// their order. If more parts are required than select, only the required parts are kept.
         /// </summary>
         private static void DoSelectionWithoutReplacement(IList<SectionPart> sectionParts, int select)
         {
-            while (sectionParts.Count > select)
+            while (sectionParts.Count > select && sectionParts.Any(p => !p.Required))
             {
                 var randInt = RandomGenerator.Next(sectionParts.Count);
 
