@@ -242,7 +242,7 @@ namespace SYNEMEX.Qtiv2p1
             {
                 writer.WriteAttributeString("sequenceIndex", XmlConvert.ToString(SequenceIndex.Value));
             }
-            writer.WriteAttributeString("datestamp", Datestamp.ToString("u"));
+            writer.WriteAttributeString("datestamp", (Datestamp.Kind == DateTimeKind.Local ? Datestamp.ToUniversalTime() : Datestamp).ToString("u"));
             writer.WriteAttributeString("sessionStatus", SessionStatus.ToString());
 
             foreach (var itemVariable in ItemVariables)

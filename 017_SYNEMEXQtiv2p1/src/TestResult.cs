@@ -50,9 +50,9 @@ namespace SYNEMEX.Qtiv2p1
 		{
             writer.WriteStartElement("testResult");
             writer.WriteAttributeString("identifier", Identifier);            
-            // "u" writes the universal sortable form, e.g. 2000-01-02 03:04:05Z, without
-            // converting the value to UTC first.
-            writer.WriteAttributeString("datestamp", Datestamp.ToString("u"));
+            // "u" writes the universal sortable form, e.g. 2000-01-02 03:04:05Z, which the reader
+            // takes back unconverted; so only a local time is converted to UTC first.
+            writer.WriteAttributeString("datestamp", (Datestamp.Kind == DateTimeKind.Local ? Datestamp.ToUniversalTime() : Datestamp).ToString("u"));
             
 		    foreach (var r in ItemVariables)
 		    {
