@@ -299,7 +299,7 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
             // through ControlToValidate.
             var ddlScore = new DropDownList() { ID = "ddlScoreEdit_" + itemId };
 
-            if ((this.Renderer as RenderAssessmentTest).EnforceMarkAll)
+            if ((this.Renderer as QtiRendererControlBase).EnforceMarkAll)
             {
                 // The "-1" placeholder is the validator's InitialValue, so leaving it selected
                 // fails validation.
@@ -324,7 +324,7 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
             {
                 // This value has to match an entry's text exactly; a value not in the list makes
                 // the list throw when it renders.
-                ddlScore.SelectedValue = candidateScore.ToString();
+                ddlScore.SelectedValue = ((int)candidateScore).ToString();
             }
             lblScore.Controls.Add(ddlScore);
             // Exposes the dropdown so the chosen score can be read back after postback.
@@ -350,9 +350,9 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
             if ((this.Renderer as QtiRendererControlBase).EnforceMarkAll)
             {
                 string title = QtiBuilder.QtiElement.Title;
-                // Unlike CreateLegend, this path has no null checks on the parent item reference
-                // or section.
-                if (QtiBuilder.QtiElement.ParentAssessmentItemRef.Section.TranslationsAvailable)
+                // As in CreateLegend, a missing parent item reference or section keeps the item's
+                // own title.
+                if (QtiBuilder.QtiElement.ParentAssessmentItemRef?.Section?.TranslationsAvailable == true)
                 {
                     var rta = ((RenderAssessmentTest)Renderer);
                     if (rta.GetTranslatedTextMethod != null)
