@@ -39,7 +39,7 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
 			var currentAssessmentItemIdentifier = QtiRendererControlBase.GetCurrentAssessmentItemIdentifierFromControl(parent);
             AssessmentItem currentAssessmentItem = this.GetCurrentAssessmentItem(currentAssessmentItemIdentifier);
             var renderAssessmentTest = this.Renderer as RenderAssessmentTest;
-            if ((currentAssessmentItem.ParentAssessmentItemRef.Section.TranslationsAvailable) && renderAssessmentTest.GetTranslatedTextMethod != null)
+            if ((currentAssessmentItem.ParentAssessmentItemRef?.Section?.TranslationsAvailable == true) && renderAssessmentTest != null && renderAssessmentTest.GetTranslatedTextMethod != null)
             {
                 TranslatePrompt(currentAssessmentItem);
             }
@@ -236,9 +236,9 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
 								correctString = this.QtiBuilder.QtiElement.CorrectValue.Value.TimeOfDay.ToString("hh\\:mm");
 								break;
 							case DateTimeFormat.DateTime:
-								// This fixed day/month/year string matches the form compared in
-								// OutputResponse.
-								correctString = this.QtiBuilder.QtiElement.CorrectValue.Value.ToString("dd/MM/yyyy HH:mm");
+								// This fixed year-month-day string reads back the same way in any
+								// culture when OutputResponse parses it.
+								correctString = this.QtiBuilder.QtiElement.CorrectValue.Value.ToString("yyyy-MM-dd HH:mm", System.Globalization.CultureInfo.InvariantCulture);
 								break;
 						}
 					}
