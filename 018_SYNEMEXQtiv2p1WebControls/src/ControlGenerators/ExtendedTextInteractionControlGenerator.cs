@@ -27,12 +27,10 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
 			string currentItemIdentifier = QtiRendererControlBase.GetCurrentAssessmentItemIdentifierFromControl(parent);
 			var currentItem = GetCurrentAssessmentItem(currentItemIdentifier);
 
-			// As in the upload generator, rentTest must be non-null whenever the section has
-			// translations.
 			var rentTest = Renderer as RenderAssessmentTest;
-			if (currentItem.ParentAssessmentItemRef.Section.TranslationsAvailable)
+			if (currentItem.ParentAssessmentItemRef?.Section?.TranslationsAvailable == true)
 			{
-				if (rentTest.GetTranslatedTextMethod != null)
+				if (rentTest != null && rentTest.GetTranslatedTextMethod != null)
 				{
 					TranslatePrompt(currentItem, null);
 				}	
@@ -89,7 +87,8 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
 					responseText.DefaultText = responses[0];
 					responseText.TextInteractionIdentifier = QtiBuilder.QtiElement.ResponseIdentifier;
 					responseText.AssessmentItemIdentifier = assessmentItem.GuidIdentifier;
-					responseText.GetTranslationDictionaryForResponseItemMethod = rentTest.GetTranslationDictionaryForResponseItemMethod;
+					if (rentTest != null)
+						responseText.GetTranslationDictionaryForResponseItemMethod = rentTest.GetTranslationDictionaryForResponseItemMethod;
 					responseText.RichText = false;
 					responseText.ResponseTextClasses = "textEntry textDisplay textResponse response";
 					
@@ -142,7 +141,7 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
 
 						if (rentTest != null && rentTest.GetTranslatedTextMethod != null)
 						{
-							if (assessmentItem.ParentAssessmentItemRef.Section.TranslationsAvailable)
+							if (assessmentItem.ParentAssessmentItemRef?.Section?.TranslationsAvailable == true)
 							{										
 								if (rentTest.GetTranslatedTextMethod != null)
 								{

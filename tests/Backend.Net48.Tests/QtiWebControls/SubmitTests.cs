@@ -33,5 +33,24 @@ namespace Backend.Net48.Tests.QtiWebControls
 
             Assert.Equal(expected, InteractionResultFinder.GetCandidateResponseValuesFromAssessmentResult(renderer.AssessmentResult, "ITEM-CAPITAL", "RESPONSE").ToArray());
         }
+
+        /// <summary>A renderer of the package's single item (qtiType=q), where the item has no item reference.</summary>
+        private static RenderAssessmentTest SingleItemRenderer(RenderingMode mode, string bodyXml)
+        {
+            var renderer = new RenderAssessmentTest { RenderingMode = mode, ResourcePreviewUrlFormat = "preview.aspx?qtiType=q" };
+            new Page().Controls.Add(renderer);
+            renderer.ContentPackageStream = QtiTestData.PackageWith(QtiTestData.ItemWithBody(bodyXml));
+            renderer.AssessmentResult = new AssessmentResult();
+            return renderer;
+        }
+
+        [Fact]
+        public void SingleItemBuildsItsTextBox()
+        {
+            var renderer = SingleItemRenderer(RenderingMode.Extend, "<extendedTextInteraction responseIdentifier=\"R\"/>");
+
+            Control Find(Control c) => c as TextBox ?? c.Controls.Cast<Control>().Select(Find).FirstOrDefault(f => f != null);
+            Assert.NotNull(Find(renderer));
+        }
     }
 }
