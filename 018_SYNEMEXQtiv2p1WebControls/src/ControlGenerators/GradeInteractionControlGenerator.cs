@@ -131,7 +131,7 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
 
             // The prompt is only translated when the item's section has translations and the
             // renderer supplies a translation delegate.
-            if (currentAssessmentItem.ParentAssessmentItemRef.Section.TranslationsAvailable && renderer.GetTranslatedTextMethod != null)
+            if (renderer != null && currentAssessmentItem.ParentAssessmentItemRef != null && currentAssessmentItem.ParentAssessmentItemRef.Section.TranslationsAvailable && renderer.GetTranslatedTextMethod != null)
             {
                 TranslatePrompt(currentAssessmentItem, null);
             }
