@@ -48,7 +48,7 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
             var renderAssessmentTest = this.Renderer as RenderAssessmentTest;
             // Prompt translation runs only when the item's section has translations and the test
             // renderer provides a translation method.
-            if ((currentAssessmentItem.ParentAssessmentItemRef.Section.TranslationsAvailable) && renderAssessmentTest.GetTranslatedTextMethod != null)
+            if (renderAssessmentTest != null && currentAssessmentItem.ParentAssessmentItemRef != null && (currentAssessmentItem.ParentAssessmentItemRef.Section.TranslationsAvailable) && renderAssessmentTest.GetTranslatedTextMethod != null)
             {
                 TranslatePrompt(currentAssessmentItem);
             }
