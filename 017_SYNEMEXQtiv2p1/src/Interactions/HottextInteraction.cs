@@ -44,9 +44,7 @@ namespace SYNEMEX.Qtiv2p1.Interactions
                 throw new QtiException("Not a valid hottext interaction - no max choices attribute found.");
             }
 
-            // The leading "//" searches the whole document, not just this element. Hottext choices
-            // from other interactions therefore count toward the minimum of two.
-            var choices = element.SelectNodes("//qti:hottext", NamespaceManager);
+            var choices = element.SelectNodes("descendant::qti:hottext", NamespaceManager);
             if (choices == null || choices.Count < 2)
             {
                 throw new QtiException("Not a valid hottext interaction - not enough choices found.");

@@ -23,7 +23,7 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
             AssessmentItem currentAssessmentItem = GetCurrentAssessmentItem(itemIdentifier);
 
             var renderAssessmentTest = Renderer as RenderAssessmentTest;
-            if (currentAssessmentItem.ParentAssessmentItemRef.Section.TranslationsAvailable && renderAssessmentTest.GetTranslatedTextMethod != null)
+            if (currentAssessmentItem.ParentAssessmentItemRef?.Section?.TranslationsAvailable == true && renderAssessmentTest != null && renderAssessmentTest.GetTranslatedTextMethod != null)
                 TranslatePrompt(currentAssessmentItem);
             #endregion Build prompt
 
@@ -61,7 +61,7 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
             foreach (var bodyElement in nodes)
             {
                 // build selectable hottext
-                var htNodeList = bodyElement.QtiXml.SelectNodes("//qti:hottext", bodyElement.NamespaceManager);
+                var htNodeList = bodyElement.QtiXml.SelectNodes("descendant-or-self::qti:hottext", bodyElement.NamespaceManager);
                 if (htNodeList != null)
                     foreach (System.Xml.XmlNode hottextNode in htNodeList)
                     {
