@@ -34,7 +34,7 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
             #region Build prompt
 
             var renderAssessmentTest = Renderer as RenderAssessmentTest;
-            if (currentAssessmentItem.ParentAssessmentItemRef.Section.TranslationsAvailable && renderAssessmentTest.GetTranslatedTextMethod != null)
+            if (currentAssessmentItem.ParentAssessmentItemRef?.Section?.TranslationsAvailable == true && renderAssessmentTest != null && renderAssessmentTest.GetTranslatedTextMethod != null)
                 TranslatePrompt(currentAssessmentItem);
             #endregion Build prompt
 
@@ -108,7 +108,7 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
                         if (source.MatchMax == 1 || target.MatchMax == 1)
                         {
                             var rb = new RadioButton();
-                            rb.ID = parent.ID + "_" + QtiBuilder.QtiElement.ResponseIdentifier;
+                            rb.ID = parent.ID + "_" + QtiBuilder.QtiElement.ResponseIdentifier + "_" + source.Identifier + "_" + target.Identifier;
                             rb.GroupName = QtiBuilder.QtiElement.ResponseIdentifier;
                             rb.InputAttributes["value"] = source.Identifier + " " + target.Identifier;
                             td.Controls.Add(rb);
@@ -116,7 +116,7 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
                         else
                         {
                             var rb = new CheckBox();
-                            rb.ID = parent.ID + "_" + QtiBuilder.QtiElement.ResponseIdentifier;
+                            rb.ID = parent.ID + "_" + QtiBuilder.QtiElement.ResponseIdentifier + "_" + source.Identifier + "_" + target.Identifier;
                             rb.InputAttributes["value"] = source.Identifier + " " + target.Identifier;
                             td.Controls.Add(rb);
                         }
