@@ -29,7 +29,7 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
 
             var renderAssessmentTest = Renderer as RenderAssessmentTest;
 
-            bool translate = currentAssessmentItem.ParentAssessmentItemRef?.Section?.TranslationsAvailable == true && renderAssessmentTest.GetTranslatedTextMethod != null;
+            bool translate = currentAssessmentItem.ParentAssessmentItemRef?.Section?.TranslationsAvailable == true && renderAssessmentTest != null && renderAssessmentTest.GetTranslatedTextMethod != null;
 
             foreach (var element in QtiBuilder.QtiElement.Children)
             {

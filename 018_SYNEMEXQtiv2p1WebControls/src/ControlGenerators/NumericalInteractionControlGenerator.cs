@@ -29,8 +29,8 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
             string assessmentItemIdentifier = QtiRendererControlBase.GetCurrentAssessmentItemIdentifierFromControl(parent);
             Qtiv2p1.AssessmentItem assessmentItem = GetCurrentAssessmentItem(assessmentItemIdentifier);
             RenderAssessmentTest renderAssessmentTest = Renderer as RenderAssessmentTest;
-            // As in other interactions, renderAssessmentTest is used here without a null check.
-            if (assessmentItem.ParentAssessmentItemRef.Section.TranslationsAvailable && renderAssessmentTest.GetTranslatedTextMethod != null)
+            // Prompts are translated only when the renderer is a test renderer with a translation method.
+            if (assessmentItem.ParentAssessmentItemRef?.Section?.TranslationsAvailable == true && renderAssessmentTest != null && renderAssessmentTest.GetTranslatedTextMethod != null)
             {
                 TranslatePrompt(assessmentItem, null);
             }

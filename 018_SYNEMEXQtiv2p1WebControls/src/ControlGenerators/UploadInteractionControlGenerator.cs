@@ -51,12 +51,10 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
 			}
 
 
-			// rentTest is dereferenced below without a null check, so a section with translations
-			// needs a RenderAssessmentTest renderer.
 			var rentTest = Renderer as RenderAssessmentTest;
 			if (currentItem.ParentAssessmentItemRef.Section.TranslationsAvailable)
 			{
-				if (rentTest.GetTranslatedTextMethod != null)
+				if (rentTest != null && rentTest.GetTranslatedTextMethod != null)
 				{
 					TranslatePrompt(currentItem, null);
 				}	
