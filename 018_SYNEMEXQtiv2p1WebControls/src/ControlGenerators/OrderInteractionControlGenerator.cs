@@ -32,10 +32,7 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
             var assessmentItem = GetCurrentAssessmentItem(currentAssessmentItemIdentifier);
 
             var wholeTestRenderer = Renderer as RenderAssessmentTest;
-            // Both the item's section and the renderer cast to RenderAssessmentTest are
-            // dereferenced without a null check here, unlike TranslatePrompt which checks both
-            // itself.
-            if (assessmentItem.ParentAssessmentItemRef.Section.TranslationsAvailable && wholeTestRenderer.GetTranslatedTextMethod != null)  // translation for item
+            if (assessmentItem.ParentAssessmentItemRef?.Section?.TranslationsAvailable == true && wholeTestRenderer != null && wholeTestRenderer.GetTranslatedTextMethod != null)  // translation for item
             {
                 // Translation runs before the prompt is rendered below, because it replaces the
                 // Prompt object that the rendering loop reads.
