@@ -49,7 +49,7 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
 
             // Translation happens before any controls are built, and only when the section has
             // translations and a translation delegate exists.
-            if (currentAssessmentItem.ParentAssessmentItemRef.Section.TranslationsAvailable && renderer.GetTranslatedTextMethod != null)
+            if (currentAssessmentItem.ParentAssessmentItemRef?.Section?.TranslationsAvailable == true && renderer != null && renderer.GetTranslatedTextMethod != null)
             {
                 TranslatePrompt(currentAssessmentItem, null);
             }
