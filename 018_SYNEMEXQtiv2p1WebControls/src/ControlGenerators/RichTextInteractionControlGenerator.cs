@@ -41,9 +41,9 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
 
 			// Prompt translation needs both sections flagged for translation and a translation
 			// method on the renderer.
-			if (currentAssessmentItem.ParentAssessmentItemRef.Section.TranslationsAvailable)
+			if (currentAssessmentItem.ParentAssessmentItemRef?.Section?.TranslationsAvailable == true)
 			{
-				if (renderAssessmentTest.GetTranslatedTextMethod != null)
+				if (renderAssessmentTest != null && renderAssessmentTest.GetTranslatedTextMethod != null)
 				{
 					TranslatePrompt(currentAssessmentItem);
 				}
@@ -107,7 +107,7 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
                         DefaultText = candidateResponseList[0],
                         TextInteractionIdentifier = ((Interaction)QtiBuilder.QtiElement).ResponseIdentifier,
                         AssessmentItemIdentifier = assessmentItem.GuidIdentifier,
-                        GetTranslationDictionaryForResponseItemMethod = renderAssessmentTest.GetTranslationDictionaryForResponseItemMethod,
+                        GetTranslationDictionaryForResponseItemMethod = renderAssessmentTest != null ? renderAssessmentTest.GetTranslationDictionaryForResponseItemMethod : null,
 						RichText = true,
 						ResponseTextClasses = "textEntry richTextResponse response"
                     };
@@ -187,7 +187,7 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
 
 						if (renderAssessmentTest != null && renderAssessmentTest.GetTranslatedTextMethod != null)
 						{
-                            if (currentAssessmentItem.ParentAssessmentItemRef.Section.TranslationsAvailable)
+                            if (currentAssessmentItem.ParentAssessmentItemRef?.Section?.TranslationsAvailable == true)
                             {
                                 if (renderAssessmentTest.GetTranslatedTextMethod != null)
                                 {
