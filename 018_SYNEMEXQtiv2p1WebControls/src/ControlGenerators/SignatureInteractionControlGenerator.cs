@@ -39,9 +39,8 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
             Qtiv2p1.AssessmentItem assessmentItem = GetCurrentAssessmentItem(assessmentItemIdentifier);
             RenderAssessmentTest renderAssessmentTest = Renderer as RenderAssessmentTest;
             // Prompt translation runs only when the section has translations and the renderer
-            // supplies a translation method; renderAssessmentTest is dereferenced without a null
-            // check here.
-            if (assessmentItem.ParentAssessmentItemRef.Section.TranslationsAvailable && renderAssessmentTest.GetTranslatedTextMethod != null)
+            // supplies a translation method.
+            if (assessmentItem.ParentAssessmentItemRef?.Section?.TranslationsAvailable == true && renderAssessmentTest != null && renderAssessmentTest.GetTranslatedTextMethod != null)
             {
                 TranslatePrompt(assessmentItem, null);
             }
