@@ -25,7 +25,7 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
             #region Build prompt
             
             var renderAssessmentTest = Renderer as RenderAssessmentTest;
-            if (currentAssessmentItem.ParentAssessmentItemRef.Section.TranslationsAvailable && renderAssessmentTest != null && renderAssessmentTest.GetTranslatedTextMethod != null)
+            if (currentAssessmentItem.ParentAssessmentItemRef?.Section?.TranslationsAvailable == true && renderAssessmentTest != null && renderAssessmentTest.GetTranslatedTextMethod != null)
                 TranslatePrompt(currentAssessmentItem);
             #endregion Build prompt
 

@@ -30,9 +30,9 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
             var assessmentItem = GetCurrentAssessmentItem(currentAssessmentItemIdentifier);
 
             var wholeTestRenderer = Renderer as RenderAssessmentTest;
-            // Neither the item's section nor the renderer cast is null-checked here, so a renderer
-            // other than RenderAssessmentTest fails at this line.
-            if (assessmentItem.ParentAssessmentItemRef.Section.TranslationsAvailable && wholeTestRenderer.GetTranslatedTextMethod != null)  // translation for item
+            // Translation applies only when the renderer is a RenderAssessmentTest and the item has a section.
+            if (wholeTestRenderer != null && assessmentItem.ParentAssessmentItemRef != null && assessmentItem.ParentAssessmentItemRef.Section != null
+                && assessmentItem.ParentAssessmentItemRef.Section.TranslationsAvailable && wholeTestRenderer.GetTranslatedTextMethod != null)  // translation for item
             {
                 // The translated prompt replaces the interaction's Prompt object before anything
                 // else reads it.

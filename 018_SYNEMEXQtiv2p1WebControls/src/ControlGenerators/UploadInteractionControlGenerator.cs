@@ -52,7 +52,7 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
 
 
 			var rentTest = Renderer as RenderAssessmentTest;
-			if (currentItem.ParentAssessmentItemRef.Section.TranslationsAvailable)
+			if (currentItem.ParentAssessmentItemRef?.Section?.TranslationsAvailable == true)
 			{
 				if (rentTest != null && rentTest.GetTranslatedTextMethod != null)
 				{
