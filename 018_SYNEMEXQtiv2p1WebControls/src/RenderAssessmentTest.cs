@@ -1462,6 +1462,7 @@ $( document ).ready(function() {{
                     if (CurrentTestPart.AssessmentItemCount > 0)
                     {
                         CurrentAssessmentItemIndex = 0;
+                        _displayingEmptySection = false;
                         valid = true;
                         break;
                     }
@@ -1480,6 +1481,7 @@ $( document ).ready(function() {{
                         if (CurrentTestPart.AssessmentItemCount > 0)
                         {
                             CurrentAssessmentItemIndex = CurrentTestPart.AssessmentItemCount - 1;
+                            _displayingEmptySection = false;
                             valid = true;
                             break;
                         }
@@ -1769,6 +1771,7 @@ $( document ).ready(function() {{
         public double CalculateTotalAssessmentScore(List<Guid> excludedQuestions)
         {
             if (AssessmentResult == null) return 0;
+            if (!(Assessment is AssessmentTest)) return 0;
             double totalAssessmentScore = AssessmentResult.CalculateTotalAssessmentScoreWithExceptions((AssessmentTest)Assessment, excludedQuestions, false);
 
             return totalAssessmentScore;

@@ -52,5 +52,18 @@ namespace Backend.Net48.Tests.QtiWebControls
             Control Find(Control c) => c as TextBox ?? c.Controls.Cast<Control>().Select(Find).FirstOrDefault(f => f != null);
             Assert.NotNull(Find(renderer));
         }
+
+        [Fact]
+        public void SubmittingScoresOfASingleItemRaisesScoreSubmitted()
+        {
+            var renderer = SingleItemRenderer(RenderingMode.ResultEditScore, "<extendedTextInteraction responseIdentifier=\"R\"/>");
+            var submitted = false;
+            renderer.ScoreSubmitted += (sender, e) => submitted = true;
+            Assert.NotEmpty(renderer.Controls);
+
+            renderer.SubmitScoreButtonClicked(new LinkButton { CommandArgument = "0" }, EventArgs.Empty);
+
+            Assert.True(submitted);
+        }
     }
 }
