@@ -92,11 +92,11 @@ namespace SYNEMEX.SSRS.Domain
                     if (type == ParameterTypeEnum.DateTime)
                     {
                         // Only the first default value is used. It must match the exact pattern:
-                        // month without a leading zero, two-digit day, 12-hour clock with AM/PM.
+                        // month, day and hour with or without a leading zero, 12-hour clock with AM/PM.
                         // Any other form throws FormatException. The SqlDateTime cast throws for
                         // dates outside the SQL Server datetime range. The input has whole seconds
                         // only, so the millisecond part of the output is always ".000".
-                        SqlDateTime paramatervalue = (SqlDateTime)DateTime.ParseExact(parameter.DefaultValues[0], "M/dd/yyyy hh:mm:ss tt", CultureInfo.InvariantCulture);
+                        SqlDateTime paramatervalue = (SqlDateTime)DateTime.ParseExact(parameter.DefaultValues[0], "M/d/yyyy h:mm:ss tt", CultureInfo.InvariantCulture);
                         reportParameter = new ReportParameter(parameter.Name, paramatervalue.Value.ToString("yyyy-MM-ddTHH:mm:ss.fff"), parameter.Visible);
                     }
                     else

@@ -26,6 +26,14 @@ namespace Backend.Net48.Tests.Ssrs
         }
 
         [Fact]
+        public void DateDefaultsWithoutLeadingZerosAreSent()
+        {
+            var result = SSRSParameter.ParameterListToReportParameterList(new List<SSRSParameter> { Parameter("From", "DateTime", "1/5/2026 9:30:00 PM") });
+
+            Assert.Equal(new[] { "2026-01-05T21:30:00.000" }, result.Single().Values.Cast<string>());
+        }
+
+        [Fact]
         public void DateDefaultsInAnotherFormAreRefused()
         {
             Assert.Throws<FormatException>(() => SSRSParameter.ParameterListToReportParameterList(new List<SSRSParameter> { Parameter("From", "DateTime", "2026-01-05") }));
