@@ -29,6 +29,8 @@ namespace SYNEMEX.SSRS.Domain
             // [DefaultValue] only describes a default to designers and serializers and assigns
             // nothing. The starting value of a property comes only from this constructor.
             Visible = true;
+            ShowToolbar = true;
+            ParameterOption = ReportParameterDisplayOptions.BasicParameters;
         }
         #endregion
 
@@ -295,7 +297,8 @@ namespace SYNEMEX.SSRS.Domain
         public void Delete()
         {
             // A report that was never saved has no record, so nothing is deleted.
-            if (Id.HasValue)
+            // In read-only mode this returns quietly and deletes nothing.
+            if (Id.HasValue && SsrsDao.AccessLevel != AccessLevelType.ReadOnly)
             {
                 SsrsDao.Delete(Id.Value);
             }

@@ -79,6 +79,18 @@ namespace Backend.Net48.Tests.Ssrs
             Assert.Empty(_dao.Calls);
         }
 
+        [Fact]
+        public void ReadOnlyStoreKeepsASavedReport()
+        {
+            var report = new SsrsReport { Name = "Attendance", ReportType = "Attendance" };
+            report.Save();
+            _dao.AccessLevel = AccessLevelType.ReadOnly;
+
+            report.Delete();
+
+            Assert.Equal(new[] { "Create" }, _dao.Calls);
+        }
+
         [Theory]
         [InlineData(SsrsReport.ReportRenderType.PDF, "pdf", "application/pdf")]
         [InlineData(SsrsReport.ReportRenderType.NULL, "", "")]
