@@ -908,7 +908,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                 var thisFramework = GetFrameworkTemplateById(frameworkId);
                 // LIVE, PUBLISHED and TEMPLATE frameworks are shown read-only. This flag turns off
                 // the add and delete permissions on every node.
-                bool ovverride = (thisFramework.Status == Domain.FrameworkTemplate.FrameworkStatus.LIVE || thisFramework.Status == Domain.FrameworkTemplate.FrameworkStatus.PUBLISHED || thisFramework.Status == Domain.FrameworkTemplate.FrameworkStatus.TEMPLATE);
+                bool readOnly = (thisFramework.Status == Domain.FrameworkTemplate.FrameworkStatus.LIVE || thisFramework.Status == Domain.FrameworkTemplate.FrameworkStatus.PUBLISHED || thisFramework.Status == Domain.FrameworkTemplate.FrameworkStatus.TEMPLATE);
                 if (competencyList.Any())
                 {
                     result = "<div id='tree'><UL>";
@@ -947,7 +947,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                         
                         // The read-only override comes last, so it beats the child-based
                         // permissions worked out above.
-                        if (ovverride == true)
+                        if (readOnly == true)
                         {
                             allowgroup = "false";
                             allowcomp = "false";
@@ -976,7 +976,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                     }
                     // Each top-level node is rendered through GetChild, and the results are
                     // appended in order onto the markup built so far.
-                    result = competencies.Select(competency => GetChild(competency, competencyList, "", ovverride)).Aggregate(result, (current, childString) => current + childString);
+                    result = competencies.Select(competency => GetChild(competency, competencyList, "", readOnly)).Aggregate(result, (current, childString) => current + childString);
 
                     if (competencies.Any())
                     {
@@ -995,7 +995,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
         /// Get Children
         /// </summary>
         /// <returns></returns>
-        public string GetChild(Competency topcompetency, ICollection<Competency> competencyList, string html, Boolean ovverride)
+        public string GetChild(Competency topcompetency, ICollection<Competency> competencyList, string html, Boolean readOnly)
         {
             string result = "";
             string cssClass = "";
@@ -1035,7 +1035,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                     // For LIVE, PUBLISHED and TEMPLATE frameworks (see CompetencyHtml), nodes
                     // cannot be added to or deleted. This override must come after the child
                     // checks so it has the last word.
-                    if (ovverride == true)
+                    if (readOnly == true)
                     {
                         compallowdelete = "false";
                         allowComp = "false";
@@ -1115,7 +1115,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                             if (competency.Category != null) // has category / is category
                             {
                                 compallowdelete = "true";
-                                if (ovverride == true)
+                                if (readOnly == true)
                                 {
                                     compallowdelete = "false";
                                     allowComp = "false";
@@ -1143,7 +1143,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                                 // A child with its own children is rendered by recursion, which
                                 // opens its own <li> and nested <UL>. Depth follows the ParentId
                                 // chain. A cycle in ParentId would recurse without end.
-                                result += GetChild(competency, competencyList, "", ovverride);
+                                result += GetChild(competency, competencyList, "", readOnly);
                             }
                             else
                             {

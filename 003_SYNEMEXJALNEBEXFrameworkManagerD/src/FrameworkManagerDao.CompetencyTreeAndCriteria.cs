@@ -19,7 +19,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
         /// is a competency. The html argument is overwritten, not appended to, so callers pass ""
         /// and use the returned string.
         /// </summary>
-        public string GetChild(Competency topcompetency, ICollection<Competency> competencyList, string html, bool ovverride)
+        public string GetChild(Competency topcompetency, ICollection<Competency> competencyList, string html, bool readOnly)
         {
             string classtype = "";
             string data = "";
@@ -55,7 +55,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
             }
             string allowDelete = "true";
             // Override wins over every earlier rule and turns off add and delete for this node.
-            if (ovverride)
+            if (readOnly)
             {
                 allowDelete = "false";
                 allowcomp = "false";
@@ -123,7 +123,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                     string allowDelete1 = "true";
                     // This mirrors the override handling for the top node: a set override turns
                     // off every permission on group children.
-                    if (ovverride)
+                    if (readOnly)
                     {
                         allowDelete1 = "false";
                         allowcomp = "false";
@@ -144,7 +144,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                 // nested <UL>. Only childless children are rendered inline below.
                 if (childcompetencies.Any())
                 {
-                    html += GetChild(competency, competencyList, "", ovverride);
+                    html += GetChild(competency, competencyList, "", readOnly);
                 }
                 else
                 {

@@ -437,14 +437,14 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
             {
                 ICollection<Competency> competencyList = frameworkTemplateObj.Competencies;
                 FrameworkTemplate framework = GetFrameworkTemplateById(frameworkId);
-                bool ovverride;
+                bool readOnly;
 
                 // Once a framework is in Review, WaitingForApproval or Approved, it is read-only.
                 // The flag is passed down so that no node in the tree offers add actions.
                 if (framework.Status == FrameworkTemplate.FrameworkStatus.Review || framework.Status == FrameworkTemplate.FrameworkStatus.Approved || framework.Status == FrameworkTemplate.FrameworkStatus.WaitingForApproval)
-                    ovverride = true;
+                    readOnly = true;
                 else
-                    ovverride = false;
+                    readOnly = false;
 
                 if (competencyList.Any())
                 {
@@ -484,7 +484,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                         {
                             rootcname = rootcname.Substring(0, 60) + "...";
                         }
-                        if (ovverride)
+                        if (readOnly)
                         {
                             allowGroup = "false";
                             allowComp = "false";
@@ -520,7 +520,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                     // Each top-level child's subtree is built by GetChild with the same read-only
                     // flag, and the results are appended in list order.
                     sAny = rootComps
-                        .ToList().Select(competency => this.GetChild(competency, competencyList, "", ovverride))
+                        .ToList().Select(competency => this.GetChild(competency, competencyList, "", readOnly))
                         .Aggregate(sAny, (current, childString) => current + childString);
 
                     if (rootComps.Any())

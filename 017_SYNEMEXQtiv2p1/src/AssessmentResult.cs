@@ -144,15 +144,15 @@ namespace SYNEMEX.Qtiv2p1
 
                 if (interaction is CustomChoiceInteraction)
                 {
-                    var eiiInt = ((CustomChoiceInteraction)interaction).SecondaryResponseIdentifier;
+                    var secondaryResponseIdentifier = ((CustomChoiceInteraction)interaction).SecondaryResponseIdentifier;
 
                     // Picking a "NONE_" choice on the main response gives the secondary response
                     // an empty value if it has none. That way the secondary response exists and
                     // counts as answered, while any value it already holds is left alone.
-                    if (responseIdentifier != eiiInt && submittedValue.StartsWith("NONE_"))
+                    if (responseIdentifier != secondaryResponseIdentifier && submittedValue.StartsWith("NONE_"))
                     {
                         // create the 'other' value
-                        var exclusiveResponseIdentifier = eiiInt;
+                        var exclusiveResponseIdentifier = secondaryResponseIdentifier;
 
                         var eiiVariable = itemResult.GetOrAddResponseVariable(item, exclusiveResponseIdentifier);
 
@@ -997,9 +997,9 @@ namespace SYNEMEX.Qtiv2p1
             double totalMaxScore = 0;
             foreach (var tp in assessment.TestParts)
             {
-                foreach (var asssec in tp.AssessmentSections)
+                foreach (var section in tp.AssessmentSections)
                 {
-                    foreach (var ai in asssec.GetAssessmentItemsFlatList())
+                    foreach (var ai in section.GetAssessmentItemsFlatList())
                     {
                         Guid questId = new Guid();
                         try

@@ -63,11 +63,11 @@ namespace SYNEMEX.Qtiv2p1
 			    {
 			        string ns = "xmlns=";
 
-			        string jumble = element.InnerXml.IndexOf(ns) < 0
+			        string innerXml = element.InnerXml.IndexOf(ns) < 0
 			            ? element.InnerXml
 			            : element.InnerXml.Remove(element.InnerXml.IndexOf(ns), ns.Length + element.NamespaceURI.Length + 2);
 
-			        Text = jumble;
+			        Text = innerXml;
 			    }
 
 			}

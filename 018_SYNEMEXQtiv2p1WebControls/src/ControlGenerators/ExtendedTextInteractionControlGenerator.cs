@@ -27,10 +27,10 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
 			string currentItemIdentifier = QtiRendererControlBase.GetCurrentAssessmentItemIdentifierFromControl(parent);
 			var currentItem = GetCurrentAssessmentItem(currentItemIdentifier);
 
-			var rentTest = Renderer as RenderAssessmentTest;
+			var renderTest = Renderer as RenderAssessmentTest;
 			if (currentItem.ParentAssessmentItemRef?.Section?.TranslationsAvailable == true)
 			{
-				if (rentTest != null && rentTest.GetTranslatedTextMethod != null)
+				if (renderTest != null && renderTest.GetTranslatedTextMethod != null)
 				{
 					TranslatePrompt(currentItem, null);
 				}	
@@ -68,11 +68,11 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
 			var responses = InteractionResultFinder.GetCandidateResponseValuesFromAssessmentResult(
 				AssessmentResult, currentItemIdentifier, QtiBuilder.QtiElement.ResponseIdentifier);
 
-			var rentTest = Renderer as RenderAssessmentTest;
-			if (RenderingMode == RenderingMode.MultipleResult && rentTest != null && rentTest.GetResultTableMethod != null &&
-			    rentTest.ResultIdsForMultipleResultTable != null && rentTest.ResultIdsForMultipleResultTable.Count > 0)
+			var renderTest = Renderer as RenderAssessmentTest;
+			if (RenderingMode == RenderingMode.MultipleResult && renderTest != null && renderTest.GetResultTableMethod != null &&
+			    renderTest.ResultIdsForMultipleResultTable != null && renderTest.ResultIdsForMultipleResultTable.Count > 0)
 			{
-				AddSummaryResponseControls(parent, currentItemIdentifier, rentTest, false);
+				AddSummaryResponseControls(parent, currentItemIdentifier, renderTest, false);
 			}
 			else if (RenderingMode == RenderingMode.Result
 			         || RenderingMode == RenderingMode.ResultEditScore || RenderingMode == RenderingMode.FilteredEditScore || RenderingMode == RenderingMode.MultipleResult)
@@ -87,8 +87,8 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
 					responseText.DefaultText = responses[0];
 					responseText.TextInteractionIdentifier = QtiBuilder.QtiElement.ResponseIdentifier;
 					responseText.AssessmentItemIdentifier = assessmentItem.GuidIdentifier;
-					if (rentTest != null)
-						responseText.GetTranslationDictionaryForResponseItemMethod = rentTest.GetTranslationDictionaryForResponseItemMethod;
+					if (renderTest != null)
+						responseText.GetTranslationDictionaryForResponseItemMethod = renderTest.GetTranslationDictionaryForResponseItemMethod;
 					responseText.RichText = false;
 					responseText.ResponseTextClasses = "textEntry textDisplay textResponse response";
 					
@@ -139,14 +139,14 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
 					{
 						var initialValue = decl.DefaultValue.Values[0].Text;
 
-						if (rentTest != null && rentTest.GetTranslatedTextMethod != null)
+						if (renderTest != null && renderTest.GetTranslatedTextMethod != null)
 						{
 							if (assessmentItem.ParentAssessmentItemRef?.Section?.TranslationsAvailable == true)
 							{										
-								if (rentTest.GetTranslatedTextMethod != null)
+								if (renderTest.GetTranslatedTextMethod != null)
 								{
 									// A null translation keeps the untranslated default text.
-									initialValue = rentTest.GetTranslatedTextMethod(
+									initialValue = renderTest.GetTranslatedTextMethod(
 										assessmentItem.ParentAssessmentItemRef.Section.Identifier, 
 										"DefaultText", 
 										assessmentItem.GuidIdentifier, 

@@ -51,10 +51,10 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
 			}
 
 
-			var rentTest = Renderer as RenderAssessmentTest;
+			var renderTest = Renderer as RenderAssessmentTest;
 			if (currentItem.ParentAssessmentItemRef?.Section?.TranslationsAvailable == true)
 			{
-				if (rentTest != null && rentTest.GetTranslatedTextMethod != null)
+				if (renderTest != null && renderTest.GetTranslatedTextMethod != null)
 				{
 					TranslatePrompt(currentItem, null);
 				}	
@@ -102,14 +102,14 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
 
 			string controlId = parent.ID + "_" + QtiBuilder.QtiElement.ResponseIdentifier;
 
-			var rentTest = Renderer as RenderAssessmentTest;
+			var renderTest = Renderer as RenderAssessmentTest;
 			// The summary table is used only when the renderer is a RenderAssessmentTest with a
 			// result-table method and at least one result id. Otherwise MultipleResult falls
 			// through to the single-response display below.
-			if (RenderingMode == RenderingMode.MultipleResult && rentTest != null && rentTest.GetResultTableMethod != null &&
-			    rentTest.ResultIdsForMultipleResultTable != null && rentTest.ResultIdsForMultipleResultTable.Count > 0)
+			if (RenderingMode == RenderingMode.MultipleResult && renderTest != null && renderTest.GetResultTableMethod != null &&
+			    renderTest.ResultIdsForMultipleResultTable != null && renderTest.ResultIdsForMultipleResultTable.Count > 0)
 			{
-				AddSummaryResponseControls(parent, itemIdentifier, rentTest,true);
+				AddSummaryResponseControls(parent, itemIdentifier, renderTest,true);
 			}
 			else if (RenderingMode == RenderingMode.Result
 			         || RenderingMode == RenderingMode.Extend || RenderingMode == RenderingMode.Default
