@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
+using SYNEMEX.JALNEBEX.ItemBank.Domain.Validation;
 
 namespace SYNEMEX.JALNEBEX.ItemBank.Domain
 {
@@ -16,9 +17,9 @@ namespace SYNEMEX.JALNEBEX.ItemBank.Domain
         }
 
         public short Id { get; set; }
-        [Required, MaxLength(255)]
+        [Required, MaxLength(ValidationConstants.NameMaxLength)]
         public string Name { get; set; }
-        [MaxLength(1000)]
+        [MaxLength(ValidationConstants.DescriptionMaxLength)]
         public string Description { get; set; }
         public bool ReadOnly { get; set; }
 

@@ -1,4 +1,5 @@
 using System.ComponentModel.DataAnnotations;
+using SYNEMEX.JALNEBEX.ItemBank.Domain.Validation;
 
 namespace SYNEMEX.JALNEBEX.ItemBank.Domain
 {
@@ -10,7 +11,7 @@ namespace SYNEMEX.JALNEBEX.ItemBank.Domain
         public int Id { get; set; }
         public short AttributeId { get; set; }
         public virtual Attribute Attribute { get; set; }
-        [Required, MaxLength(70)]
+        [Required, MaxLength(ValidationConstants.OptionMaxLength)]
         public string Option { get; set; }
         public bool Archived { get; set; }
     }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
+using SYNEMEX.JALNEBEX.ItemBank.Domain.Validation;
 
 namespace SYNEMEX.JALNEBEX.ItemBank.Domain
 {
@@ -19,13 +20,13 @@ namespace SYNEMEX.JALNEBEX.ItemBank.Domain
 
         public int Id { get; set; }
         public short ItemTypeId { get; set; }
-        [Required, MaxLength(255)]
+        [Required, MaxLength(ValidationConstants.NameMaxLength)]
         public string Name { get; set; }
-        [MaxLength(1000)]
+        [MaxLength(ValidationConstants.DescriptionMaxLength)]
         public string Description { get; set; }
-        [MaxLength(2083)]
+        [MaxLength(ItemValidator.ImageMaxLength)]
         public string DisplayImage { get; set; }
-        [MaxLength(2083)]
+        [MaxLength(ItemValidator.ImageMaxLength)]
         public string HoverImage { get; set; }
 
         public DateTimeOffset CreatedDate { get; set; }

@@ -1,4 +1,5 @@
 using System.ComponentModel.DataAnnotations;
+using SYNEMEX.JALNEBEX.ItemBank.Domain.Validation;
 
 namespace SYNEMEX.JALNEBEX.ItemBank.Domain
 {
@@ -10,7 +11,7 @@ namespace SYNEMEX.JALNEBEX.ItemBank.Domain
         public long Id { get; set; }
         public int ItemId { get; set; }
         public virtual Item Item { get; set; }
-        [MaxLength(50)]
+        [MaxLength(ItemTagValidator.TagMaxLength)]
         public string Tag { get; set; }
     }
 }

@@ -1,3 +1,5 @@
+using SYNEMEX.JALNEBEX.ItemBank.Domain.Validation;
+
 namespace SYNEMEX.JALNEBEX.ItemBank.Domain
 {
     /// <summary>
@@ -6,9 +8,9 @@ namespace SYNEMEX.JALNEBEX.ItemBank.Domain
     public class ItemType
     {
         public short Id { get; set; }
-        [System.ComponentModel.DataAnnotations.MaxLength(255)]
+        [System.ComponentModel.DataAnnotations.MaxLength(ValidationConstants.NameMaxLength)]
         public string Name { get; set; }
-        [System.ComponentModel.DataAnnotations.MaxLength(1000)]
+        [System.ComponentModel.DataAnnotations.MaxLength(ValidationConstants.DescriptionMaxLength)]
         public string Description { get; set; }
         public int? OverlayMappingId { get; set; }
         public virtual ItemTypeOverlayMapping OverlayMapping { get; set; }
