@@ -259,15 +259,12 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
 
         public string CompetencyJson(Guid frameworkId, bool showRoot)
         {
-            string competencyJSon = "";
-            return competencyJSon;
+            return "";
         }
 
         public string CompetencyXml(Guid frameworkId, bool showRoot)
         {
-            string competencyXml = "";
-
-            return competencyXml;
+            return "";
         }
 
         public bool SaveCompetencyHtml(Guid newId, Guid oldId, string html)
