@@ -491,12 +491,9 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                         }
 
                         // The description and name go inside single-quoted values within a
-                        // double-quoted attribute. & becomes &amp;, backslashes and single quotes
-                        // are backslash-escaped, double quotes become &quot;, line breaks are
-                        // dropped, and angle brackets become numeric entities, so the attribute
-                        // and the quoted values stay closed.
+                        // double-quoted attribute, encoded as GetChild encodes its nodes' values.
                         // allowDelete is always false for the root.
-                        string rootData = "data=\"cat:'root', allowComp:'" + allowComp + "', allowGroup:'" + allowGroup + "', allowDelete:'false',cid:'" + rootCompetency.Id + "',desc:'" + rootCompetency.Description.Replace("&", "&amp;").Replace("\\", "\\\\").Replace("'", "\\'").Replace("\"", "&quot;").Replace("\n", "").Replace("\r", "").Replace("<", "&#60;").Replace(">", "&#62;") + "',cname:'" + rootCompetency.Name.Replace("&", "&amp;").Replace("\\", "\\\\").Replace("<", "&#60;").Replace(">", "&#62;").Replace("'", "\\'").Replace("\"", "&quot;").Replace("\n", "").Replace("\r", "") + "'\"";
+                        string rootData = "data=\"cat:'root', allowComp:'" + allowComp + "', allowGroup:'" + allowGroup + "', allowDelete:'false',cid:'" + rootCompetency.Id + "',desc:'" + EncodeDataValue(rootCompetency.Description) + "',cname:'" + EncodeDataValue(rootCompetency.Name) + "'\"";
                         string rootDataValue = rootcname.Replace("<", "&#60;").Replace(">", "&#62;").Replace("'", "\\'").Replace("\"", "&quot;");
                         string rootColour = GetCompetencyColour(rootCompetency);
 
