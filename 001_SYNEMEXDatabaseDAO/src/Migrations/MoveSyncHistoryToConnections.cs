@@ -56,10 +56,10 @@ namespace SYNEMEX.Database.DAO.Migrations
                     })
                 .PrimaryKey(t => t.Id);
             
-            AlterColumn("dbo.ef_ConnectionSyncHistory", "ConnectionId", c => c.Guid());
-            RenameColumn(table: "dbo.ef_ConnectionSyncHistory", name: "ConnectionId", newName: "OrgConnectionId");
             DropForeignKey("dbo.ef_ConnectionSyncHistory", "ConnectionId", "dbo.ef_Connection");
             DropIndex("dbo.ef_ConnectionSyncHistory", new[] { "ConnectionId" });
+            AlterColumn("dbo.ef_ConnectionSyncHistory", "ConnectionId", c => c.Guid());
+            RenameColumn(table: "dbo.ef_ConnectionSyncHistory", name: "ConnectionId", newName: "OrgConnectionId");
             DropPrimaryKey("dbo.ef_ConnectionSyncHistory");
             AlterColumn("dbo.ef_ConnectionSyncHistory", "Id", c => c.Guid(nullable: false, identity: true));
             AddPrimaryKey("dbo.ef_ConnectionSyncHistory", "Id");

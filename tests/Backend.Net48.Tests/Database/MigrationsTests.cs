@@ -1,5 +1,9 @@
+using System.Collections.Generic;
 using System.Data.Entity.Migrations;
+using System.Data.Entity.Migrations.Model;
+using System.Data.Entity.SqlServer;
 using System.Linq;
+using System.Reflection;
 using SYNEMEX.Database.DAO.Migrations;
 using Xunit;
 
@@ -22,6 +26,25 @@ namespace Backend.Net48.Tests.Database
 
                 Assert.Contains("201412162128127_AddDatawarehouseTables", migrations);
             }
+        }
+
+        /// <summary>
+        /// SQL Server refuses to alter a column while an index covers it, so rolling back
+        /// MoveSyncHistoryToConnections drops the index on ConnectionId before altering the column.
+        /// </summary>
+        [Fact]
+        public void MoveSyncHistoryToConnectionsDownDropsTheIndexBeforeAlteringConnectionId()
+        {
+            var migration = new MoveSyncHistoryToConnections();
+            migration.Down();
+            var sql = new SqlServerMigrationSqlGenerator().Generate(Operations(migration), "2008").Select(s => s.Sql).ToList();
+
+            Assert.True(sql.FindIndex(s => s.Contains("DROP INDEX [IX_ConnectionId]")) < sql.FindIndex(s => s.Contains("ALTER COLUMN [ConnectionId]")));
+        }
+
+        private static IEnumerable<MigrationOperation> Operations(DbMigration migration)
+        {
+            return (IEnumerable<MigrationOperation>)typeof(DbMigration).GetProperty("Operations", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(migration);
         }
     }
 }
