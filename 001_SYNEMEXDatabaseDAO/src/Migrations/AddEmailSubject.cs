@@ -13,7 +13,6 @@ namespace SYNEMEX.Database.DAO.Migrations
         {
             AddColumn("dbo.ef_TriggeredEmail", "Subject", c => c.String());
             AddColumn("dbo.ef_TriggeredEmail", "FromAddress", c => c.String());
-            AddColumn("dbo.ef_EmailOverride", "Subject", c => c.String());
         }
         
         /// <summary>
@@ -22,7 +21,6 @@ namespace SYNEMEX.Database.DAO.Migrations
         /// </summary>
         public override void Down()
         {
-            DropColumn("dbo.ef_EmailOverride", "Subject");
             DropColumn("dbo.ef_TriggeredEmail", "FromAddress");
             DropColumn("dbo.ef_TriggeredEmail", "Subject");
         }

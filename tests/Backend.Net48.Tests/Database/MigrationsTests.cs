@@ -42,6 +42,23 @@ namespace Backend.Net48.Tests.Database
             Assert.True(sql.FindIndex(s => s.Contains("DROP INDEX [IX_ConnectionId]")) < sql.FindIndex(s => s.Contains("ALTER COLUMN [ConnectionId]")));
         }
 
+        /// <summary>
+        /// Applied in order, AddEmailSubject adds no column that AddEmailTables already created, as
+        /// adding an existing column aborts the migration.
+        /// </summary>
+        [Fact]
+        public void AddEmailSubjectAddsNoColumnAddEmailTablesCreated()
+        {
+            var tables = new AddEmailTables();
+            tables.Up();
+            var subject = new AddEmailSubject();
+            subject.Up();
+            var created = Operations(tables).OfType<CreateTableOperation>().SelectMany(t => t.Columns.Select(c => t.Name + "." + c.Name));
+            var added = Operations(subject).OfType<AddColumnOperation>().Select(a => a.Table + "." + a.Column.Name);
+
+            Assert.Empty(added.Intersect(created));
+        }
+
         private static IEnumerable<MigrationOperation> Operations(DbMigration migration)
         {
             return (IEnumerable<MigrationOperation>)typeof(DbMigration).GetProperty("Operations", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(migration);
