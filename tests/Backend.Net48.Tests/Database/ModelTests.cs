@@ -1,4 +1,6 @@
+using System.Linq;
 using SYNEMEX.Database.DAO;
+using SYNEMEX.Database.DAO.Models.Datawarehouse;
 using Xunit;
 
 namespace Backend.Net48.Tests.Database
@@ -13,6 +15,16 @@ namespace Backend.Net48.Tests.Database
         public void SYNEMEXContextModelBuildsOffline()
         {
             Assert.Contains("ef_mu_Area", OfflineModel.Tables());
+        }
+
+        /// <summary>
+        /// dw_InteractionChoiceGroup, which no set holds, builds into the model: its link to
+        /// dw_Interaction names all three parts of that key.
+        /// </summary>
+        [Fact]
+        public void InteractionChoiceGroupBuildsIntoTheModel()
+        {
+            Assert.Contains("ef_dw_InteractionChoiceGroup", OfflineModel.Build(typeof(dw_InteractionChoiceGroup)).StoreModel.Container.EntitySets.Select(s => s.Table));
         }
     }
 }

@@ -16,12 +16,16 @@ namespace Backend.Net48.Tests.Database
     {
         private OfflineModel() { }
 
-        public static DbModel Build()
+        public static DbModel Build(params Type[] entities)
         {
             var builder = new DbModelBuilder();
             using (var context = new OfflineModel())
             {
                 context.OnModelCreating(builder);
+            }
+            foreach (Type type in entities)
+            {
+                builder.RegisterEntityType(type);
             }
             MethodInfo entity = typeof(DbModelBuilder).GetMethod("Entity");
             foreach (PropertyInfo property in typeof(SYNEMEXContext).GetProperties())

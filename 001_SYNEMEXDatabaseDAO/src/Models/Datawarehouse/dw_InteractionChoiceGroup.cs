@@ -6,13 +6,13 @@ namespace SYNEMEX.Database.DAO.Models.Datawarehouse
 {
     /// <summary>
     /// One group of answer choices in a question of a deployed assessment. Its key is the
-    /// assessment, the question and the group number together, so two groups of the same question
-    /// must have different Ids.
+    /// assessment, the question, the group number and the item together, so two groups of the same
+    /// question must have different Ids.
     /// </summary>
     public class dw_InteractionChoiceGroup
     {
         /// <summary>
-        /// Part of the Primary Key. This AND the InteractionId form a Unique FK to a single Interaction 
+        /// Part of the Primary Key. This, the InteractionId AND the ItemId form a Unique FK to a single Interaction 
         /// </summary>
         [ForeignKey("Interaction")]
         [Key, Column(Order = 0)]
@@ -20,7 +20,7 @@ namespace SYNEMEX.Database.DAO.Models.Datawarehouse
         public int DeployedAssessmentId { get; set; }
 
         /// <summary>
-        /// Part of the Primary Key. This AND the DeployedAssessmentId form a Unique FK to a single Interaction 
+        /// Part of the Primary Key. This, the DeployedAssessmentId AND the ItemId form a Unique FK to a single Interaction 
         /// </summary>
         [ForeignKey("Interaction")]
         [MaxLength(100)]
@@ -32,6 +32,14 @@ namespace SYNEMEX.Database.DAO.Models.Datawarehouse
         /// </summary>
         [Key, Column(Order = 2)]
         public int Id { get; set; }
+
+        /// <summary>
+        /// Part of the Primary Key. This, the DeployedAssessmentId AND the InteractionId form a Unique FK to a single Interaction 
+        /// </summary>
+        [ForeignKey("Interaction")]
+        [MaxLength(100)]
+        [Key, Column(Order = 3)]
+        public string ItemId { get; set; }
 
         /// <summary>
         /// Holds the choices that belong to this group.
@@ -46,7 +54,7 @@ namespace SYNEMEX.Database.DAO.Models.Datawarehouse
         [Required]
         public virtual dw_AllocatedAssessment DeployedAssessment { get; set; }
         /// <summary>
-        /// Found through DeployedAssessmentId together with InteractionId.
+        /// Found through DeployedAssessmentId together with InteractionId and ItemId.
         /// </summary>
         public virtual dw_Interaction Interaction { get; set; }
     }
