@@ -97,14 +97,14 @@ namespace SYNEMEX.Database.DAO
                             // branch sits inside the creatable check.
                             Entry(deletable).State = EntityState.Modified;
                         }
+                    }
 
-                        // The modification stamp is overwritten on every added, modified or
-                        // soft-deleted entry, even when a value was already set.
-                        if (updateable != null)
-                        {
-                            updateable.LastModified = currentTime;
-                            updateable.LastModifiedBy = currentUserId;
-                        }
+                    // The modification stamp is overwritten on every added, modified or deleted
+                    // entry, with or without the create fields, even when a value was already set.
+                    if (updateable != null)
+                    {
+                        updateable.LastModified = currentTime;
+                        updateable.LastModifiedBy = currentUserId;
                     }
                 }
 

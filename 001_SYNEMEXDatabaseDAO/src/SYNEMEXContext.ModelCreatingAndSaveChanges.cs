@@ -421,18 +421,17 @@ namespace SYNEMEX.Database.DAO
                             // and gets no stamps.
                             Entry(deleteEntity).State = EntityState.Modified;
                         }
+                    }
 
 
-                        // Update stamps are nested inside the create check, so they only apply to
-                        // entities that also implement IAutoGenerateCreateFields. They apply in
-                        // the Added, Modified and soft-deleted cases alike. Unlike the create and
-                        // delete stamps, these overwrite any existing value.
-                        if (upDateEntity != null)
-                        {
-                            //Modify
-                            upDateEntity.LastModified = utcNow;
-                            upDateEntity.LastModifiedBy = user;
-                        }
+                    // Update stamps apply whether or not the entity also implements
+                    // IAutoGenerateCreateFields, in the Added, Modified and Deleted cases alike.
+                    // Unlike the create and delete stamps, these overwrite any existing value.
+                    if (upDateEntity != null)
+                    {
+                        //Modify
+                        upDateEntity.LastModified = utcNow;
+                        upDateEntity.LastModifiedBy = user;
                     }
                 }
 

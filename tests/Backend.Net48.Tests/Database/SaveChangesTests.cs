@@ -6,6 +6,7 @@ using System.Security.Principal;
 using System.Threading;
 using SYNEMEX.Database.DAO;
 using SYNEMEX.Database.DAO.Components.FrameworkManager.Models;
+using SYNEMEX.Database.DAO.Interfaces;
 using SYNEMEX.Database.DAO.Models.Organisations;
 using Xunit;
 
@@ -27,12 +28,28 @@ namespace Backend.Net48.Tests.Database
             public override System.Collections.Generic.IEnumerable<Claim> Claims => ((ClaimsIdentity)Identity).Claims;
         }
 
+        /// <summary>An entity with the update stamp fields but not the create stamp fields.</summary>
+        public class UpdateStamped : IAutoGenerateUpdateFields
+        {
+            public Guid Id { get; set; }
+            public string Name { get; set; }
+            public DateTime? LastModified { get; set; }
+            public Guid? LastModifiedBy { get; set; }
+        }
+
+        private sealed class UpdateStampedContext : SYNEMEXContext
+        {
+            static UpdateStampedContext() { System.Data.Entity.Database.SetInitializer<UpdateStampedContext>(null); }
+            public UpdateStampedContext() : base(new NullDatabaseInitializer<SYNEMEXContext>()) { }
+            public IDbSet<UpdateStamped> UpdateStamped { get; set; }
+        }
+
         private static readonly Guid User = Guid.NewGuid();
 
-        private static SYNEMEXContext NewContext()
+        private static SYNEMEXContext NewContext(SYNEMEXContext context = null)
         {
             Thread.CurrentPrincipal = new SidPrincipal(new ClaimsIdentity(new[] { new Claim("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/sid", User.ToString()) }));
-            return new SYNEMEXContext(new NullDatabaseInitializer<SYNEMEXContext>());
+            return context ?? new SYNEMEXContext(new NullDatabaseInitializer<SYNEMEXContext>());
         }
 
         private static void Save(SYNEMEXContext context, bool async, bool noAutoGeneration = false)
@@ -84,6 +101,24 @@ namespace Backend.Net48.Tests.Database
             Assert.Equal(noAutoGeneration ? (Guid?)null : User, organisation.DeletedBy);
             Assert.Equal(!noAutoGeneration, organisation.DeletedOn.HasValue);
             Assert.Equal(noAutoGeneration ? (Guid?)null : User, organisation.LastModifiedBy);
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ModifiedEntityWithUpdateFieldsAloneGetsModificationStamps(bool async)
+        {
+            var entity = new UpdateStamped { Id = Guid.NewGuid(), Name = "Old" };
+            using (var server = new NoServer())
+            using (var context = (UpdateStampedContext)NewContext(new UpdateStampedContext()))
+            {
+                context.UpdateStamped.Attach(entity);
+                entity.Name = "New";
+                Save(context, async);
+                Assert.StartsWith("UPDATE [dbo].[ef_UpdateStamped]", server.Commands.Single());
+            }
+            Assert.Equal(User, entity.LastModifiedBy);
+            Assert.NotNull(entity.LastModified);
         }
 
         [Theory]
