@@ -103,7 +103,8 @@ WHERE
 		}
 
 		/// <summary>
-		/// Retrieve a user's password without the use of a password answer
+		/// Retrieve a user's password without the use of a password answer, where question-and-answer
+		/// is not required
 		/// </summary>
 		public string GetPassword(string userName) {
 			// A null answer skips the answer check in the overload below.
@@ -117,8 +118,13 @@ WHERE
 			if (!this.EnablePasswordRetrieval) {
 				throw new NotSupportedException("Password retrieval not supported");
 			}
-			// The answer is checked only when one is given; a null or empty answer returns the
-			// password without any check.
+			// When question-and-answer is required, the standard retrieval checks the answer: a null
+			// or empty one throws, and a wrong one is counted toward lockout and throws.
+			if (this.RequiresQuestionAndAnswer) {
+				return base.GetPassword(username, passwordAnswer);
+			}
+			// Otherwise the answer is checked only when one is given; a null or empty answer returns
+			// the password without any check.
 			if (string.IsNullOrEmpty(passwordAnswer) == false) {
 				var encodedAnswer = GetSecurityAnswer(username);
 				// Stored answers are trimmed and lowercased, so the given answer is normalised the same way.
