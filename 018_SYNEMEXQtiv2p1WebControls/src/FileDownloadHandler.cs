@@ -21,6 +21,12 @@ namespace SYNEMEX.Qtiv2p1.WebControls
             {
                 if(file.ToLower().StartsWith("http://") || file.ToLower().StartsWith("https://"))
                 {
+                    // Only an address on this site is redirected to; one on another host is not served.
+                    Uri address;
+                    if (!Uri.TryCreate(file, UriKind.Absolute, out address) || !string.Equals(address.Host, context.Request.Url.Host, StringComparison.OrdinalIgnoreCase))
+                    {
+                        throw new HttpException(404, "File not found");
+                    }
                     context.Response.Redirect(file);
                 }
                 var directory = ConfigurationManager.AppSettings.GetString("TemporaryDownloadDirectory", "");
