@@ -619,13 +619,13 @@ namespace SYNEMEX.JALNEBEX.VLE.WebControls
       // stays empty.
       if(certificate != null && certificate.Id.HasValue)
       {
-        // The link carries only the structure id, e.g. resource.ashx?structure={id}, not the user
-        // id.
+        // The link carries the structure id and the row's user id, e.g.
+        // resource.ashx?structure={id}&userId={user id}.
         HyperLink link = new HyperLink
         {
           Text = "Get certificate",
-          NavigateUrl = string.Format("{0}?structure={1}",
-          this.CertificateHandlerUrl, this.Learning.Id)
+          NavigateUrl = string.Format("{0}?structure={1}&userId={2}",
+          this.CertificateHandlerUrl, this.Learning.Id, user.Id)
         };
         cell.Controls.Add(link);
       }

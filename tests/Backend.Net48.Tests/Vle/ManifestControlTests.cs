@@ -125,6 +125,20 @@ namespace Backend.Net48.Tests.Vle
         }
 
         [Fact]
+        public void LearningProgressSummaryLinksTheCertificateOfTheRowsLearner()
+        {
+            Structure.AssignUser(new[] { Course.Id.Value }, Learner);
+            Course.CertificateCompletion = true;
+            Record(Learner, "ITEM-1", ScormLessonStatus.Completed, DateTime.Today);
+            Record(Learner, "ITEM-2", ScormLessonStatus.Completed, DateTime.Today);
+            Course.CreateCertificate(Learner);
+
+            var html = Render(new LearningProgressSummary { ShowCertificateColumn = true, Users = new List<User> { Learner }, Learning = Course });
+
+            Assert.Contains("resource.ashx?structure=" + Course.Id + "&amp;userId=" + Learner.Id + "\"", html);
+        }
+
+        [Fact]
         public void UserListSummaryWithoutAUserShowsOnlyItsText()
         {
             Assert.Equal("Your learning", Render(new UserListSummary { Text = "Your learning" }));
