@@ -201,27 +201,27 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
                         return;
                     }
                 }
-                else
+
+                // An img or object not handled above, e.g. without a content package or without src/data,
+                // is added as it stands.
+                #region Add xhtml element
+
+                var child = new HtmlGenericControlWithSelfClose(xml.Name) {EnableViewState = false};
+
+                parent.Controls.Add(child);
+
+                if (xml.Attributes != null)
+                    foreach (System.Xml.XmlAttribute xa in xml.Attributes)
+                        child.Attributes[xa.Name] = xa.Value;
+
+                foreach (Abstract.BodyElement pe in xhtmlElement.Children)
                 {
-                    #region Add xhtml element
-
-                    var child = new HtmlGenericControlWithSelfClose(xml.Name) {EnableViewState = false};
-
-                    parent.Controls.Add(child);
-
-                    if (xml.Attributes != null)
-                        foreach (System.Xml.XmlAttribute xa in xml.Attributes)
-                            child.Attributes[xa.Name] = xa.Value;
-
-                    foreach (Abstract.BodyElement pe in xhtmlElement.Children)
-                    {
-                        var builder = new BodyElementBuilder(QtiBuilder, pe, Renderer, _contentPackage);
-                        builder.ControlGenerator.AddControlsToParent(child);
-                    }
-
-
-                    #endregion
+                    var builder = new BodyElementBuilder(QtiBuilder, pe, Renderer, _contentPackage);
+                    builder.ControlGenerator.AddControlsToParent(child);
                 }
+
+
+                #endregion
 
             }
             else
