@@ -813,8 +813,8 @@ INSERT (
                 // WHEN NOT MATCHED BY SOURCE deletes every channel-role row that is absent from
                 // this batch. The batch must therefore carry the full set of role permissions, and
                 // an empty list clears the table. Rows whose channel id or role id cannot be
-                // resolved are dropped by the inner joins, and their existing permissions are then
-                // deleted.
+                // resolved within the row's tenant are dropped by the inner joins, and their
+                // existing permissions are then deleted.
                 sql = @"
 
 WITH cte as
@@ -838,9 +838,9 @@ USING (
 	FROM 
 		CommentChannelRolesRaw raw
 	INNER JOIN
-		[CommentChannels] channel ON raw.CommentChannelId = channel.Id
+		[CommentChannels] channel ON raw.CommentChannelId = channel.Id AND raw.TenantId = channel.TenantId
 	INNER JOIN
-		[Role] role ON raw.RoleId = role.Id
+		[Role] role ON raw.RoleId = role.Id AND raw.TenantId = role.TenantId
   ) as src 
 ON (tgt.CommentChannelKey = src.CommentChannelKey AND tgt.RoleKey = src.RoleKey)
 WHEN MATCHED 
@@ -1178,6 +1178,7 @@ INSERT (
                 sqlBlkCopy.ColumnMappings.Add("CanView", "CanView");
                 sqlBlkCopy.ColumnMappings.Add("CanAdd", "CanAdd");
                 sqlBlkCopy.ColumnMappings.Add("CanAcknowledge", "CanAcknowledge");
+                sqlBlkCopy.ColumnMappings.Add("TenantId", "TenantId");
 
                 sqlBlkCopy.WriteToServer(commentChannelRoles.ToDataTable());
             }
