@@ -30,9 +30,8 @@ public class FormTemplateVersionDataService :
     }
 
     /// <summary>
-    /// Saves the template row, then its version tree. The returned result reflects only the
-    /// template procedure, so a version that fails after the template succeeded still yields a
-    /// successful result here.
+    /// Saves the template row, then its version tree. A version that fails after the template
+    /// succeeded is returned as the failed result.
     /// </summary>
     public async Task<OperationResult> CreateAsync(FormTemplate formTemplate)
     {
@@ -58,7 +57,9 @@ public class FormTemplateVersionDataService :
             // version entirely, and the procedure's text becomes the failure message.
             if (resultValue == "Success")
             {
-                await CreateFormTemplateVersion(formTemplate.FormTemplateVersion);
+                var versionResult = await CreateFormTemplateVersion(formTemplate.FormTemplateVersion);
+                if (!versionResult.IsSuccess)
+                    return versionResult;
             }
 
             // Success is reported with the template id. Failure is reported with the procedure's
