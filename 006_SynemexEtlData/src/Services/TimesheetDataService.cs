@@ -9,7 +9,8 @@ namespace Synemex.Etl.Data.Services
 {
     /// <summary>
     /// Writes and deletes timesheet entries through stored procedures; each write reports its
-    /// outcome as an OperationResult instead of throwing.
+    /// outcome as an OperationResult instead of throwing, and a failed delete call is rethrown
+    /// after logging.
     /// </summary>
     public class TimesheetDataService : BaseDataService, ICreateData<UserTimeSheet>, IHandleTimesheet
     {
@@ -86,6 +87,7 @@ namespace Synemex.Etl.Data.Services
             catch (Exception e)
             {
                 Logger.LogError(e, $"Problem deleting response {id}");
+                throw;
             }
         }
 
