@@ -5,7 +5,7 @@ namespace Synemex.Events.Raise.Contracts;
 /// </summary>
 public interface IRecordChange
 {
-    Task UpdateChangeVersionAsync(string tableName, string connectionString);
+    Task UpdateChangeVersionAsync(string tableName, string connectionString, long version);
 }
 
 /// <summary>

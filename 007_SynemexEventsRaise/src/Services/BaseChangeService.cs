@@ -1,3 +1,5 @@
+using System.Data;
+using Dapper;
 using Microsoft.Extensions.Logging;
 using Synemex.Events.Raise.Contracts;
 using Synemex.Events.Raise.Models;
@@ -13,11 +15,14 @@ namespace Synemex.Events.Raise.Services
         protected const string MyUsers = "myusers";
         protected const string MyRoles = "myroles";
         protected readonly IRecordChange ChangeRecorder;
+        /// <summary>
+        /// Passed to each read, which sets @EndVersionID to the version it reads up to.
+        /// </summary>
+        protected readonly DynamicParameters VersionParameters = new DynamicParameters();
 
         protected static string CreateVersionVariableSql(string tableName)
         {
             var sql = $@"DECLARE @StartVersionID BIGINT
-            , @EndVersionID BIGINT
             SET @StartVersionID = (SELECT Change_Tracking_Version
             FROM Change_Tracking_Version
             WHERE Table_Name = '{tableName}')
@@ -39,17 +44,19 @@ namespace Synemex.Events.Raise.Services
             ConnectionString = connectionString;
             Logger = logger;
             DatabaseName = databaseName;
+            VersionParameters.Add("@EndVersionID", dbType: DbType.Int64, direction: ParameterDirection.Output);
         }
 
         public string DatabaseName { get; private set; }
 
         /// <summary>
-        /// Stores the new version for this table. Call it only after the changes have been handled;
-        /// calling it first would skip them for good if handling then fails.
+        /// Stores the version the last read went up to for this table. Call it only after the
+        /// changes have been handled; calling it first would skip them for good if handling then
+        /// fails.
         /// </summary>
         public async Task RecordAsync()
         {
-            await ChangeRecorder.UpdateChangeVersionAsync(TableName, ConnectionString);
+            await ChangeRecorder.UpdateChangeVersionAsync(TableName, ConnectionString, VersionParameters.Get<long>("@EndVersionID"));
         }
     }
 }

@@ -42,7 +42,7 @@ namespace Synemex.Events.Raise.Services
 
             using (var connection = new SqlConnection(ConnectionString))
             {
-                var result = (await connection.QueryAsync<FormScoreChange>(sql)).ToList();
+                var result = (await connection.QueryAsync<FormScoreChange>(sql, VersionParameters)).ToList();
                 
                 Logger.LogInformation($"There are {result.Count} form score changes to process in MyProgress");
                 return result;

@@ -54,7 +54,7 @@ namespace Synemex.Events.Raise.Services
             using (var connection = new SqlConnection(ConnectionString))
             {
                 // Rows whose Id did not resolve are dropped.
-                var result = (await connection.QueryAsync<OrganisationChange>(sql))
+                var result = (await connection.QueryAsync<OrganisationChange>(sql, VersionParameters))
                     .Where(change => !string.IsNullOrEmpty(change.Id))
                     .ToList();
                 Logger.LogInformation($"There are {result.Count} org changes to process in MyProgress");

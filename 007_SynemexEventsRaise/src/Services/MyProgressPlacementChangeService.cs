@@ -56,7 +56,7 @@ namespace Synemex.Events.Raise.Services
             using (var connection = new SqlConnection(ConnectionString))
             {
                 // Placements whose organisation Id is null are dropped.
-                var result = (await connection.QueryAsync<PlacementChange>(sql))
+                var result = (await connection.QueryAsync<PlacementChange>(sql, VersionParameters))
                     .Where(change => !string.IsNullOrEmpty(change.Id)).ToList();
                 Logger.LogInformation($"There are {result.Count} placement changes to process in MyProgress");
                 return result;

@@ -58,7 +58,7 @@ namespace Synemex.Events.Raise.Services
             using (var connection = new SqlConnection(ConnectionString))
             {
                 // Rows with no resolved user id, such as deleted profiles, are removed.
-                var result = (await connection.QueryAsync<UserChange>(sql))
+                var result = (await connection.QueryAsync<UserChange>(sql, VersionParameters))
                     .Where(change => !string.IsNullOrEmpty(change.Id))
                     .ToList();
                 Logger.LogInformation($"There are {result.Count} user changes to process in Myprogress");

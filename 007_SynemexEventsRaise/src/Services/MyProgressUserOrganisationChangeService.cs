@@ -42,7 +42,7 @@ namespace Synemex.Events.Raise.Services
             using (var connection = new SqlConnection(ConnectionString))
             {
                 // No filter on null ids is applied here, unlike the other services.
-                var result = await connection.QueryAsync<UserOrganisationChange>(sql);
+                var result = await connection.QueryAsync<UserOrganisationChange>(sql, VersionParameters);
                 Logger.LogInformation($"There are {result.Count()} user org changes to process in MyProgress");
                 return result;
             }

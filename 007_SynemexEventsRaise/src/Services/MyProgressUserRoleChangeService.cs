@@ -34,7 +34,7 @@ namespace Synemex.Events.Raise.Services
 
             using (var connection = new SqlConnection(ConnectionString))
             {
-                var result = await connection.QueryAsync<UserRoleChange>(sql);
+                var result = await connection.QueryAsync<UserRoleChange>(sql, VersionParameters);
                 Logger.LogInformation($"There are {result.Count()} user role changes to process in MyProgress");
                 return result;
             }

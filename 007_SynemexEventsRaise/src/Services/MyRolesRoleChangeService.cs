@@ -37,7 +37,7 @@ namespace Synemex.Events.Raise.Services
             {
                 // Deleted roles have a null Id after the LEFT JOIN and are removed here, so role
                 // deletes are not returned.
-                var result = (await connection.QueryAsync<RoleChange>(sql))
+                var result = (await connection.QueryAsync<RoleChange>(sql, VersionParameters))
                     .Where(change => !string.IsNullOrEmpty(change.Id)).ToList();
                 Logger.LogInformation($"There are {result.Count} Role changes to process");
                 return result;

@@ -38,7 +38,7 @@ namespace Synemex.Events.Raise.Services
             {
                 // Deleted allocations have a null Id and are filtered out, so only inserts and
                 // updates of rows that still exist are returned.
-                var result = (await connection.QueryAsync<UserRoleChange>(sql))
+                var result = (await connection.QueryAsync<UserRoleChange>(sql, VersionParameters))
                     .Where(change => !string.IsNullOrEmpty(change.Id)).ToList();
                 Logger.LogInformation($"There are {result.Count} user role changes to process in MyRoles");
                 return result;

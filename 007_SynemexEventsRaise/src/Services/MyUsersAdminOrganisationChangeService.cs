@@ -41,7 +41,7 @@ namespace Synemex.Events.Raise.Services
             using var connection = new SqlConnection(ConnectionString);
             // Rows are materialised as AdminOrganisationChange and returned through the
             // UserOrganisationChange interface, so that type must stay assignable to it.
-            var results = await connection.QueryAsync<AdminOrganisationChange>(sql);
+            var results = await connection.QueryAsync<AdminOrganisationChange>(sql, VersionParameters);
             return results;
         }
     }

@@ -49,7 +49,7 @@ namespace Synemex.Events.Raise.Services
                 o.CreatedOn";
 
             using var connection = new SqlConnection(ConnectionString);
-            var results = await connection.QueryAsync<OrganisationChange>(sql);
+            var results = await connection.QueryAsync<OrganisationChange>(sql, VersionParameters);
             // A hard-deleted row has no match in the LEFT JOIN, so Id comes back null; filtering
             // on Id drops those deletes instead of publishing events without an entity id.
             var organisationChanges = results.Where(change => !string.IsNullOrEmpty(change.Id)).ToList();

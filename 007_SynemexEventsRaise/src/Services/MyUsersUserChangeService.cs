@@ -50,7 +50,7 @@ namespace Synemex.Events.Raise.Services
             {BaseChangeService.VersionWhereClauseSql}";
 
             using var connection = new SqlConnection(ConnectionString);
-            var results = await connection.QueryAsync<UserChange>(sql);
+            var results = await connection.QueryAsync<UserChange>(sql, VersionParameters);
             // Deleted profiles produce a null Id through the LEFT JOIN, and the aspnet_users JOIN
             // already removes them; the filter also guards against any remaining empty Id.
             var userChanges = results.Where(change => !string.IsNullOrEmpty(change.Id)).ToList();

@@ -39,7 +39,7 @@ namespace Synemex.Events.Raise.Services
                 ou.OrganisationId !='{BaseChangeService.SYNEMEXOrgId}'";
 
             using var connection = new SqlConnection(ConnectionString);
-            var results = await connection.QueryAsync<UserOrganisationChange>(sql);
+            var results = await connection.QueryAsync<UserOrganisationChange>(sql, VersionParameters);
             // Count() enumerates the results once here and callers enumerate them again; Dapper's
             // default buffered query makes this a second pass over the list, not a second query.
             Logger.LogInformation($"There are {results.Count()} user org changes to process");

@@ -15,16 +15,16 @@ namespace Synemex.Events.Raise.Services
         }
 
         /// <summary>
-        /// Upserts the per-table last processed version to the database's current change-tracking
-        /// version. The query runs separately from the change reads, so changes committed between a
-        /// read and this call are skipped next run; call it only after publishing succeeds.
+        /// Upserts the per-table last processed version to the version the changes were read up
+        /// to, so changes committed after that read are read next run; call it only after
+        /// publishing succeeds.
         /// </summary>
-        public async Task UpdateChangeVersionAsync(string tableName, string connectionString)
+        public async Task UpdateChangeVersionAsync(string tableName, string connectionString, long version)
         {
             const string sql = @"MERGE Change_Tracking_Version AS target
                         USING (
                         SELECT @TableName [Table_Name]
-                        , CHANGE_TRACKING_CURRENT_VERSION() [Version_ID]
+                        , @Version [Version_ID]
                         ) AS source
                         ON target.Table_Name = source.Table_Name
 
@@ -36,7 +36,7 @@ namespace Synemex.Events.Raise.Services
                         VALUES (source.Table_Name, source.Version_ID);";
 
             using var connection = new SqlConnection(connectionString);
-            await connection.ExecuteAsync(sql, new { TableName = tableName });
+            await connection.ExecuteAsync(sql, new { TableName = tableName, Version = version });
             _logger.LogInformation($"Updated {tableName}");
         }
     }
