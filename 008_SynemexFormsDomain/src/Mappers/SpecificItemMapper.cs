@@ -43,9 +43,7 @@ namespace Synemex.Forms.Domain.Mappers
                     Items = new List<BaseFormItem>()
                 };
 
-                // A section whose Items is null never reaches convertedSections, so it is left out
-                // of the result entirely. A section with an empty Items list is still returned,
-                // with no items.
+                // A section whose Items is null or empty is still returned, with no items.
                 if (s.Items != null)
                 {
                     foreach (var i in s.Items)
@@ -131,9 +129,9 @@ namespace Synemex.Forms.Domain.Mappers
 
                         }
                     }
-
-                    convertedSections.Add(ns);
                 }
+
+                convertedSections.Add(ns);
             }
 
             return convertedSections;

@@ -39,4 +39,15 @@ public class ItemMapperTests
             i => Assert.Equal(4, Assert.IsType<NumericalInteraction>(i).CorrectValue),
             i => Assert.Equal(option, Assert.Single(Assert.IsType<MultipleChoiceInteractionItem>(i).Options).Id));
     }
+
+    [Fact]
+    public void SectionWithNoItemListIsKept()
+    {
+        var section = new FormSectionWithFullItems { Id = Guid.NewGuid(), Items = null };
+
+        var mapped = Assert.Single(new SpecificItemMapper(NullLogger.Instance).MapFromFullItems(new List<FormSectionWithFullItems> { section }));
+
+        Assert.Equal(section.Id, mapped.Id);
+        Assert.Empty(mapped.Items);
+    }
 }
