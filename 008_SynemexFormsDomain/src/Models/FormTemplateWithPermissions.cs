@@ -60,6 +60,16 @@ namespace Synemex.Forms.Domain.Models
                 DisplayOnMyCanvasStudent = formTemplate.DisplayOnMyCanvasStudent,
                 ReportingWorkflows = formTemplate.ReportingWorkflows,
                 IsInvestigation = formTemplate.IsInvestigation,
+                Thumbnail = formTemplate.Thumbnail,
+                CanExposeResponses = formTemplate.CanExposeResponses,
+                FrameworkMappings = formTemplate.FrameworkMappings,
+                Status = formTemplate.Status,
+                TenantId = formTemplate.TenantId,
+                PublishedBy = formTemplate.PublishedBy,
+                Publisher = formTemplate.Publisher,
+                DatePublished = formTemplate.DatePublished,
+                Tags = formTemplate.Tags,
+                Sections = formTemplate.Sections,
 
                 AllowedCreatorId = createdBy
             };
