@@ -7,11 +7,11 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao.Migrations
     {
         public override void Up()
         {
-            AddColumn("dbo.FrameworkTemplates", "RootCompetencyGuid", c => c.Guid(nullable: false));
+            AddColumn("dbo.FrameworkTemplates", "RootCompetencyGuid", c => c.Guid());
             CreateIndex("dbo.FrameworkTemplates", "RootCompetencyGuid");
             AddForeignKey("dbo.FrameworkTemplates", "RootCompetencyGuid", "dbo.Competencies", "Id");
             // Points each template at the competency whose parentId equals the template's Id;
-            // templates with no such competency are left unchanged.
+            // templates with no such competency are left null.
             Sql(@"
 UPDATE FT
 SET FT.RootCompetencyGuid = C.Id
