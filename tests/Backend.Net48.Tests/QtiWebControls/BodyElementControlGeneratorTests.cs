@@ -12,7 +12,7 @@ namespace Backend.Net48.Tests.QtiWebControls
     public class BodyElementControlGeneratorTests
     {
         [Fact]
-        public void An_image_without_a_content_package_is_still_shown()
+        public void AnImageWithoutAContentPackageIsStillShown()
         {
             var image = new XmlDocument();
             image.LoadXml("<img src=\"map.png\" alt=\"Map\"/>");

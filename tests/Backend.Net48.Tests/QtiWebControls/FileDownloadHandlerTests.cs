@@ -8,7 +8,7 @@ namespace Backend.Net48.Tests.QtiWebControls
     public class FileDownloadHandlerTests
     {
         [Fact]
-        public void An_address_on_another_host_is_not_redirected_to()
+        public void AnAddressOnAnotherHostIsNotRedirectedTo()
         {
             var response = new HttpResponse(TextWriter.Null);
             var context = new HttpContext(new HttpRequest("", "http://127.0.0.1/download.ashx", "path=" + HttpUtility.UrlEncode("https://elsewhere.example/file.pdf")), response);
