@@ -109,7 +109,7 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
                         {
                             var rb = new RadioButton();
                             rb.ID = parent.ID + "_" + QtiBuilder.QtiElement.ResponseIdentifier + "_" + source.Identifier + "_" + target.Identifier;
-                            rb.GroupName = QtiBuilder.QtiElement.ResponseIdentifier;
+                            rb.GroupName = QtiBuilder.QtiElement.ResponseIdentifier + "_" + (source.MatchMax == 1 ? source.Identifier : target.Identifier);
                             rb.InputAttributes["value"] = source.Identifier + " " + target.Identifier;
                             td.Controls.Add(rb);
                         }
