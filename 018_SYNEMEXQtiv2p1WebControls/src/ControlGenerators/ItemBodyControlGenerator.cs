@@ -39,6 +39,9 @@ namespace SYNEMEX.Qtiv2p1.WebControls.ControlGenerators
                 {
                     #region Translate body node
 
+                    // The item has one body translation (a single element): it stands in for the
+                    // first non-interaction child only, and the children after it render as they are.
+                    translate = false;
                     var translatedText = renderAssessmentTest.GetTranslatedTextMethod(currentAssessmentItem.ParentAssessmentItemRef.Section.Identifier, "Body", currentAssessmentItem.GuidIdentifier);
 
                     if (translatedText != null)
