@@ -453,8 +453,8 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao.Providers
         /// </summary>
         public void CreateAssessmentCriteriaForAllLevels(FrameworkTemplate framework, Competency existingCompetency, Competency newCompetency, int minLevel = 4, int maxLevel = 4)
         {
-            // With the defaults, and with the only call shown passing 4 and 4, the loop runs once,
-            // for level 4. When minLevel is greater than maxLevel, nothing is copied.
+            // With the defaults the loop runs once, for level 4; the copy of a competency passes
+            // its framework's levels. When minLevel is greater than maxLevel, nothing is copied.
             for (int i = minLevel; i <= maxLevel; i++)
             {
                 var assessmentCriteriasNew = FrameworkManagerContext.GetAssessmentCriteriaByCompetencylevelAsList(existingCompetency, i);
@@ -608,7 +608,7 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao.Providers
             var newCompetency = CreateNewCompetencyFromExisting(existingCompetency, parentCompetency, newFrameworkId, (existingCompetency.RelationshipId ?? existingCompetency.Id).GetValueOrDefault());
 
             //Created assocated activity criteria for the competency
-            CreateAssessmentCriteriaForAllLevels(existingFrameWork, existingCompetency, newCompetency, 4, 4);
+            CreateAssessmentCriteriaForAllLevels(existingFrameWork, existingCompetency, newCompetency, existingFrameWork.MinLevel ?? 0, existingFrameWork.MaxLevel ?? 4);
 
             //Create evidence items
             var existingEvs = EvidenceManagerContext.GetAllEvidenceItemsByPrimaryObjectIdandBySecondaryObjectId(existingCompetency.Id.GetValueOrDefault(), existingCompetency.Framework, true).ToList();
