@@ -95,8 +95,8 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                     // criterion is left pointing at a deleted competency.
                     var assessmentCriteria = Context.AssessmentCriterias.Where(criteria => criteria.CompetencyId == competency.Id).ToList();
 
-                    // A failure here is swallowed; the pending removals surface at the competency
-                    // save below, which reports it.
+                    // A failure here reloads the tracked criteria and is rethrown, so the
+                    // competency is not removed.
                     try
                     {
                         foreach (AssessmentCriteria criteria in assessmentCriteria)
@@ -110,6 +110,8 @@ namespace SYNEMEX.JALNEBEX.FrameworkManager.Dao
                     }
                     catch (Exception e)
                     {
+                        assessmentCriteria.ForEach(ReloadIfTracked);
+                        throw;
                     }
 
                     FrameworkTemplate frameW = null;
