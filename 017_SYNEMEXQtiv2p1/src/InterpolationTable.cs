@@ -71,7 +71,16 @@ namespace SYNEMEX.Qtiv2p1
         /// <param name="writer">The <see cref="T:System.Xml.XmlWriter" /> stream to which the object is serialized.</param>
         public override void WriteXml(XmlWriter writer)
         {
-            throw new NotImplementedException();
+            writer.WriteStartElement("interpolationTable");
+            if (!string.IsNullOrEmpty(DefaultValue))
+            {
+                writer.WriteAttributeString("defaultValue", DefaultValue);
+            }
+            foreach (var entry in InterpolationTableEntries)
+            {
+                entry.WriteXml(writer);
+            }
+            writer.WriteEndElement();
         }
         #endregion
 

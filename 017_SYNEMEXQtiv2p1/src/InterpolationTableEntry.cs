@@ -19,9 +19,17 @@ namespace SYNEMEX.Qtiv2p1
         public InterpolationTableEntry(XmlElement element)
         : base(element)
         {
-
+            SourceValue = (float)AttributeGetFloat(element, "sourceValue", 0);
+            // includeBoundary is optional and defaults to true.
+            IncludeBoundary = AttributeGetBoolean(element, "includeBoundary", true);
+            TargetValue = AttributeGetString(element, "targetValue");
         }
         #endregion
+
+        public float SourceValue { get; set; }
+        public bool IncludeBoundary { get; set; }
+        public string TargetValue { get; set; }
+
         #region Xml Serialisation
         /// <summary>
         /// Generates an object from its XML representation.
@@ -29,7 +37,6 @@ namespace SYNEMEX.Qtiv2p1
         /// <param name="reader">The <see cref="T:System.Xml.XmlReader" /> stream from which the object is deserialized.</param>
         public override void ReadXml(XmlReader reader)
         {
-            // The entry reads nothing from its element and cannot be read or written as XML.
             throw new NotImplementedException();
         }
 
@@ -39,7 +46,11 @@ namespace SYNEMEX.Qtiv2p1
         /// <param name="writer">The <see cref="T:System.Xml.XmlWriter" /> stream to which the object is serialized.</param>
         public override void WriteXml(XmlWriter writer)
         {
-            throw new NotImplementedException();
+            writer.WriteStartElement("interpolationTableEntry");
+            writer.WriteAttributeString("sourceValue", XmlConvert.ToString(SourceValue));
+            writer.WriteAttributeString("includeBoundary", XmlConvert.ToString(IncludeBoundary));
+            writer.WriteAttributeString("targetValue", TargetValue);
+            writer.WriteEndElement();
         }
         #endregion
     }

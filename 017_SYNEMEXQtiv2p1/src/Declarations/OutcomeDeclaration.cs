@@ -80,6 +80,10 @@ namespace SYNEMEX.Qtiv2p1.Declarations
             writer.WriteAttributeString("identifier", Identifier);
             writer.WriteAttributeString("cardinality", Cardinality.ToString());
             writer.WriteAttributeString("baseType", BaseType.ToString());
+            if (Views != null && Views.Count > 0)
+            {
+                writer.WriteAttributeString("view", string.Join(" ", Views));
+            }
             if (!string.IsNullOrEmpty(Interpretation))
             {
                 writer.WriteAttributeString("interpretation", Interpretation);
@@ -105,6 +109,14 @@ namespace SYNEMEX.Qtiv2p1.Declarations
             if (MasteryValue.HasValue)
             {
                 writer.WriteAttributeString("masteryValue", XmlConvert.ToString(MasteryValue.Value));
+            }
+            if (DefaultValue != null)
+            {
+                DefaultValue.WriteXml(writer);
+            }
+            if (LookupTable != null)
+            {
+                LookupTable.WriteXml(writer);
             }
             writer.WriteEndElement();
         }

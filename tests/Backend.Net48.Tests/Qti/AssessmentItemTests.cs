@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using SYNEMEX.Qtiv2p1;
+using SYNEMEX.Qtiv2p1.Declarations;
+using SYNEMEX.Qtiv2p1.Enums;
 using SYNEMEX.Qtiv2p1.Interactions;
 using SYNEMEX.Qtiv2p1.ResultFinder;
 using Xunit;
@@ -85,6 +87,21 @@ namespace Backend.Net48.Tests.Qti
             var result = new AssessmentResult();
             result.AddSubmittedItemResponse(copy, "RESPONSE", "PARIS", DateTime.UtcNow);
             Assert.Equal(2f, result.CalculateTotalCandidateScore());
+        }
+
+        [Fact]
+        public void ACopiedOutcomeDeclarationKeepsItsViewsDefaultValueAndLookupTable()
+        {
+            var document = new XmlDocument();
+            document.LoadXml("<outcomeDeclaration xmlns=\"" + QtiTestData.QtiNamespace + "\" identifier=\"S\" cardinality=\"single\" baseType=\"float\" view=\"author testConstructor\">" +
+                             "<defaultValue><value>1</value></defaultValue><interpolationTable><interpolationTableEntry sourceValue=\"0.5\" includeBoundary=\"false\" targetValue=\"2\"/></interpolationTable></outcomeDeclaration>");
+
+            var copy = OutcomeDeclaration.CreateNewWithCopy(new OutcomeDeclaration(document.DocumentElement), "C");
+
+            Assert.Equal(new List<View> { View.author, View.testConstructor }, copy.Views);
+            Assert.Equal("1", copy.DefaultValue.Values.Single().Text);
+            var entry = ((InterpolationTable)copy.LookupTable).InterpolationTableEntries.Single();
+            Assert.Equal(new object[] { 0.5f, false, "2" }, new object[] { entry.SourceValue, entry.IncludeBoundary, entry.TargetValue });
         }
 
         [Fact]
