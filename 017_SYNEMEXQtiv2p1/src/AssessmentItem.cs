@@ -472,7 +472,7 @@ namespace SYNEMEX.Qtiv2p1
 
 			ContentPackage = contentPackage;
 			Label = AttributeGetString(element, "label");
-			Lang = AttributeGetString(element, "lang");
+			Lang = AttributeGetString(element, "xml:lang");
 			ToolName = AttributeGetString(element, "toolName");
 			ToolVersion = AttributeGetString(element, "toolVersion");
 			ResponseDeclarations = GetResponseDeclarations(element);
@@ -911,12 +911,26 @@ namespace SYNEMEX.Qtiv2p1
 			writer.WriteAttributeString("schemaLocation", "http://www.w3.org/2001/XMLSchema-instance", "http://www.imsglobal.org/xsd/imsqti_v2p1 http://www.imsglobal.org/xsd/imsqti_v2p1.xsd");
 			writer.WriteAttributeString("identifier", Identifier);
 			writer.WriteAttributeString("title", Title);
+			if (!string.IsNullOrEmpty(Label))
+			{
+				writer.WriteAttributeString("label", Label);
+			}
+			if (!string.IsNullOrEmpty(Lang))
+			{
+				writer.WriteAttributeString("xml", "lang", null, Lang);
+			}
 			writer.WriteAttributeString("adaptive", Adaptive.ToString().ToLower());
 			writer.WriteAttributeString("timeDependent", TimeDependent.ToString().ToLower());
+			if (!string.IsNullOrEmpty(ToolName))
+			{
+				writer.WriteAttributeString("toolName", ToolName);
+			}
+			if (!string.IsNullOrEmpty(ToolVersion))
+			{
+				writer.WriteAttributeString("toolVersion", ToolVersion);
+			}
 
-			// Only identifier, title, adaptive and timeDependent are written as attributes, and
-			// template declarations, stylesheets and modal feedback are not written at all, so
-			// reading and then writing drops them.
+			// Children follow the QTI 2.1 order.
 			if (ResponseDeclarations != null)
 			{
 				foreach (var rd in ResponseDeclarations)
@@ -933,6 +947,27 @@ namespace SYNEMEX.Qtiv2p1
 				}
 			}
 
+			if (TemplateDeclarations != null)
+			{
+				foreach (var td in TemplateDeclarations)
+				{
+					td.WriteXml(writer);
+				}
+			}
+
+			if (TemplateProcessing != null)
+			{
+				TemplateProcessing.WriteXml(writer);
+			}
+
+			if (Stylesheets != null)
+			{
+				foreach (var stylesheet in Stylesheets)
+				{
+					stylesheet.WriteXml(writer);
+				}
+			}
+
 			this.ItemBody.WriteXml(writer);
 
 			if(ResponseProcessing != null)
@@ -940,7 +975,13 @@ namespace SYNEMEX.Qtiv2p1
 				ResponseProcessing.WriteXml(writer);
 			}
 
-			
+			if (ModalFeedbacks != null)
+			{
+				foreach (var modalFeedback in ModalFeedbacks)
+				{
+					modalFeedback.WriteXml(writer);
+				}
+			}
 
 			writer.WriteEndElement();
 		}

@@ -45,7 +45,8 @@ namespace SYNEMEX.Qtiv2p1
         /// <param name="writer">The <see cref="T:System.Xml.XmlWriter" /> stream to which the object is serialized.</param>
         public override void WriteXml(XmlWriter writer)
         {
-            // Writing throws, so an item holding this rule cannot be serialised through WriteXml.
+            // Writing throws; an item holding this rule writes it through TemplateProcessing, from
+            // the element as read.
             throw new NotImplementedException();
         }
         #endregion

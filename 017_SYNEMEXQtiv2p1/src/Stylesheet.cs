@@ -41,7 +41,18 @@ namespace SYNEMEX.Qtiv2p1
 
 		public override void WriteXml(System.Xml.XmlWriter writer)
 		{
-			throw new NotImplementedException();
+			writer.WriteStartElement("stylesheet");
+			writer.WriteAttributeString("href", Href);
+			writer.WriteAttributeString("type", Type);
+			if (!string.IsNullOrEmpty(Media))
+			{
+				writer.WriteAttributeString("media", Media);
+			}
+			if (!string.IsNullOrEmpty(Title))
+			{
+				writer.WriteAttributeString("title", Title);
+			}
+			writer.WriteEndElement();
 		}
 
 		public string Href { get; set; }

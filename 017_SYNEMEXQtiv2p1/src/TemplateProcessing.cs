@@ -30,6 +30,7 @@ namespace SYNEMEX.Qtiv2p1
             {
                 TemplateRules.Add(TemplateRule.Create(node as XmlElement));
             }
+            QtiXml = element;
 		}
 
 		public override void ReadXml(System.Xml.XmlReader reader)
@@ -39,9 +40,11 @@ namespace SYNEMEX.Qtiv2p1
 
 		public override void WriteXml(System.Xml.XmlWriter writer)
 		{
-			throw new NotImplementedException();
+			// Written back from the element as read, so changes to TemplateRules are not written.
+			QtiXml.WriteTo(writer);
 		}
 
         public List<ITemplateRule> TemplateRules { get; set; }
+        public XmlElement QtiXml { get; private set; }
 	}
 }

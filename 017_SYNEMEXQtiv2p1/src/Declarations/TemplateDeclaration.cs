@@ -34,7 +34,17 @@ namespace SYNEMEX.Qtiv2p1.Declarations
 
         public override void WriteXml(XmlWriter writer)
         {
-            throw new NotImplementedException();
+            writer.WriteStartElement("templateDeclaration");
+            writer.WriteAttributeString("identifier", Identifier);
+            writer.WriteAttributeString("cardinality", Cardinality.ToString());
+            writer.WriteAttributeString("baseType", BaseType.ToString());
+            writer.WriteAttributeString("paramVariable", XmlConvert.ToString(ParamVariable));
+            writer.WriteAttributeString("mathVariable", XmlConvert.ToString(MathVariable));
+            if (DefaultValue != null)
+            {
+                DefaultValue.WriteXml(writer);
+            }
+            writer.WriteEndElement();
         }
     }
 }

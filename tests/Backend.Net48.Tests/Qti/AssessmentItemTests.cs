@@ -90,6 +90,22 @@ namespace Backend.Net48.Tests.Qti
         }
 
         [Fact]
+        public void AnItemKeepsItsLabelLanguageToolTemplatesStylesheetsAndFeedbackThroughXml()
+        {
+            var document = new XmlDocument();
+            document.LoadXml("<assessmentItem xmlns=\"" + QtiTestData.QtiNamespace + "\" identifier=\"I\" title=\"t\" label=\"L\" xml:lang=\"fr\" adaptive=\"false\" timeDependent=\"false\" toolName=\"N\" toolVersion=\"2\">" +
+                             "<templateDeclaration identifier=\"T\" cardinality=\"single\" baseType=\"integer\"/><templateProcessing><setTemplateValue identifier=\"T\"><baseValue baseType=\"integer\">4</baseValue></setTemplateValue></templateProcessing>" +
+                             "<stylesheet href=\"s.css\" type=\"text/css\"/><itemBody><p>x</p></itemBody><modalFeedback outcomeIdentifier=\"F\" identifier=\"Y\" showHide=\"show\">ok</modalFeedback></assessmentItem>");
+            var written = new XmlDocument();
+            written.LoadXml(new AssessmentItem(document.DocumentElement).ToXmlString());
+
+            var copy = new AssessmentItem(written.DocumentElement);
+
+            Assert.Equal(new[] { "L", "fr", "N", "2", "T", "s.css", "ok" }, new[] { copy.Label, copy.Lang, copy.ToolName, copy.ToolVersion, copy.TemplateDeclarations.Single().Identifier, copy.Stylesheets.Single().Href, copy.ModalFeedbacks.Single().QtiXml.InnerText });
+            Assert.IsType<SetTemplateValue>(copy.TemplateProcessing.TemplateRules.Single());
+        }
+
+        [Fact]
         public void ACopiedOutcomeDeclarationKeepsItsViewsDefaultValueAndLookupTable()
         {
             var document = new XmlDocument();
