@@ -378,9 +378,7 @@ namespace SYNEMEX.Qtiv2p1
 			get
 			{
 				Guid guidIdentifier;
-				// The prefix test and the Substring offset must agree; the offset is 22, which is
-				// not the length of the tested prefix, so changing either needs checking against
-				// real identifiers.
+				// The guid is what follows the 26-character prefix.
 				if (Identifier.StartsWith("SYNEMEX.QuestionBuilder.Q."))
 				{
 					try
@@ -388,7 +386,7 @@ namespace SYNEMEX.Qtiv2p1
 						// The Guid constructor throws on a badly formed string; that error is
 						// rewrapped as a FormatException that keeps the original as its inner
 						// exception.
-						guidIdentifier = new Guid(Identifier.Substring(22));
+						guidIdentifier = new Guid(Identifier.Substring(26));
 					}
 
 					catch (Exception ex)

@@ -79,7 +79,7 @@ namespace SYNEMEX.Qtiv2p1
                 }
                 try
                 {
-                    return new Guid(Identifier.Substring(22));
+                    return new Guid(Identifier.Substring(26));
                 }
                 catch (Exception ex)
                 {

@@ -90,6 +90,16 @@ namespace Backend.Net48.Tests.Qti
         }
 
         [Fact]
+        public void AQuestionBuilderIdentifierGivesItsGuidToTheItemAndItsResult()
+        {
+            var guid = Guid.NewGuid();
+            var item = QtiTestData.ItemWithBody("<p>x</p>", "SYNEMEX.QuestionBuilder.Q." + guid);
+
+            Assert.Equal(guid, item.GuidIdentifier);
+            Assert.Equal(guid, new AssessmentResult().GetOrAddItemResult(item).GuidIdentifier);
+        }
+
+        [Fact]
         public void AnItemKeepsItsLabelLanguageToolTemplatesStylesheetsAndFeedbackThroughXml()
         {
             var document = new XmlDocument();
