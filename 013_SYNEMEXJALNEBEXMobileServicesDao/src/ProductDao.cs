@@ -60,10 +60,9 @@ namespace SYNEMEX.JALNEBEX.MobileServices.Dao
 
         public Product GetByShortCode(string shortcode)
         {
-            // The logo image is cleared on the tracked entity so branding lookups do not carry
-            // image data; because the entity stays tracked, a later save on this context may write
-            // that null back.
-            var product = ((MobileServicesContext)Context).Products.Include("Branding").Include("Branding.Logo").Where(p => p.Shortcode == shortcode).FirstOrDefault();
+            // The logo image is cleared so branding lookups do not carry image data; the lookup is
+            // not tracked, so no later save on this context writes that null back.
+            var product = ((MobileServicesContext)Context).Products.AsNoTracking().Include("Branding").Include("Branding.Logo").Where(p => p.Shortcode == shortcode).FirstOrDefault();
             if (product != null && product.Branding != null && product.Branding.Logo != null)
             {
                 product.Branding.Logo.Image = null;
@@ -81,8 +80,8 @@ namespace SYNEMEX.JALNEBEX.MobileServices.Dao
             }
             else
             {
-                // Reload re-reads the row from the database, restoring an image that
-                // GetByShortCode may have cleared on the same tracked entity.
+                // Reload re-reads the row from the database, so the image is the stored one even
+                // if the tracked entity was changed.
                 Context.Entry(logo).Reload(); // reload causes image to be included
                 logo = Context.Set<Logo>().Find(id);
                 return logo;

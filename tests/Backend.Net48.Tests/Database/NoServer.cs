@@ -13,8 +13,8 @@ namespace Backend.Net48.Tests.Database
     /// While in use, no SQL connection is opened: opening is suppressed, the server reports
     /// SQL Server 2008 (so Entity Framework builds its model without a server), work runs in an
     /// ambient transaction that is never committed, and every command is recorded and answered
-    /// (RowsAffected rows affected, Rows read) instead of being run. Work of other contexts is
-    /// left alone; the tests that use it share one collection, so one runs at a time.
+    /// (RowsAffected rows affected, Rows read) instead of being run. Work of contexts other than
+    /// Context is left alone; the tests that use it share one collection, so one runs at a time.
     /// </summary>
     internal sealed class NoServer : IDbConnectionInterceptor, IDbCommandInterceptor, IDisposable
     {
@@ -28,6 +28,9 @@ namespace Backend.Net48.Tests.Database
 
         /// <summary>The rows each query reads.</summary>
         public DataTable Rows = new DataTable();
+
+        /// <summary>The type of context whose work is answered.</summary>
+        public Type Context = typeof(SYNEMEXContext);
 
         // Under an ambient transaction Entity Framework enlists instead of starting its own.
         private readonly System.Transactions.TransactionScope scope = new System.Transactions.TransactionScope(System.Transactions.TransactionScopeAsyncFlowOption.Enabled);
@@ -43,9 +46,9 @@ namespace Backend.Net48.Tests.Database
             scope.Dispose();
         }
 
-        private static bool Mine(DbInterceptionContext context)
+        private bool Mine(DbInterceptionContext context)
         {
-            return !context.DbContexts.Any() || context.DbContexts.Any(c => c is SYNEMEXContext);
+            return !context.DbContexts.Any() || context.DbContexts.Any(Context.IsInstanceOfType);
         }
 
         private void Record(DbCommand command)
