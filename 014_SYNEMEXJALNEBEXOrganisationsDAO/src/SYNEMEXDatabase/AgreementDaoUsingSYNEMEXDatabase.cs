@@ -40,11 +40,14 @@ namespace SYNEMEX.JALNEBEX.Organisations.DAO.SYNEMEXDatabase
                 conn.Open();
 
                 // Migrated agreements get the empty GUID for CreatedBy and LastModifiedBy, and
-                // CreatedDate and LastUpdatedDate feed CreatedOn and LastModified. All inserts run
-                // before the drops, so a failed insert stops the batch before any table is lost.
+                // CreatedDate and LastUpdatedDate feed CreatedOn and LastModified. The copy and
+                // the drops run in one transaction with XACT_ABORT on, so any failure rolls the
+                // whole migration back before any table is lost.
                 cmd.CommandText = @"
+SET XACT_ABORT ON;
 IF  EXISTS (SELECT * FROM sys.objects WHERE object_id = OBJECT_ID(N'[dbo].[EF_Organisations_Agreements]') AND type in (N'U'))
 BEGIN
+    BEGIN TRANSACTION
     INSERT INTO [dbo].[ef_Agreement]
            ([Id]
            ,[OrganisationId]
@@ -91,6 +94,7 @@ SELECT [AgreementId]
     DROP TABLE [dbo].[EF_Organisations_AcceptedAgreements]
     DROP TABLE [dbo].[EF_Organisations_Agreements]
     DROP TABLE [dbo].[EF_Organisations_Organisations]
+    COMMIT TRANSACTION
 END";
 
                 cmd.ExecuteNonQuery();
