@@ -493,11 +493,12 @@ INSERT INTO [ef_OrganisationUser]
             using (var db = new SYNEMEXContext())
             {
                 // If the organisation is not found, item is null and DeleteChildren returns at
-                // once, but SaveChanges still runs. With deleteParent false, the whole subtree
-                // below is removed while the organisation itself stays. deleteChildren is not
-                // read.
+                // once, but SaveChanges still runs. Only with deleteChildren true are the whole
+                // subtree below and the organisation's own memberships removed, while the
+                // organisation itself stays; with false nothing is removed.
                 var item = db.Organisations.Where(o => o.Id == org.Id && o.Type == Type).Include(a => a.Children).FirstOrDefault();
-                DeleteChildren(db, item, false);
+                if (deleteChildren)
+                    DeleteChildren(db, item, false);
                 db.SaveChanges();
             }
         }
