@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Backend.Net48.Tests.Qti;
 using SYNEMEX.Qtiv2p1;
 using SYNEMEX.Qtiv2p1.Interactions;
 using SYNEMEX.Qtiv2p1.WebControls;
@@ -16,14 +15,12 @@ namespace Backend.Net48.Tests.QtiWebControls
         [Fact]
         public void EachSourceAllowingOneMatchHasItsOwnRadioGroup()
         {
-            var renderer = new RenderAssessmentTest { RenderingMode = RenderingMode.Extend, ResourcePreviewUrlFormat = "preview.aspx?qtiType=q" };
-            new Page().Controls.Add(renderer);
-            renderer.ContentPackageStream = QtiTestData.PackageWith(QtiTestData.ItemWithBody(
+            var renderer = SubmitTests.SingleItemRenderer(RenderingMode.Extend,
                 "<matchInteraction responseIdentifier=\"R\" shuffle=\"false\" maxAssociations=\"2\">" +
                 "<simpleMatchSet><simpleAssociableChoice identifier=\"A\" matchMax=\"1\">a</simpleAssociableChoice>" +
                 "<simpleAssociableChoice identifier=\"B\" matchMax=\"1\">b</simpleAssociableChoice></simpleMatchSet>" +
                 "<simpleMatchSet><simpleAssociableChoice identifier=\"X\" matchMax=\"0\">x</simpleAssociableChoice>" +
-                "<simpleAssociableChoice identifier=\"Y\" matchMax=\"0\">y</simpleAssociableChoice></simpleMatchSet></matchInteraction>"));
+                "<simpleAssociableChoice identifier=\"Y\" matchMax=\"0\">y</simpleAssociableChoice></simpleMatchSet></matchInteraction>");
             var match = ((AssessmentItem)renderer.Assessment).ItemBody.Children.OfType<MatchInteraction>().Single();
             var parent = new Panel();
 

@@ -35,7 +35,7 @@ namespace Backend.Net48.Tests.QtiWebControls
         }
 
         /// <summary>A renderer of the package's single item (qtiType=q), where the item has no item reference.</summary>
-        private static RenderAssessmentTest SingleItemRenderer(RenderingMode mode, string bodyXml)
+        internal static RenderAssessmentTest SingleItemRenderer(RenderingMode mode, string bodyXml)
         {
             var renderer = new RenderAssessmentTest { RenderingMode = mode, ResourcePreviewUrlFormat = "preview.aspx?qtiType=q" };
             new Page().Controls.Add(renderer);
